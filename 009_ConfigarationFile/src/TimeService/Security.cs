@@ -254,7 +254,8 @@ namespace TimeService
                 }
                 if (lobjCryptoStream != null)
                 {
-                    lobjCryptoStream.Close();
+                    // Only a failed read leaves the stream open here; closing it would transform
+                    // the final block again and throw out of Decrypt instead of returning "".
                     lobjCryptoStream = null;
                 }
                 if (lobjMemoryStream != null)
