@@ -9,6 +9,14 @@ namespace Installers.Tests
     {
         public static string Bin(string exe) => Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, exe);
 
+        public static string RepoRoot()
+        {
+            var dir = new DirectoryInfo(System.AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "PhoenixSQLLite.slnx")))
+                dir = dir.Parent;
+            return dir.FullName;
+        }
+
         public static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "phx-" + Path.GetRandomFileName());

@@ -1,5 +1,5 @@
 using System;
-using System.Diagnostics;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -40,7 +40,7 @@ namespace Installers.Tests
             File.WriteAllText(Path.Combine(key, "values.xml"),
                 "<values>\n<value name=\"Path\"\ntype=\"string\">" + installed + "</value>\n</values>\n");
 
-            Assert.Equal(0, RunShortcut());
+            RunShortcut();
 
             Assert.False(File.Exists(Path.Combine(userDesktop, Lnk)));
             string shortcut = File.ReadAllText(Path.Combine(common, Lnk));
@@ -52,32 +52,21 @@ namespace Installers.Tests
         [Fact]
         public void WithoutTheAppPathsKeyTheDefaultTargetIsUsed()
         {
-            Assert.Equal(0, RunShortcut());
+            RunShortcut();
 
             Assert.False(File.Exists(Path.Combine(userDesktop, Lnk)));
             Assert.Contains(@"TargetPath=C:\Program Files\SYVELOR Fuel Management Systems\PhoenixSQL Lite\PhoenixSQLLiteApplication\PhoenixSQL.exe" + "\r\n",
                 File.ReadAllText(Path.Combine(common, Lnk)));
         }
 
-        int RunShortcut()
+        void RunShortcut()
         {
-            var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Shortcut.exe") + "\"")
+            // The home folder gives the user desktop; the shfolder stand-in answers the common one.
+            MonoRun.Run("Shortcut.exe", work, Path.Combine(work, "registry"), new Dictionary<string, string>
             {
-                UseShellExecute = false,
-                WorkingDirectory = work,
-                // On an error the program waits for Enter; a closed input lets it end.
-                RedirectStandardInput = true
-            };
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            start.EnvironmentVariables["MONO_REGISTRY_PATH"] = Path.Combine(work, "registry");
-            start.EnvironmentVariables["HOME"] = Path.Combine(work, "home");
-            start.EnvironmentVariables["SHFOLDER_COMMON_DESKTOP"] = common;
-            using (var p = Process.Start(start))
-            {
-                p.StandardInput.Close();
-                Assert.True(p.WaitForExit(60000));
-                return p.ExitCode;
-            }
+                ["HOME"] = Path.Combine(work, "home"),
+                ["SHFOLDER_COMMON_DESKTOP"] = common,
+            });
         }
     }
 }
