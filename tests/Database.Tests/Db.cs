@@ -1,0 +1,29 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+
+namespace Database.Tests
+{
+    /// <summary>
+    /// The suite's database as stubs/SqlServer/db.sh start leaves it: the login from
+    /// .run/connection.txt, the stand-in's port from PHOENIX_SQL_PORT (default 14330).
+    /// </summary>
+    static class Db
+    {
+        public static string ConnectionString(string password = null)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "PhoenixSQLLite.slnx")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            SqlConnectionStringBuilder b = new SqlConnectionStringBuilder(File.ReadAllText(Path.Combine(dir, ".run", "connection.txt")).Trim());
+            b.DataSource = "127.0.0.1," + (Environment.GetEnvironmentVariable("PHOENIX_SQL_PORT") ?? "14330");
+            if (password != null)
+            {
+                b.Password = password;
+            }
+            return b.ConnectionString;
+        }
+    }
+}
