@@ -130,7 +130,7 @@ namespace ServiceEngine
             try
             {
                 SqlParameter parmfromId = new SqlParameter("@vSiteID", objClsCommon.SiteID);
-                dsSiteGaugeInfoPollGauge = SqlHelper.ExecuteDataset(_ConnString, CommandType.StoredProcedure, "stp_GetSiteGaugeInfoToPollGauge", parmfromId);
+                dsSiteGaugeInfoPollGauge = SqlHelper.ExecuteDataset(Connections._ConnString, CommandType.StoredProcedure, "stp_GetSiteGaugeInfoToPollGauge", parmfromId);
 
                 if (dsSiteGaugeInfoPollGauge.Tables[0].Rows.Count > 0)
                 {
@@ -378,7 +378,7 @@ namespace ServiceEngine
             try
             {
                 DataSet dsSiteType = new DataSet();
-                dsSiteType = SqlHelper.ExecuteDataset(_ConnString, CommandType.StoredProcedure, "stp_GetSiteType");
+                dsSiteType = SqlHelper.ExecuteDataset(Connections._ConnString, CommandType.StoredProcedure, "stp_GetSiteType");
                 if (dsSiteType.Tables[0].Rows.Count > 0)
                 {
                     if (dsSiteType.Tables[0].Rows[0][0].ToString() == "eAiojRfnpqOqNmwtGYMXM95FUr3NjMdsrhkNTbpsHCHuq8yfP2kAvKavrVMGIuLzDOYctmmaj8nEELxtlndARP4HV/8jN2yneXpX8bWUmPU=")
@@ -959,7 +959,7 @@ namespace ServiceEngine
                 sqlParm[2] = new SqlParameter("@dAlarmTime", ConvertDate(sFields[6], sFields[7]));
                 sqlParm[3] = new SqlParameter("@vAlarmType", DecipherAlarmCode(sFields[1]));
 
-                SqlHelper.ExecuteNonQuery(_ConnString, CommandType.StoredProcedure, "stp_SaveAlarmDetails", sqlParm);
+                SqlHelper.ExecuteNonQuery(Connections._ConnString, CommandType.StoredProcedure, "stp_SaveAlarmDetails", sqlParm);
 
             }
             catch

@@ -242,6 +242,7 @@ namespace ServiceEngine
         public static string sCmdCtrlZ = Convert.ToChar(26).ToString();
         public static string sSTART_STRING = Convert.ToChar(1).ToString();
         public static string sEND_STRING = Convert.ToChar(3).ToString();
+        public static string sNO_PORT_ACCESS = ATGGeneral.ERROR_STRING;
 
         /// <summary>
         /// Codes 0..9 as characters, matched with the "(n)" constants when logging.

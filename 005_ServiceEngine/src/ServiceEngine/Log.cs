@@ -253,7 +253,7 @@ namespace ServiceEngine
         {
             try
             {
-                return RootPath + "\\" + GetTodayDirectoryName() + "\\" + sFileName + ".txt";
+                return RootPath + "/" + GetTodayDirectoryName() + "/" + sFileName + ".txt";
             }
             catch (Exception)
             {
@@ -286,7 +286,7 @@ namespace ServiceEngine
         {
             try
             {
-                return RootPath + "\\" + sDirectoryName + "\\" + sFileName + ".txt";
+                return RootPath + "/" + sDirectoryName + "/" + sFileName + ".txt";
             }
             catch (Exception)
             {
@@ -368,7 +368,7 @@ namespace ServiceEngine
                 string sLogFilePath = GetFilePath(sDirectoryName, sLogFile);
                 string sFinalLogFilePath = GetFilePath(sDirectoryName, sDirectoryName + "_" + sLogFile);
 
-                string sLogDirectory = Path.GetFullPath(RootPath + "\\" + sDirectoryName);
+                string sLogDirectory = Path.GetFullPath(RootPath + "/" + sDirectoryName);
                 if (!string.Equals(Path.GetDirectoryName(Path.GetFullPath(sLogFilePath)), sLogDirectory, StringComparison.OrdinalIgnoreCase) ||
                     !string.Equals(Path.GetDirectoryName(Path.GetFullPath(sFinalLogFilePath)), sLogDirectory, StringComparison.OrdinalIgnoreCase))
                 {

@@ -14,8 +14,7 @@ using DataBaseLayer;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
-using TimerService;
-using CommonServices;
+using PhoenixNextGen.CommonServices;
 #endregion Namespaces
 
 namespace ServiceEngine

@@ -5,7 +5,7 @@ using System.Data;
 using System.Threading;
 using DataBaseLayer;
 using System.Data.SqlClient;
-using CommonServices;
+using PhoenixNextGen.CommonServices;
 using System.Text;
 using System.Linq;
 

@@ -16,11 +16,16 @@ namespace ServiceEngine
     /// Runs one pass over pending database requests per call to start and hands each kind of
     /// request to its own thread.
     /// </summary>
-    class MyServer
+    public class MyServer
     {
         [DllImport("wininet.dll", EntryPoint = "InternetGetConnectedState", CharSet = CharSet.Auto)]
         private static extern bool InternetGetConnectedState(ref System.Data.ConnectionState lpdwFlags, int dwReserved);
 
+
+        // Only the minute is kept, so a change is seen whether the clock moves forward or wraps
+        // from 59 to 0. Both are kept from one call to the next.
+        static int iLastTime = DateTime.Now.Minute;
+        static bool bFlag = false;
 
         public void  start()
 	    {
@@ -29,13 +34,8 @@ namespace ServiceEngine
             ATGSchedulerRequests ATGSchedulerThread = new ATGSchedulerRequests();
             Connections _conn = new Connections();
 
-            int iLastTime;
-            bool bFlag = false;
             int iCurrentTime;
             
-            // Only the minute is kept, so a change is seen whether the clock moves forward or
-            // wraps from 59 to 0.
-            iLastTime = DateTime.Now.Minute;
             SqlParameter parserviceEngine = new SqlParameter("@serviceEngineStatus", SqlDbType.Bit);
             parserviceEngine.Value = true;
             // Marks the engine as running before any work; OnControlEvent sets the same flag back
@@ -44,11 +44,19 @@ namespace ServiceEngine
             try
             {
                 //Overrides the default behavior of the system when a CTRL+C message is encountered.
-                SetConsoleCtrlHandler(new ControlEventHandler(OnControlEvent), true);
+                try
+                {
+                    SetConsoleCtrlHandler(new ControlEventHandler(OnControlEvent), true);
+                }
+                catch (TypeLoadException)
+                {
+                    // No kernel32 outside Windows (Mono); there PhoenixService.OnStop calls
+                    // OnControlEvent.
+                }
 
-                // All 36 slots are output parameters filled by one procedure call; the handlers
+                // All 41 slots are output parameters filled by one procedure call; the handlers
                 // below read them by index, so the order here must match those reads.
-                SqlParameter[] parCardUpdate = new SqlParameter[36];
+                SqlParameter[] parCardUpdate = new SqlParameter[41];
                 parCardUpdate[0] = new SqlParameter("@iCUSRCardUpdateId", SqlDbType.Int, 4);
                 parCardUpdate[0].Direction = ParameterDirection.Output;
                 parCardUpdate[1] = new SqlParameter("@vCUSRSiteId", SqlDbType.VarChar, 20);
@@ -121,13 +129,23 @@ namespace ServiceEngine
                 parCardUpdate[34].Direction = ParameterDirection.Output;
                 parCardUpdate[35] = new SqlParameter("@vIsTrnFileCreation", SqlDbType.VarChar, 50);
                 parCardUpdate[35].Direction = ParameterDirection.Output;
+                parCardUpdate[36] = new SqlParameter("@iProductReqid", SqlDbType.Int, 4);
+                parCardUpdate[36].Direction = ParameterDirection.Output;
+                parCardUpdate[37] = new SqlParameter("@vProductRepriceSiteId", SqlDbType.VarChar, 500);
+                parCardUpdate[37].Direction = ParameterDirection.Output;
+                parCardUpdate[38] = new SqlParameter("@vProductRepriceUserId", SqlDbType.VarChar, 30);
+                parCardUpdate[38].Direction = ParameterDirection.Output;
+                parCardUpdate[39] = new SqlParameter("@vRePriceValues", SqlDbType.VarChar, 4000);
+                parCardUpdate[39].Direction = ParameterDirection.Output;
+                parCardUpdate[40] = new SqlParameter("@vZoneName", SqlDbType.VarChar, 4000);
+                parCardUpdate[40].Direction = ParameterDirection.Output;
 
                 // A request type that has nothing pending is expected to come back as DBNull in
                 // its slots.
                 SqlHelper.ExecuteScalar(Connections._ConnString, CommandType.StoredProcedure, "stp_GetUpdatedRecordsForServiceEngine", parCardUpdate);
+                // "1" = polls also write their transactions to the TrnFile folder.
+                Server.bisEnabledTrn = parCardUpdate[35].Value.ToString() == "1";
                 iCurrentTime = DateTime.Now.Minute;
-                // bFlag and iLastTime are locals set fresh on each call, so this check only
-                // compares against the minute read at the top of this call.
                 if (iLastTime != iCurrentTime && !bFlag)
                 {
                     // Waits until after second 15 of the new minute before running the scheduler
@@ -186,7 +204,16 @@ namespace ServiceEngine
                  {
                      if (parCardUpdate[19].Value != DBNull.Value)
                      {
+                         TerminalEngine TerminalEngineForThread = new TerminalEngine();
+                         Thread TerminalEngineThread = new Thread(TerminalEngineForThread.TerminalEngineConnection);
+                         TerminalEngineThread.Start(parCardUpdate);
                      }
+                 }
+                 if (parCardUpdate[36].Value != DBNull.Value && parCardUpdate[37].Value != DBNull.Value)
+                 {
+                     RePrice RePriceForThread = new RePrice();
+                     Thread RePriceThread = new Thread(RePriceForThread.RepriceThread);
+                     RePriceThread.Start(parCardUpdate);
                  }
                  // This calls ToString on the value, so a DBNull slot gives an empty string, which
                  // is not "0", and passes the check; the static flag stops a second scheduler
@@ -225,7 +252,7 @@ namespace ServiceEngine
                      objWriter.WriteLine("\r\n" + DateTime.Now.ToString() + " : Cancelling\r\n");
                      objWriter.Close();
                  }
-                 
+                 Server.CollectMultiRequestResults();
             }
             catch (SqlException oEx)
             {

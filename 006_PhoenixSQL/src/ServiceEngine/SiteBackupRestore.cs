@@ -65,11 +65,13 @@ namespace ServiceEngine
                    objParam[1].Value != DBNull.Value &&
                    objParam[2].Value != DBNull.Value)
                 {
-                    // "B" starts a backup thread and "R" a restore thread. "L" and any other code
-                    // start nothing.
+                    // "B" starts a backup thread, "R" a restore thread and "L" the thread that
+                    // mails the site's log of the given date. Any other code starts nothing.
                     switch (objParam[2].Value.ToString())
                     {
                         case "L":
+                            Thread LogMailThread = new Thread(new ParameterizedThreadStart(new Log().GetLogFilesToTroubleShoot));
+                            LogMailThread.Start(objParam);
                             break;
                         case "B":
                             Thread InsertionThreadForBackup = new Thread(new ParameterizedThreadStart(ConnectSiteForBackup));
