@@ -8,6 +8,7 @@ using System.Windows.Data;
 using System.Windows.Navigation;
 using System.Xml;
 using PhoenixSQL.ViewModel;
+using WPF.Themes;
 
 namespace PhoenixSQL
 {

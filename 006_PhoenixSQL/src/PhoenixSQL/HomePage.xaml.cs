@@ -9,7 +9,7 @@ namespace PhoenixSQL
     public partial class HomePage : UserControl
     {
         /// <summary>
-        /// Builds the home page declared in HomePage.xaml, which has no content.
+        /// Builds the home page declared in HomePage.xaml, the first page the main window shows.
         /// </summary>
         public HomePage()
         {

@@ -10,7 +10,7 @@ public partial class Loading : Window
 {
 
 /// <summary>
-/// InitializeComponent loads Loading.xaml, which holds only an empty Grid.
+/// InitializeComponent loads Loading.xaml, a small "Please wait..." window.
 /// </summary>
 public Loading()
 {

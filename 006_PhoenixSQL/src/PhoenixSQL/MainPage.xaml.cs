@@ -1,0 +1,103 @@
+using System;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+using PhoenixSQL.Model;
+
+namespace PhoenixSQL
+{
+    /// <summary>
+    /// The main window: a menu with one entry per hub page, the page shown (in the PageTransition
+    /// control, where the pages show the pages they lead to) and the status bar.
+    /// </summary>
+    public partial class MainPage : Window
+    {
+        /// <summary>
+        /// The main window, owner of the dialogs that the pages open.
+        /// </summary>
+        public static Window main;
+
+        /// <summary>
+        /// Set when data on the page shown is changed and not saved yet; leaving the page or closing
+        /// the window then asks whether to save it first.
+        /// </summary>
+        public static bool isDataChanged;
+
+        private TotalNoOfRecordCount objTotalNoOfRecordCount = TotalNoOfRecordCount.GetInstance();
+        private PageNamesModel objPageNames = new PageNamesModel();
+
+        public MainPage()
+        {
+            InitializeComponent();
+            main = this;
+            statusBar.DataContext = objTotalNoOfRecordCount;
+            LoadMenu();
+            ShowPage(objPageNames.Home, () => new HomePage());
+        }
+
+        /// <summary>
+        /// The menu entries in menu order, one per hub page; a page gets its entry when it comes
+        /// into the build. The entry's text is the page title, which the status bar shows.
+        /// </summary>
+        private void LoadMenu()
+        {
+            AddMenuEntry(objPageNames.Home, () => new HomePage());
+        }
+
+        private void AddMenuEntry(string sTitle, Func<UserControl> createPage)
+        {
+            Button btnMenu = new Button() { Content = sTitle, Margin = new Thickness(2), Padding = new Thickness(12, 4, 12, 4) };
+            btnMenu.Click += (sender, e) => ShowPage(sTitle, createPage);
+            pnlMenu.Children.Add(btnMenu);
+        }
+
+        private void ShowPage(string sTitle, Func<UserControl> createPage)
+        {
+            if (!LeaveCurrentPage())
+            {
+                return;
+            }
+            objTotalNoOfRecordCount.PageName = sTitle;
+            objTotalNoOfRecordCount.statusMsg = String.Empty;
+            pageTransitionControl.ShowPage(createPage());
+        }
+
+        /// <summary>
+        /// With unsaved changes, asks whether to save them: Yes saves them, No drops them, Cancel
+        /// stays on the page (false).
+        /// </summary>
+        private bool LeaveCurrentPage()
+        {
+            if (!isDataChanged)
+            {
+                return true;
+            }
+            MessageBoxResult result = MessageBox.Show(Properties.Resources.PopUpSaverecord, Properties.Resources.ConfPhoenixSQLLite, MessageBoxButton.YesNoCancel, MessageBoxImage.Question);
+            if (result == MessageBoxResult.Cancel)
+            {
+                return false;
+            }
+            if (result == MessageBoxResult.Yes)
+            {
+                SaveCurrentPage(pageTransitionControl.Content);
+            }
+            isDataChanged = false;
+            return true;
+        }
+
+        /// <summary>
+        /// Saves the page shown through its own save for the main page. A hub page that holds data
+        /// adds its call here as it comes into the build (SiteModule.ValidateSiteFromMainPage,
+        /// AccessoriesModule.ValidateFromMainPage, ATGTransinfoPage.ValidateFromMainPage); the
+        /// pages in the build so far hold none.
+        /// </summary>
+        private void SaveCurrentPage(object page)
+        {
+        }
+
+        private void Window_Closing(object sender, CancelEventArgs e)
+        {
+            e.Cancel = !LeaveCurrentPage();
+        }
+    }
+}

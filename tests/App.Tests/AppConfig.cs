@@ -1,0 +1,42 @@
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.IO;
+using System.Xml;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// Gives this test run the application's setting ConnectionString as PhoenixSQL.exe.config holds
+    /// it (encrypted, under configuration/location/appSettings), for the suite's database that
+    /// stubs/SqlServer/db.sh start leaves: the login from .run/connection.txt, the stand-in's port
+    /// from PHOENIX_SQL_PORT (default 14330).
+    /// </summary>
+    static class AppConfig
+    {
+        public static void UseSuiteDatabase()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "PhoenixSQLLite.slnx")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            }
+            SqlConnectionStringBuilder b = new SqlConnectionStringBuilder(File.ReadAllText(Path.Combine(dir, ".run", "connection.txt")).Trim());
+            b.DataSource = "127.0.0.1," + (Environment.GetEnvironmentVariable("PHOENIX_SQL_PORT") ?? "14330");
+
+            string path = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            XmlDocument doc = new XmlDocument();
+            if (File.Exists(path))
+                doc.Load(path);
+            else
+                doc.AppendChild(doc.CreateElement("configuration"));
+            XmlElement location = (XmlElement)doc.SelectSingleNode("configuration/location") ?? (XmlElement)doc.DocumentElement.AppendChild(doc.CreateElement("location"));
+            XmlElement appSettings = (XmlElement)location.SelectSingleNode("appSettings") ?? (XmlElement)location.AppendChild(doc.CreateElement("appSettings"));
+            XmlElement add = (XmlElement)appSettings.SelectSingleNode("add[@key='ConnectionString']") ?? (XmlElement)appSettings.AppendChild(doc.CreateElement("add"));
+            add.SetAttribute("key", "ConnectionString");
+            add.SetAttribute("value", TimeService.Security.Encrypt(b.ConnectionString));
+            doc.Save(path);
+            ConfigurationManager.RefreshSection("appSettings");
+        }
+    }
+}
