@@ -7,7 +7,7 @@ namespace PhoenixNextGen.PhoenixCore
     /// Administration: system setup, zones, scheduler events, audit trail and the licence screen's
     /// lists. Each method runs one stored procedure.
     /// </summary>
-    public class Admin
+    public partial class Admin
     {
         /// <summary>
         /// The security questions offered on the licence activation screen: table 0 holds ID and

@@ -3,7 +3,7 @@ namespace PhoenixNextGen.PhoenixCore
     /// <summary>
     /// Cards: card lists, re-assignment, card types and repricing. Its methods come in with the screens that call them.
     /// </summary>
-    public class Cards
+    public partial class Cards
     {
     }
 }

@@ -3,7 +3,7 @@ namespace PhoenixNextGen.PhoenixCore
     /// <summary>
     /// Manual poll requests for the service engine. Its methods come in with the screens that call them.
     /// </summary>
-    public class PollTrans
+    public partial class PollTrans
     {
     }
 }

@@ -3,7 +3,7 @@ namespace PhoenixNextGen.PhoenixCore
     /// <summary>
     /// Pumps: the site lists of the pump and scheduler screens. Its methods come in with the screens that call them.
     /// </summary>
-    public class Pumps
+    public partial class Pumps
     {
     }
 }

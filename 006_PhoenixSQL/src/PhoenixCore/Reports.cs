@@ -3,7 +3,7 @@ namespace PhoenixNextGen.PhoenixCore
     /// <summary>
     /// Reports: the report lists and the lookup tables of their parameters. Its methods come in with the screens that call them.
     /// </summary>
-    public class Reports
+    public partial class Reports
     {
     }
 }

@@ -3,7 +3,7 @@ namespace PhoenixNextGen.PhoenixCore
     /// <summary>
     /// FSC transactions: add, edit, delete, poll status and price requests. Its methods come in with the screens that call them.
     /// </summary>
-    public class Transactions
+    public partial class Transactions
     {
     }
 }
