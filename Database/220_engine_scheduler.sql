@@ -109,9 +109,11 @@ BEGIN
            GaugeType, Password, GaugeIPAddress AS IPAddress, RequestId
     FROM tmpATGSchedulerRequest WHERE Process <> 'PrintReports' AND ConnectMethod IN (1, 2, 4);
 
-    -- Gauge reached through the site controller's pass-through port (tables 4 and 5).
+    -- Gauge reached through the site controller's pass-through port (tables 4 and 5). The flags
+    -- the caller reads with Convert.ToBoolean are typed BOOLEAN (a bare 0 would come as "0").
     DROP TEMPORARY TABLE IF EXISTS tmpATGPassThrough;
-    CREATE TEMPORARY TABLE tmpATGPassThrough AS
+    CREATE TEMPORARY TABLE tmpATGPassThrough (DisableCardUpdate BOOLEAN NOT NULL, ImportPollData BOOLEAN NOT NULL,
+        PollTankGauge BOOLEAN NOT NULL, UpdateCardAfterPoll BOOLEAN NOT NULL, ClearTransAfterPoll BOOLEAN NOT NULL) AS
     SELECT PollID, SiteID, Process, Retries, UserName, LinkToAnother, LinkNext, ReportParameters,
            AfterSuccess, CalculateMPG, SupportsRec, 0 AS DisableCardUpdate, 0 AS ImportPollData,
            0 AS PollTankGauge, 0 AS UpdateCardAfterPoll, 0 AS ClearTransAfterPoll,

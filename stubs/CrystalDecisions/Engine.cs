@@ -61,7 +61,7 @@ namespace CrystalDecisions.CrystalReports.Engine
     {
     }
 
-    public class ReportDefinition
+    public partial class ReportDefinition
     {
         public ArrayList ReportObjects { get; } = new ArrayList();
     }
@@ -81,7 +81,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         }
     }
 
-    public class ReportDocument : IDisposable
+    public partial class ReportDocument : IDisposable
     {
         private string sFileName = String.Empty;
         private readonly List<KeyValuePair<string, object>> lstParameters = new List<KeyValuePair<string, object>>();
@@ -93,10 +93,11 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         public void Load(string filename)
         {
-            if (!File.Exists(filename))
-                throw new IOException("Load report failed: " + filename);
+            // A missing template throws from the read. (File.Exists is not asked: under MONO_IOMAP it
+            // answers false for a relative path written with '\', such as "Reports\X.rpt".)
+            string[] lines = File.ReadAllLines(filename);
             sFileName = filename;
-            foreach (string line in File.ReadAllLines(filename))
+            foreach (string line in lines)
             {
                 if (line.Trim().Length > 0)
                     Database.Tables.Items.Add(new Table { Name = line.Trim(), Location = line.Trim() });

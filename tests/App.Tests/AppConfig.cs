@@ -14,7 +14,18 @@ namespace App.Tests
     /// </summary>
     static class AppConfig
     {
+        private static readonly object oLock = new object();
+
+        /// <summary>Test classes run side by side: one at a time writes the config file.</summary>
         public static void UseSuiteDatabase()
+        {
+            lock (oLock)
+            {
+                WriteConnectionString();
+            }
+        }
+
+        private static void WriteConnectionString()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "PhoenixSQLLite.slnx")))

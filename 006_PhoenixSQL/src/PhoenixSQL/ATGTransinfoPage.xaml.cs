@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using PhoenixSQL.ViewModel;
-using CustomWindow;
 using System.Windows.Controls.Primitives;
 
 

@@ -16,8 +16,6 @@ using PhoenixSQL.Data;
 
 using System.Linq.Expressions;
 
-using PhoenixSQL.GenericService;
-using PhoenixSQL.ErrorService;
 
 using System.Windows.Shell;
 using PhoenixNextGen;

@@ -6,32 +6,20 @@ using System.Windows.Controls;
 using PhoenixSQL.Data;
 using PhoenixSQL.ViewModel;
 using PhoenixSQL.Model;
-using PhoenixSQL.Interfaces;
 using PhoenixSQL.Properties;
 using System.Windows.Data;
-using Phoenix.BusinessFramework;
 using System.Diagnostics;
 using System.Windows.Controls.Primitives;
 
-using Phoenix.BusinessFramework.Core;
-using Phoenix.BusinessFramework.WPF;
-using Phoenix.BusinessFramework.Controls;
 
 using System.Security.Principal;
 
 using PhoenixNextGen.CommonServices;
-using BERTTINetwork.TcpListen;
 using System.Data.SqlClient;
-using PhoenixNextGen.CommonServices.Logger;
-using PhoenixDAL;
-using PhoenixtmsEStream;
 using System.ServiceProcess;
 using System.Windows.Threading;
 using System.IO.Compression;
 using System.Security;
-using PhoenixNextGen.CommonServices.SyncStreams;
-using PhoenixNextGen.CommonServices.Services;
-using PhoenixNextGen.CommonServices.SyncProcesses;
 
 
 namespace PhoenixSQL

@@ -2,15 +2,12 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using CustomWindowGallery;
 using System.IO;
 using System.Resources;
 using System.Reflection;
 using WpfPageTransitions;
 using System.Threading;
-using PhoenixObjects.Hardware;
 using System.Web;
-using CryptSupport;
 using DataBaseLayer;
 using System.IO.Packaging;
 

@@ -1,5 +1,3 @@
-using PD = PhoenixSQL.DBAccess;
-using Integrations.Action;
 using System;
 using System.Diagnostics.Contracts;
 using System.Resources;

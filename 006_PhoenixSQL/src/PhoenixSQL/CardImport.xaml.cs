@@ -176,7 +176,8 @@ namespace PhoenixSQL
         #region EVENTS
         /// <summary>
         /// Opens Card4.xlsx from the current working directory, fills its dropdowns and saves a
-        /// copy under the user's chosen name. The source template is never saved over.
+        /// copy under the user's chosen name. The source template is never saved over. Only COM objects
+        /// (a real Excel's) are released: the Excel stand-in's workbooks are plain objects.
         /// </summary>
         private void btnDownload_Click(object sender, System.Windows.RoutedEventArgs e)
         {
@@ -247,12 +248,12 @@ namespace PhoenixSQL
                         catch { }
                     }
                 }
-                if (xlWorkSheet != null)
+                if (xlWorkSheet != null && Marshal.IsComObject(xlWorkSheet))
                 {
                     Marshal.ReleaseComObject(xlWorkSheet);
                 }
 
-                if (xlApp != null)
+                if (xlApp != null && Marshal.IsComObject(xlApp))
                 {
                     Marshal.ReleaseComObject(xlApp);
                 }
@@ -391,16 +392,16 @@ namespace PhoenixSQL
                         catch { }
                     }
                 }
-                if (xlWorkSheet1 != null)
+                if (xlWorkSheet1 != null && Marshal.IsComObject(xlWorkSheet1))
                 {
                     Marshal.ReleaseComObject(xlWorkSheet1);
                 }
-                if (xlWorkBook != null)
+                if (xlWorkBook != null && Marshal.IsComObject(xlWorkBook))
                 {
                     Marshal.ReleaseComObject(xlWorkBook);
                 }
 
-                if (xlApp != null)
+                if (xlApp != null && Marshal.IsComObject(xlApp))
                 {
                     Marshal.ReleaseComObject(xlApp);
                 }
@@ -857,6 +858,65 @@ namespace PhoenixSQL
 
             }
             return arrVal.ToString();
+        }
+
+        /// <summary>
+        /// Fills the template's dropdowns from the database lists (getValuesFromDT): each list's
+        /// "code&gt;description" entries go down a helper column to the right of the data (BA, BB,
+        /// ...) and the import columns get a list validation over them; the Yes/No columns get a
+        /// fixed Yes/No list. A list with no entries (getValuesFromDT throws on an empty table)
+        /// leaves its column without a dropdown.
+        /// </summary>
+        private void PopulateDropdown(Worksheet xlWorkSheet)
+        {
+            string[] sListColumns = { "BA", "BB", "BC", "BD", "BE", "BF", "BG", "BH", "BI" };
+            int[] iTypes = { 1, 2, 3, 4, 5, 7, 8, 9, 10 };
+            string[][] sTargets = {
+                new string[] { "B" }, new string[] { "G" }, new string[] { "C" }, new string[] { "H" }, new string[] { "A" },
+                new string[] { "AC", "AE", "AG" }, new string[] { "I" }, new string[] { "AK", "AL", "AM", "AN" }, new string[] { "Z" } };
+            string[] sValues = new string[iTypes.Length];
+            for (int n = 0; n < iTypes.Length; n++)
+            {
+                try
+                {
+                    sValues[n] = getValuesFromDT(iTypes[n]);
+                }
+                catch (InvalidOperationException)
+                {
+                    continue;
+                }
+                string[] sItems = sValues[n].Split('~');
+                for (int r = 0; r < sItems.Length; r++)
+                {
+                    xlWorkSheet.Range[sListColumns[n] + (r + 2), sListColumns[n] + (r + 2)].Value = sItems[r];
+                }
+                foreach (string sTarget in sTargets[n])
+                {
+                    Range xlsRange = xlWorkSheet.Range[sTarget + "2", sTarget + "1000"];
+                    xlsRange.Validation.Add(XlDVType.xlValidateList, XlDVAlertStyle.xlValidAlertStop, XlFormatConditionOperator.xlBetween,
+                        "=$" + sListColumns[n] + "$2:$" + sListColumns[n] + "$" + (sItems.Length + 1), Type.Missing);
+                }
+            }
+            Values1 = sValues[0];
+            Values2 = sValues[1];
+            Values3 = sValues[2];
+            Values4 = sValues[3];
+            Values5 = sValues[4];
+            Values7 = sValues[5];
+            Values8 = sValues[6];
+            Values9 = sValues[7];
+            Values10 = sValues[8];
+
+            // Expiration, second language, update card, misc. and odometer entry, chip key, all sites.
+            xlsRange11 = xlWorkSheet.Range["K2", "K1000"];
+            xlsRange12 = xlWorkSheet.Range["T2", "T1000"];
+            xlsRange13 = xlWorkSheet.Range["U2", "U1000"];
+            xlsRange14 = xlWorkSheet.Range["V2", "X1000"];
+            xlsRange15 = xlWorkSheet.Range["Y2", "Y1000"];
+            foreach (Range xlsYesNo in new Range[] { xlsRange11, xlsRange12, xlsRange13, xlsRange14, xlsRange15 })
+            {
+                xlsYesNo.Validation.Add(XlDVType.xlValidateList, XlDVAlertStyle.xlValidAlertStop, XlFormatConditionOperator.xlBetween, "Yes,No", Type.Missing);
+            }
         }
 
         /// <summary>
@@ -1549,7 +1609,9 @@ namespace PhoenixSQL
                 bulkCopy.ColumnMappings.Add("LowerOdometer", "CKLowerOdom");
                 bulkCopy.ColumnMappings.Add("UpperOdometer", "CKUpperOdom");
                 bulkCopy.ColumnMappings.Add("Modified", "Modified");
-                bulkCopy.ColumnMappings.Add("Update", "Update");
+                // The sheet's IS UPDATE CARD (UpdateCard) goes to the card's Update flag, as in
+                // CardImportViewModel's mappings; the fixed "Update" column stays unmapped.
+                bulkCopy.ColumnMappings.Add("UpdateCard", "Update");
                 bulkCopy.ColumnMappings.Add("Memo", "Memo");
                 bulkCopy.ColumnMappings.Add("SecLang", "SecondLanguage");
                 bulkCopy.ColumnMappings.Add("New", "New");
@@ -1567,8 +1629,8 @@ namespace PhoenixSQL
                 bulkCopy.BulkCopyTimeout = 600;
                 bulkCopy.DestinationTableName = "Card";
                 // The whole of dtimport is streamed in one batch. Only the mapped columns are
-                // sent, so UserName, Mode, Type, inChgTimeStamp and FuelZone stay in the table but
-                // never reach Card.
+                // sent, so UserName, Mode, Type, inChgTimeStamp, Update and FuelZone stay in the
+                // table but never reach Card.
                 bulkCopy.WriteToServer(dtimport.CreateDataReader());
 
                 // The commit lives here rather than in InsertData. As a result, both the plain

@@ -9,9 +9,10 @@ using System.Windows.Media;
 namespace PhoenixSQL
 {
     /// <summary>
-    /// Interaction logic for cardinfo.xaml
+    /// Interaction logic for cardinfo.xaml: Card Info (CardPage), or Card Defaults when
+    /// Publicvalues.CD is "Card Default" (Administration).
     /// </summary>
-    public partial class Cardinfo : UserControl
+    public partial class CardinfoPage : UserControl
     {
         Cards objClsCards = new Cards();
         
@@ -25,7 +26,7 @@ namespace PhoenixSQL
         private int pageSize;
       
         #region Constructors
-        public Cardinfo()
+        public CardinfoPage()
         {            
             InitializeComponent();
             CardDetailsViewModel vModel = new CardDetailsViewModel();

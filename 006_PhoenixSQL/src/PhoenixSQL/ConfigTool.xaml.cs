@@ -5,7 +5,6 @@ using System.Windows.Data;
 
 
 using DataBaseLayer;
-using PhoenixSQL.VehicleNetwork;
 using PhoenixSQL.ViewModel;
 
 

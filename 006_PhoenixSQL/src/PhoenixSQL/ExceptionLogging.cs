@@ -6,6 +6,30 @@ using System.Xml;
 namespace PhoenixSQL
 {
     /// <summary>
+    /// How a logged exception showed to the user; the scheduler screen logs the ones it hides.
+    /// </summary>
+    public enum Category
+    {
+        Hidden = 8
+    }
+
+    /// <summary>
+    /// The layer an exception was caught in; the system settings screen logs its view model's.
+    /// </summary>
+    public enum ExceptionType
+    {
+        ViewModel = 2
+    }
+
+    /// <summary>
+    /// How grave a logged exception is; the Sites module logs its tab changes as critical.
+    /// </summary>
+    public enum LogPriority
+    {
+        CRITICAL = 1
+    }
+
+    /// <summary>
     /// Appends the exceptions the screens catch to ExceptionLog.xml in the LogFile folder (the
     /// application's folder when the setting is missing), one Exception element each with the
     /// time, class, method, level, message and stack trace. Logging never throws.
@@ -21,6 +45,16 @@ namespace PhoenixSQL
         }
 
         private static readonly object oLock = new object();
+
+        public static void SaveExceptionToLogXML(Exception ex, string sClassName, string sMethodName, Category category)
+        {
+            SaveExceptionToLogXML(ex, sClassName, sMethodName, (int)category);
+        }
+
+        public static void SaveExceptionToLogXML(Exception ex, string sClassName, string sMethodName, ExceptionType type)
+        {
+            SaveExceptionToLogXML(ex, sClassName, sMethodName, (int)type);
+        }
 
         public static void SaveExceptionToLogXML(Exception ex, string sClassName, string sMethodName)
         {
@@ -56,6 +90,20 @@ namespace PhoenixSQL
             {
                 // Logging an exception must not raise another one in the caller's catch block.
             }
+        }
+    }
+}
+
+namespace PhoenixSQL.Common
+{
+    /// <summary>
+    /// The same exception log under the name some view models call it by (Common.ExceptionLogging).
+    /// </summary>
+    public static class ExceptionLogging
+    {
+        public static void SaveExceptionToLogXML(Exception ex, string sClassName, string sMethodName, int iLevel)
+        {
+            global::PhoenixSQL.ExceptionLogging.SaveExceptionToLogXML(ex, sClassName, sMethodName, iLevel);
         }
     }
 }

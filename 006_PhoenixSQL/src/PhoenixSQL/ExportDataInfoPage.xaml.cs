@@ -36,6 +36,19 @@ namespace PhoenixSQL
         }
 
         /// <summary>
+        /// Opens the Custom Export window to define a layout; the page then reads the layouts
+        /// again, so a new one is offered at once.
+        /// </summary>
+        private void btnCustomExport_Click(object sender, RoutedEventArgs e)
+        {
+            CustomExport customExport = new CustomExport();
+            customExport.Owner = MainPage.main;
+            customExport.ShowDialog();
+            this.DataContext = new ViewModel.exportDetailsViewModel();
+            Window_Loaded(sender, e);
+        }
+
+        /// <summary>
         /// Pushes each combo's selected item to its source so binding validation runs even when
         /// nothing was changed. Returns false if any of the four fails.
         /// </summary>

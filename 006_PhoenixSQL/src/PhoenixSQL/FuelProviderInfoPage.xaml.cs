@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using PhoenixSQL.ViewModel;
 using WpfPageTransitions;
-using PhoenixObjects.Tanks;
 
 namespace PhoenixSQL
 {

@@ -8,6 +8,7 @@ using Microsoft.Win32;
 using System.Runtime.InteropServices;
 
 using System.Data.SqlClient;
+using WPF.Themes;
 #endregion
 
 namespace PhoenixSQL

@@ -42,6 +42,15 @@ namespace PhoenixSQL
         private void LoadMenu()
         {
             AddMenuEntry(objPageNames.Home, () => new HomePage());
+            AddMenuEntry(objPageNames.Sites, () => new SiteModule());
+            AddMenuEntry(objPageNames.Accounts, () => new AccountsPage());
+            AddMenuEntry(objPageNames.Cards, () => new CardPage());
+            AddMenuEntry(objPageNames.Scheduler, () => new Scheduler());
+            AddMenuEntry(objPageNames.FscTransactions, () => new FSCTransactionPage());
+            AddMenuEntry(objPageNames.AtgTransactions, () => new ATGTransactionPage());
+            AddMenuEntry("REPORTS", () => new ReportsPage());
+            AddMenuEntry(objPageNames.Administration, () => new SettingsPage());
+            AddMenuEntry("ACCESSORIES", () => new AccessoriesModule());
         }
 
         private void AddMenuEntry(string sTitle, Func<UserControl> createPage)
@@ -93,6 +102,42 @@ namespace PhoenixSQL
         /// </summary>
         private void SaveCurrentPage(object page)
         {
+            if (page is ATGTransinfoPage)
+            {
+                ((ATGTransinfoPage)page).ValidateFromMainPage();
+            }
+            else if (page is SiteModule)
+            {
+                // The Sites hub saves the tab whose changes are not saved yet.
+                SiteModule siteModule = (SiteModule)page;
+                if (!ViewModel.siteDetailsViewModel.isSiteInfoDetailsSaved)
+                    siteModule.ValidateSiteFromMainPage("SiteInfo");
+                else if (!ViewModel.tankDetailsViewModel.isTanksDetailsSaved)
+                    siteModule.ValidateSiteFromMainPage("Tanks");
+                else if (!ViewModel.pumpsDetailsViewModelcs.isPumpsDetailsSaved)
+                    siteModule.ValidateSiteFromMainPage("Pumps");
+                else if (!ViewModel.fuelProviderDetailsViewModel.isFuelProvDetailsSaved)
+                    siteModule.ValidateSiteFromMainPage("FuelProvider");
+                else if (!ViewModel.PricingDetailsViewModel.isPriceZoneConfigDetailsSaved)
+                    siteModule.ValidateSiteFromMainPage("Pricing");
+            }
+            else if (page is AccessoriesModule)
+            {
+                // The Administration hub saves the tab whose changes are not saved yet.
+                AccessoriesModule accessories = (AccessoriesModule)page;
+                if (!ViewModel.AddBookViewModel.isAddBooDetailsSaved)
+                    accessories.ValidateFromMainPage("AddressBook");
+                else if (!ViewModel.sysSettingsDetailsViewModelcs.isOptionDetailsSaved)
+                    accessories.ValidateFromMainPage("Options");
+                else if (!ViewModel.CardDetailsViewModel.isCardInfoDetailsSaved)
+                    accessories.ValidateFromMainPage("CardDefaults");
+                else if (!ViewModel.zoneDetailsViewModel.isZoneDetailsSaved)
+                    accessories.ValidateFromMainPage("Fuel");
+                else if (!ViewModel.PriceZoneDetailsViewModel.isPriceZoneDetailsSaved)
+                    accessories.ValidateFromMainPage("Price");
+                else if (!ViewModel.ConfigToolDetailsViewModel.isConfigToolDetailsSaved)
+                    accessories.ValidateFromMainPage("Configuration");
+            }
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.IO;
 using PhoenixSQL;
 using System.Windows.Threading;
+using WPF.Themes;
 
 namespace PhoenixSQL
 {

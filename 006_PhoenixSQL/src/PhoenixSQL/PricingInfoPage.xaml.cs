@@ -8,7 +8,6 @@ using Xceed.Wpf.Toolkit;
 using PhoenixSQL.ViewModel;
 using System.Windows.Data;
 using PhoenixSQL.Properties;
-using CustomWindow;
 
 namespace PhoenixSQL
 {

@@ -7,6 +7,7 @@ using PhoenixSQL.ViewModel;
 using ClsException = PhoenixSQL.BussinessLayer.Exceptions.ClsException;
 using PhoenixSQL.Constants;
 using Xceed.Wpf.Toolkit;
+using WPF.Themes;
 
 namespace PhoenixSQL
 {

@@ -5,8 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Win32;
-using PhoenixSQL.InventorySqlTableAdapters;
 using SqlMigration;
+using WPF.Themes;
 using System.Runtime.InteropServices;
 
 namespace PhoenixSQL

@@ -233,8 +233,18 @@ namespace PhoenixSQL
         }
 	#endregion
 
+        /// <summary>
+        /// Config Tool Button Click Event: the configuration tool page (ConfigTool, which builds
+        /// its own view model).
+        /// </summary>
         private void btnConfigTool_Click(object sender, RoutedEventArgs e)
         {
+            if (ucParent == null)
+            {
+                ucParent = getParentData();
+            }
+            ConfigTool obj = new ConfigTool();
+            ((WpfPageTransitions.PageTransition)ucParent).ShowPage(obj);
         }
     }
 }

@@ -4,11 +4,9 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using System.Transactions;
-using System.Data.SqlServerCe;
 using PhoenixSQL.ViewModel;
 using PhoenixSQL.Model;
 using PhoenixSQL.Data;
-using PhoenixSQL.Controller;
 
 namespace PhoenixSQL
 {

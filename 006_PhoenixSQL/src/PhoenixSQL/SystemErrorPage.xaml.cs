@@ -5,7 +5,6 @@ using System.Windows.Input;
 using PhoenixSQL.ViewModel;
 using System.Windows.Media.Animation;
 using System.Timers;
-using PhoenixSQL.Converts;
 using System.Diagnostics.CodeAnalysis;
 
 namespace PhoenixSQL

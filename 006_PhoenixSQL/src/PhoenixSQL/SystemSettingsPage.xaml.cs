@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using PhoenixSQL.Data;
-using CommonServices;
 
 namespace PhoenixSQL
 {
@@ -20,6 +19,8 @@ namespace PhoenixSQL
             // Selecting the first tab here runs its Selected handler, so OptionType and the
             // Save/Cancel state are set before the user clicks anything.
             TabFuelSiteController.IsSelected = true;
+            // Fills every tab from the tables SYSTEM and SYSTEMCODES.
+            GetSystemSettings();
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using CrystalDecisions.Shared;
-using SYVELOREncryptDecrypt;
 using PhoenixNextGen.CommonServices;
 using PhoenixSQL.Properties;
+using WPF.Themes;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -115,7 +115,8 @@ namespace PhoenixSQL
             bool? returnResult = dlg.ShowDialog();
             if (returnResult == true)
             {
-                
+                // Prints the audit trail grid as shown, on the printer and pages chosen.
+                dlg.PrintVisual(auditTtailGrid, "User Audit Trail");
             }
         }
 

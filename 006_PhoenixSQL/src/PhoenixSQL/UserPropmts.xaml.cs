@@ -8,6 +8,7 @@ using System.Windows.Threading;
 using System.Windows.Media.Animation;
 using PhoenixNextGen.PhoenixCore;
 using System.Data.SqlClient;
+using WPF.Themes;
 
 
 namespace PhoenixSQL

@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Windows.Markup.Localizer;
 using System.Diagnostics.CodeAnalysis;
 using PhoenixSQL.Model;
+using PhoenixSQL.ViewModel;
 
 namespace PhoenixSQL
 {

@@ -3,7 +3,6 @@ using System;
 using System.Windows;
 using System.ComponentModel;
 using PhoenixSQL.ViewModel;
-using PhoenixSQL.Utility;
 
 namespace PhoenixSQL.Model
 {

@@ -1,5 +1,3 @@
-using CommonServices;
-using PhoenixSQL.Utilities;
 using PhoenixSQL.Properties;
 using PhoenixSQL.ViewModel;
 using System.ComponentModel;

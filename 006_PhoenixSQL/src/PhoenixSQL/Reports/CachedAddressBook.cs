@@ -12,7 +12,7 @@ namespace PhoenixSQL.Reports
     /// <summary>
     ///  Summary description for CachedReport.
     /// </summary>
-    [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+    [ToolboxBitmap(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
     public class CachedAddressBook : Component, ICachedReport
     {
 

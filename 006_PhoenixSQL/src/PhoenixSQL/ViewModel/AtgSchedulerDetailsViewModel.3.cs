@@ -6,13 +6,12 @@ using System.Windows;
 using PhoenixNextGen.PhoenixCore;
 using System.ComponentModel;
 using PhoenixSQL.Data;
-using PhoenixSQL.Main;
 using PhoenixSQL.Model;
 using PhoenixSQL.Properties;
 
 namespace PhoenixSQL.ViewModel
 {
-    internal partial class AtgSchedulerDetailsViewModel : INotifyPropertyChanged
+    internal partial class schedulerDetailsViewModelcs : INotifyPropertyChanged
     {
         #region Basic Functionalities
 
@@ -25,7 +24,7 @@ namespace PhoenixSQL.ViewModel
             // Validates and saves the event shown on the screen. Checks run in a fixed order:
             // first the event-type parameters, then the schedule. The first failure switches the
             // visible panel to the tab that holds the bad field, sets
-            // isAtgSchedulerValidationsFailed, shows one warning and returns, so the user sees at
+            // isSchedulerValidationsFailed, shows one warning and returns, so the user sees at
             // most one message per click. InsertSchedulerInfo runs only when every check passes.
             try
             {
@@ -33,7 +32,7 @@ namespace PhoenixSQL.ViewModel
                 // resets the form for a fresh record in Insert mode: the scheduler fields are
                 // filled from id "0", the grid selection is cleared and the site list is reloaded.
                 // Validation only runs once the button no longer shows that caption.
-                if (AtgSchedulerDetailsModel.NewContent == Resources.New)
+                if (SchedulerDetailsModel.NewContent == Resources.New)
                 {
                     sOPMode = "Insert";
                     fillschedulerData("0");
@@ -51,7 +50,7 @@ namespace PhoenixSQL.ViewModel
                         int _sitecount = 0;
                         // The loop stops at the first selected site, so _sitecount is only ever 0
                         // or 1 here. It works as a found flag, not as a count of selected sites.
-                        foreach (AtgSchedulerDetailsModel _site in SiteDataCollection)
+                        foreach (SchedulerDetailsModel _site in SiteDataCollection)
                         {
                             if (_site.IsSiteSelected)
                                 _sitecount++;
@@ -64,10 +63,10 @@ namespace PhoenixSQL.ViewModel
                             // A failed parameter check returns the user to the parameter tab and
                             // hides the frequency and poll-option tabs, so the missing field is in
                             // view when the warning appears.
-                            AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                            AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                            AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                            isAtgSchedulerValidationsFailed = true;
+                            SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                            SchedulerDetailsModel.IsGridFreqVisible = false;
+                            SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                            isSchedulerValidationsFailed = true;
                             MessageBox.Show(Properties.Resources.ShdlrOneSite, Properties.Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
@@ -79,10 +78,10 @@ namespace PhoenixSQL.ViewModel
                         // them.
                         if (SelectedReportDataCollection == null)
                         {
-                            AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                            AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                            AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                            isAtgSchedulerValidationsFailed = true;
+                            SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                            SchedulerDetailsModel.IsGridFreqVisible = false;
+                            SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                            isSchedulerValidationsFailed = true;
                             MessageBox.Show(Properties.Resources.ShdlrOneReport, Properties.Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
@@ -96,10 +95,10 @@ namespace PhoenixSQL.ViewModel
                             {
                                 if (SelectedStartProdId == null || SelectedStartProdId.StartProdId == "<--Select-->")
                                 {
-                                    AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                                    AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                                    AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                    isAtgSchedulerValidationsFailed = true;
+                                    SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                                    SchedulerDetailsModel.IsGridFreqVisible = false;
+                                    SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                    isSchedulerValidationsFailed = true;
                                     MessageBox.Show(Properties.Resources.ShdlrSelectStartId, Properties.Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                     return;
                                 }
@@ -108,10 +107,10 @@ namespace PhoenixSQL.ViewModel
                             {
                                 if (SelectedEndProdId == null || SelectedEndProdId.EndProdId == "<--Select-->")
                                 {
-                                    AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                                    AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                                    AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                    isAtgSchedulerValidationsFailed = true;
+                                    SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                                    SchedulerDetailsModel.IsGridFreqVisible = false;
+                                    SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                    isSchedulerValidationsFailed = true;
                                     MessageBox.Show(Properties.Resources.ShdlrSelectEndId, Properties.Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                     return;
                                 }
@@ -124,12 +123,12 @@ namespace PhoenixSQL.ViewModel
                         // and a null date fails only when Isstand is true.
                         if (selectedReportDataCollection.EventReportType != "0" && selectedReportDataCollection.EventReportType != "1" && selectedReportDataCollection.EventReportType != "10" && selectedReportDataCollection.EventReportType != "9" && selectedReportDataCollection.EventReportType != "4" && selectedReportDataCollection.EventReportType != "2")
                         {
-                            if (Isstand && ReportDetailsModel.StartingDate == null || ReportDetailsModel.StartingDate == "")
+                            if (Isstand && SchedulerDetailsModel.StartingDate == null || SchedulerDetailsModel.StartingDate == "")
                             {
-                                AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                                AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                isAtgSchedulerValidationsFailed = true;
+                                SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                                SchedulerDetailsModel.IsGridFreqVisible = false;
+                                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                isSchedulerValidationsFailed = true;
                                 MessageBox.Show(Properties.Resources.ShdlrSelectStartDate, Properties.Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                 return;
 
@@ -137,13 +136,13 @@ namespace PhoenixSQL.ViewModel
                             // This branch shows the warning before switching tabs and setting the
                             // failure flag, unlike the other branches. The end state after
                             // returning is the same either way.
-                            if (Isstand && ReportDetailsModel.EndingDate == null || ReportDetailsModel.EndingDate == "")
+                            if (Isstand && SchedulerDetailsModel.EndingDate == null || SchedulerDetailsModel.EndingDate == "")
                             {
                                 MessageBox.Show(Properties.Resources.ShdlrSelectRelDate, Properties.Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
-                                AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                                AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                isAtgSchedulerValidationsFailed = true;
+                                SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                                SchedulerDetailsModel.IsGridFreqVisible = false;
+                                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                isSchedulerValidationsFailed = true;
                                 return;
                             }
                         }
@@ -155,34 +154,34 @@ namespace PhoenixSQL.ViewModel
                         // to the filter-criteria panel rather than the range panel.
                         if (SelectedExportSites == null || SelectedExportSites.EventSite == "<--Select-->")
                         {
-                            AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                            AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                            AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                            AtgSchedulerDetailsModel.IsExportFilterCriteria = true;
-                            AtgSchedulerDetailsModel.IsRangeOptions = false;
-                            isAtgSchedulerValidationsFailed = true;
+                            SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                            SchedulerDetailsModel.IsGridFreqVisible = false;
+                            SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                            SchedulerDetailsModel.IsExportFilterCriteria = true;
+                            SchedulerDetailsModel.IsRangeOptions = false;
+                            isSchedulerValidationsFailed = true;
                             MessageBox.Show(Resources.ShdlrSelectSite, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
                         if (SelectedExportAccounts == null || SelectedExportAccounts.EventAccount == "<--Select-->")
                         {
-                            AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                            AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                            AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                            AtgSchedulerDetailsModel.IsExportFilterCriteria = true;
-                            AtgSchedulerDetailsModel.IsRangeOptions = false;
-                            isAtgSchedulerValidationsFailed = true;
+                            SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                            SchedulerDetailsModel.IsGridFreqVisible = false;
+                            SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                            SchedulerDetailsModel.IsExportFilterCriteria = true;
+                            SchedulerDetailsModel.IsRangeOptions = false;
+                            isSchedulerValidationsFailed = true;
                             MessageBox.Show(Resources.ShdlrSelectAcct, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
                         if (SelectedExportStatus == null || SelectedExportStatus.EventExportStatus == "<--Select-->")
                         {
-                            AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                            AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                            AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                            AtgSchedulerDetailsModel.IsExportFilterCriteria = true;
-                            AtgSchedulerDetailsModel.IsRangeOptions = false;
-                            isAtgSchedulerValidationsFailed = true;
+                            SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                            SchedulerDetailsModel.IsGridFreqVisible = false;
+                            SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                            SchedulerDetailsModel.IsExportFilterCriteria = true;
+                            SchedulerDetailsModel.IsRangeOptions = false;
+                            isSchedulerValidationsFailed = true;
                             MessageBox.Show(Resources.ShdlrSelectExpStatus, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
@@ -190,16 +189,16 @@ namespace PhoenixSQL.ViewModel
                         // in. This check has to run before the comparison below, because
                         // Convert.ToDateTime returns DateTime.MinValue for a null string but
                         // throws on an empty one.
-                        if (!AtgSchedulerDetailsModel.IsEventExportAll)
+                        if (!SchedulerDetailsModel.IsEventExportAll)
                         {
-                            if ((AtgSchedulerDetailsModel.EventExportStartDate == null || AtgSchedulerDetailsModel.EventExportStartDate == "") || (AtgSchedulerDetailsModel.EventExportEndDate == null || AtgSchedulerDetailsModel.EventExportEndDate == ""))
+                            if ((SchedulerDetailsModel.EventExportStartDate == null || SchedulerDetailsModel.EventExportStartDate == "") || (SchedulerDetailsModel.EventExportEndDate == null || SchedulerDetailsModel.EventExportEndDate == ""))
                             {
-                                AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                                AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                AtgSchedulerDetailsModel.IsExportFilterCriteria = false;
-                                AtgSchedulerDetailsModel.IsRangeOptions = true;
-                                isAtgSchedulerValidationsFailed = true;
+                                SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                                SchedulerDetailsModel.IsGridFreqVisible = false;
+                                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                SchedulerDetailsModel.IsExportFilterCriteria = false;
+                                SchedulerDetailsModel.IsRangeOptions = true;
+                                isSchedulerValidationsFailed = true;
                                 MessageBox.Show(Resources.ShdlrSelectDateRange, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                 return;
                             }
@@ -207,14 +206,14 @@ namespace PhoenixSQL.ViewModel
                         // The range may be a single day (start equal to end) but must not run
                         // backwards. A text value that cannot be parsed as a date throws here, and
                         // the outer catch logs the exception.
-                        if (!AtgSchedulerDetailsModel.IsEventExportAll && Convert.ToDateTime(AtgSchedulerDetailsModel.EventExportStartDate) > Convert.ToDateTime(AtgSchedulerDetailsModel.EventExportEndDate))
+                        if (!SchedulerDetailsModel.IsEventExportAll && Convert.ToDateTime(SchedulerDetailsModel.EventExportStartDate) > Convert.ToDateTime(SchedulerDetailsModel.EventExportEndDate))
                         {
-                            AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                            AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                            AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                            AtgSchedulerDetailsModel.IsExportFilterCriteria = false;
-                            AtgSchedulerDetailsModel.IsRangeOptions = true;
-                            isAtgSchedulerValidationsFailed = true;
+                            SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                            SchedulerDetailsModel.IsGridFreqVisible = false;
+                            SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                            SchedulerDetailsModel.IsExportFilterCriteria = false;
+                            SchedulerDetailsModel.IsRangeOptions = true;
+                            isSchedulerValidationsFailed = true;
                             MessageBox.Show(Resources.ShdlrSelectLessdate, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
@@ -222,12 +221,12 @@ namespace PhoenixSQL.ViewModel
                         // user to the range panel, where the file type is chosen.
                         if (SelectedDataExportType == null || SelectedDataExportType.EventExportTypes == "<--Select-->")
                         {
-                            AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                            AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                            AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                            AtgSchedulerDetailsModel.IsExportFilterCriteria = false;
-                            AtgSchedulerDetailsModel.IsRangeOptions = true;
-                            isAtgSchedulerValidationsFailed = true;
+                            SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                            SchedulerDetailsModel.IsGridFreqVisible = false;
+                            SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                            SchedulerDetailsModel.IsExportFilterCriteria = false;
+                            SchedulerDetailsModel.IsRangeOptions = true;
+                            isSchedulerValidationsFailed = true;
                             MessageBox.Show(Resources.ShdlrSelectFileType, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
@@ -237,7 +236,7 @@ namespace PhoenixSQL.ViewModel
                         int count = 0;
                         // As with sites, the loop stops at the first selected price zone. Only the
                         // presence of a selection matters.
-                        foreach (AtgSchedulerDetailsModel _site in PriceDataCollection)
+                        foreach (SchedulerDetailsModel _site in PriceDataCollection)
                         {
                             if (_site.IsPriceSelected)
                                 count++;
@@ -246,10 +245,10 @@ namespace PhoenixSQL.ViewModel
                         }
                         if (count == 0)
                         {
-                            AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                            AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                            AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                            isAtgSchedulerValidationsFailed = true;
+                            SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                            SchedulerDetailsModel.IsGridFreqVisible = false;
+                            SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                            isSchedulerValidationsFailed = true;
                             MessageBox.Show(Resources.ShdlrSelectPriceZone, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
@@ -260,13 +259,13 @@ namespace PhoenixSQL.ViewModel
                         // is saved as it stands.
                         if (IsExecuteOnce)
                         {
-                            if (AtgSchedulerDetailsModel.EventExecOnceDate == null || AtgSchedulerDetailsModel.EventExecOnceDate == "")
+                            if (SchedulerDetailsModel.EventExecOnceDate == null || SchedulerDetailsModel.EventExecOnceDate == "")
                             {
 
-                                AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                isAtgSchedulerValidationsFailed = true;
+                                SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                SchedulerDetailsModel.IsGridFreqVisible = true;
+                                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                isSchedulerValidationsFailed = true;
                                 MessageBox.Show(Resources.ShdlrSelectDate, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                 return;
 
@@ -276,13 +275,13 @@ namespace PhoenixSQL.ViewModel
                             // answer No cancels. The failure flag is set before the question is
                             // asked, so it stays true even when the user answers Yes and the save
                             // goes ahead.
-                            if (Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecOnceDate) < DateTime.Now)
+                            if (Convert.ToDateTime(SchedulerDetailsModel.EventExecOnceDate) < DateTime.Now)
                             {
 
-                                AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                isAtgSchedulerValidationsFailed = true;
+                                SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                SchedulerDetailsModel.IsGridFreqVisible = true;
+                                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                isSchedulerValidationsFailed = true;
                                 MessageBoxResult _Result = MessageBox.Show(Resources.ShdlrSelectEventNverExe, Resources.ConfPhoenixSQLLite, MessageBoxButton.YesNo, MessageBoxImage.Question);
                                 if (_Result == MessageBoxResult.No)
                                 {
@@ -298,10 +297,10 @@ namespace PhoenixSQL.ViewModel
                             // EventTimeSchedle without guarding it.
                             if (SelectedEventSchedules == null || SelectedEventSchedules.EventTimeSchedle == "<--Select-->")
                             {
-                                AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                isAtgSchedulerValidationsFailed = true;
+                                SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                SchedulerDetailsModel.IsGridFreqVisible = true;
+                                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                isSchedulerValidationsFailed = true;
                                 MessageBox.Show(Resources.ShdlrSelectExeInterval, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                 return;
                             }
@@ -311,12 +310,12 @@ namespace PhoenixSQL.ViewModel
                             if (SelectedEventSchedules.EventTimeSchedle == "Hours" || SelectedEventSchedules.EventTimeSchedle == "Days" ||
                                 SelectedEventSchedules.EventTimeSchedle == "Weeks")
                             {
-                                if (AtgSchedulerDetailsModel.EventExecRegIntervel == null || AtgSchedulerDetailsModel.EventExecRegIntervel == "")
+                                if (SchedulerDetailsModel.EventExecRegIntervel == null || SchedulerDetailsModel.EventExecRegIntervel == "")
                                 {
-                                    AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                    AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                    AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                    isAtgSchedulerValidationsFailed = true;
+                                    SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                    SchedulerDetailsModel.IsGridFreqVisible = true;
+                                    SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                    isSchedulerValidationsFailed = true;
                                     MessageBox.Show(Resources.ShdlrSelectValueEvery, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                     return;
                                 }
@@ -326,12 +325,12 @@ namespace PhoenixSQL.ViewModel
                             // and 23 passes. Values of 0 or below are not blocked by this check,
                             // although the message text says they should be. A non-numeric value
                             // throws in Convert.ToInt32 and is logged by the catch.
-                            if (SelectedEventSchedules.EventTimeSchedle == "Hours" && Convert.ToInt32(AtgSchedulerDetailsModel.EventExecRegIntervel) > 23)
+                            if (SelectedEventSchedules.EventTimeSchedle == "Hours" && Convert.ToInt32(SchedulerDetailsModel.EventExecRegIntervel) > 23)
                             {
-                                AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                isAtgSchedulerValidationsFailed = true;
+                                SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                SchedulerDetailsModel.IsGridFreqVisible = true;
+                                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                isSchedulerValidationsFailed = true;
                                 MessageBox.Show("Every value should be greater than zero and less than 24.", Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                 return;
                             }
@@ -339,12 +338,12 @@ namespace PhoenixSQL.ViewModel
                             {
                                 // A weekly schedule needs at least one weekday ticked, otherwise
                                 // it would never fire.
-                                if (!AtgSchedulerDetailsModel.IsEventSunday && !AtgSchedulerDetailsModel.IsEventMonday && !AtgSchedulerDetailsModel.IsEventTuesday && !AtgSchedulerDetailsModel.IsEventWednesday && !AtgSchedulerDetailsModel.IsEventThursday && !AtgSchedulerDetailsModel.IsEventFriday && !AtgSchedulerDetailsModel.IsEventSaturday)
+                                if (!SchedulerDetailsModel.IsEventSunday && !SchedulerDetailsModel.IsEventMonday && !SchedulerDetailsModel.IsEventTuesday && !SchedulerDetailsModel.IsEventWednesday && !SchedulerDetailsModel.IsEventThursday && !SchedulerDetailsModel.IsEventFriday && !SchedulerDetailsModel.IsEventSaturday)
                                 {
-                                    AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                    AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                    AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                    isAtgSchedulerValidationsFailed = true;
+                                    SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                    SchedulerDetailsModel.IsGridFreqVisible = true;
+                                    SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                    isSchedulerValidationsFailed = true;
                                     MessageBox.Show(Resources.ShdlrSelectoneDayweek, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                     return;
                                 }
@@ -356,33 +355,33 @@ namespace PhoenixSQL.ViewModel
                                 // Whichever option is used, at least one month must be ticked.
                                 if (!IsDay && !IsThe)
                                 {
-                                    AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                    AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                    AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                    isAtgSchedulerValidationsFailed = true;
+                                    SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                    SchedulerDetailsModel.IsGridFreqVisible = true;
+                                    SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                    isSchedulerValidationsFailed = true;
                                     MessageBox.Show(Resources.ShdlrSelectDay, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                     return;
                                 }
                                 if (IsDay)
                                 {
-                                    if (AtgSchedulerDetailsModel.EventDay == null || AtgSchedulerDetailsModel.EventDay == "")
+                                    if (SchedulerDetailsModel.EventDay == null || SchedulerDetailsModel.EventDay == "")
                                     {
-                                        AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                        AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                        AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                        isAtgSchedulerValidationsFailed = true;
+                                        SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                        SchedulerDetailsModel.IsGridFreqVisible = true;
+                                        SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                        isSchedulerValidationsFailed = true;
                                         MessageBox.Show(Resources.ShdlrSelectValueDay, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                         return;
                                     }
                                 }
-                                if (!AtgSchedulerDetailsModel.IsEventJanuary && !AtgSchedulerDetailsModel.IsEventFebruary && !AtgSchedulerDetailsModel.IsEventMarch && !AtgSchedulerDetailsModel.IsEventApril && !AtgSchedulerDetailsModel.IsEventMay &&
-                                    !AtgSchedulerDetailsModel.IsEventJune && !AtgSchedulerDetailsModel.IsEventJuly && !AtgSchedulerDetailsModel.IsEventAugust && !AtgSchedulerDetailsModel.IsEventSeptember && !AtgSchedulerDetailsModel.IsEventOctober &&
-                                    !AtgSchedulerDetailsModel.IsEventNovember && !AtgSchedulerDetailsModel.IsEventDecember)
+                                if (!SchedulerDetailsModel.IsEventJanuary && !SchedulerDetailsModel.IsEventFebruary && !SchedulerDetailsModel.IsEventMarch && !SchedulerDetailsModel.IsEventApril && !SchedulerDetailsModel.IsEventMay &&
+                                    !SchedulerDetailsModel.IsEventJune && !SchedulerDetailsModel.IsEventJuly && !SchedulerDetailsModel.IsEventAugust && !SchedulerDetailsModel.IsEventSeptember && !SchedulerDetailsModel.IsEventOctober &&
+                                    !SchedulerDetailsModel.IsEventNovember && !SchedulerDetailsModel.IsEventDecember)
                                 {
-                                    AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                    AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                    AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                    isAtgSchedulerValidationsFailed = true;
+                                    SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                    SchedulerDetailsModel.IsGridFreqVisible = true;
+                                    SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                    isSchedulerValidationsFailed = true;
                                     MessageBox.Show(Resources.ShdlrSelectLeastMonth, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                     return;
                                 }
@@ -390,23 +389,23 @@ namespace PhoenixSQL.ViewModel
                             // The start date is required for every regular unit. It is checked
                             // before the until-date so that the two comparisons below always have
                             // a start date to work with.
-                            if (AtgSchedulerDetailsModel.EventExecRegStartDate == null || AtgSchedulerDetailsModel.EventExecRegStartDate == "")
+                            if (SchedulerDetailsModel.EventExecRegStartDate == null || SchedulerDetailsModel.EventExecRegStartDate == "")
                             {
-                                AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                isAtgSchedulerValidationsFailed = true;
+                                SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                SchedulerDetailsModel.IsGridFreqVisible = true;
+                                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                isSchedulerValidationsFailed = true;
                                 MessageBox.Show(Resources.ShdlrSelectStartingDate, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                 return;
                             }
                             if (IsUntill)
                             {
-                                if (AtgSchedulerDetailsModel.EventExecRegUntillDate == null || AtgSchedulerDetailsModel.EventExecRegUntillDate == "")
+                                if (SchedulerDetailsModel.EventExecRegUntillDate == null || SchedulerDetailsModel.EventExecRegUntillDate == "")
                                 {
-                                    AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                    AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                    AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                    isAtgSchedulerValidationsFailed = true;
+                                    SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                    SchedulerDetailsModel.IsGridFreqVisible = true;
+                                    SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                    isSchedulerValidationsFailed = true;
                                     MessageBox.Show(Resources.ShdlrSelectUntildate, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                     return;
                                 }
@@ -414,12 +413,12 @@ namespace PhoenixSQL.ViewModel
                             // A regular schedule may not start in the past, compared against the
                             // local clock. Unlike the one-time case, this is a hard stop with no
                             // Yes/No option.
-                            if (Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecRegStartDate) < DateTime.Now)
+                            if (Convert.ToDateTime(SchedulerDetailsModel.EventExecRegStartDate) < DateTime.Now)
                             {
-                                AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                isAtgSchedulerValidationsFailed = true;
+                                SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                SchedulerDetailsModel.IsGridFreqVisible = true;
+                                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                isSchedulerValidationsFailed = true;
                                 MessageBox.Show(Resources.ShdlrServerTime, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                 return;
                                 
@@ -428,12 +427,12 @@ namespace PhoenixSQL.ViewModel
                             // The until-date may equal the start date but must not come before it.
                             // This comparison is only made when IsUntill is set, which matches the
                             // required check above.
-                            if (IsUntill && Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecRegUntillDate) < Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecRegStartDate))
+                            if (IsUntill && Convert.ToDateTime(SchedulerDetailsModel.EventExecRegUntillDate) < Convert.ToDateTime(SchedulerDetailsModel.EventExecRegStartDate))
                             {
-                                AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                isAtgSchedulerValidationsFailed = true;
+                                SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                SchedulerDetailsModel.IsGridFreqVisible = true;
+                                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                isSchedulerValidationsFailed = true;
                                 MessageBox.Show(Resources.ShdlrSelectLessUntilTime, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                 return;
                             }
@@ -444,10 +443,10 @@ namespace PhoenixSQL.ViewModel
                             // treated the same as no selection.
                             if (SelectedLinkEventDetails == null || SelectedLinkEventDetails.LinkDataID == "0")
                             {
-                                AtgSchedulerDetailsModel.IsGridParamInfoVisible = false;
-                                AtgSchedulerDetailsModel.IsGridFreqVisible = true;
-                                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                                isAtgSchedulerValidationsFailed = true;
+                                SchedulerDetailsModel.IsGridParamInfoVisible = false;
+                                SchedulerDetailsModel.IsGridFreqVisible = true;
+                                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                                isSchedulerValidationsFailed = true;
                                 MessageBox.Show(Resources.ShdlrSelectLinktoEvent, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                                 return;
                             }
@@ -464,19 +463,19 @@ namespace PhoenixSQL.ViewModel
                     // This branch runs when ValidateView rejects the form. The user is sent to the
                     // parameter tab with the failure flag set, and no message is shown from this
                     // method.
-                    AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                    AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                    AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
-                    isAtgSchedulerValidationsFailed = true;
+                    SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                    SchedulerDetailsModel.IsGridFreqVisible = false;
+                    SchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                    isSchedulerValidationsFailed = true;
                 }
                 // This flag is set on every path that reaches here, whether the save went through
                 // or failed validation. Only the early returns and exceptions skip it.
-                isAtgSchedulerDetailsSaved = true;
+                isSchedulerDetailsSaved = true;
                 Focus.Invoke();
             }
             catch (Exception ex)
             {
-                ExceptionLogging.SaveExceptionToLogXML(ex, "AtgSchedulerDetailsViewModel", "SaveEventExecuted()", 8);
+                ExceptionLogging.SaveExceptionToLogXML(ex, "schedulerDetailsViewModelcs", "SaveEventExecuted()", 8);
             }
         }
 
@@ -508,12 +507,12 @@ namespace PhoenixSQL.ViewModel
                         MessageBox.Show(Resources.ShdlrSelectOneEvent, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
                     }
                 }
-                isAtgSchedulerDetailsSaved = true;
+                isSchedulerDetailsSaved = true;
                 Focus.Invoke();
             }
             catch (Exception ex)
             {
-                ExceptionLogging.SaveExceptionToLogXML(ex, "AtgSchedulerDetailsViewModel", "DeleteEventExecuted()", 8);
+                ExceptionLogging.SaveExceptionToLogXML(ex, "schedulerDetailsViewModelcs", "DeleteEventExecuted()", 8);
             }
         }
 
@@ -527,11 +526,11 @@ namespace PhoenixSQL.ViewModel
                 // Queues an immediate poll through SaveManaualPollRequest. Errors are logged here
                 // rather than shown to the user.
                 SaveManaualPollRequest();
-                isAtgSchedulerDetailsSaved = true;
+                isSchedulerDetailsSaved = true;
             }
             catch (Exception ex)
             {
-                ExceptionLogging.SaveExceptionToLogXML(ex, "AtgSchedulerDetailsViewModel", "RunEventExecuted()", 8);
+                ExceptionLogging.SaveExceptionToLogXML(ex, "schedulerDetailsViewModelcs", "RunEventExecuted()", 8);
             }
         }
         /// <summary>
@@ -543,10 +542,10 @@ namespace PhoenixSQL.ViewModel
             // scratch on each call.
             try
             {
-                AtgSchedulerDetailsModel.IsHistoryVisible = true;
-                AtgSchedulerDetailsModel.IsEventDataVisible = false;
+                SchedulerDetailsModel.IsHistoryVisible = true;
+                SchedulerDetailsModel.IsEventDataVisible = false;
                 Pumps objPump = new Pumps();
-                history_sitesCollection = new List<AtgSchedulerDetailsModel>();
+                history_sitesCollection = new List<SchedulerDetailsModel>();
 
                 DataSet dsSitesData = objPump.GetSiteIdForPumps1("1", Publicvalues.SchedulerType);
                 List<DataRow> dtSitesData = dsSitesData.Tables[0].AsEnumerable().ToList();
@@ -555,7 +554,7 @@ namespace PhoenixSQL.ViewModel
                 // no sites the list stays empty and SelectedHistorySites is left as it was.
                 if (dtSitesData.Count > 0)
                 {
-                    history_sitesCollection.Add(new AtgSchedulerDetailsModel()
+                    history_sitesCollection.Add(new SchedulerDetailsModel()
                     {
                         HistorySite = "<--Select-->",
                         HistorySiteID = "<--Select-->"
@@ -563,7 +562,7 @@ namespace PhoenixSQL.ViewModel
 
                     foreach (DataRow dr in dtSitesData)
                     {
-                        history_sitesCollection.Add(new AtgSchedulerDetailsModel()
+                        history_sitesCollection.Add(new SchedulerDetailsModel()
                         {
                             HistorySite = dr["ShortName"].ToString(),
                             HistorySiteID = dr["SiteId"].ToString()
@@ -576,11 +575,11 @@ namespace PhoenixSQL.ViewModel
                 }
 
                 InvokePropertyChanged("HistorySitesCollection");
-                isAtgSchedulerDetailsSaved = true;
+                isSchedulerDetailsSaved = true;
             }
             catch (Exception ex)
             {
-                ExceptionLogging.SaveExceptionToLogXML(ex, "AtgSchedulerDetailsViewModel", "HistoryEventExecuted()", 8);
+                ExceptionLogging.SaveExceptionToLogXML(ex, "schedulerDetailsViewModelcs", "HistoryEventExecuted()", 8);
             }
         }
         #endregion
@@ -597,7 +596,7 @@ namespace PhoenixSQL.ViewModel
             // rows loaded, up to 50, not the full total.
             int total = 0;
             int iTotalNoOfRecord = 50;
-            eventHistorydatacollection = new List<AtgSchedulerDetailsModel>();
+            eventHistorydatacollection = new List<SchedulerDetailsModel>();
             // An empty id or the placeholder id skips the database call. The grid is cleared and
             // the count is shown as zero.
             if (SelectedHistorySites != null && SelectedHistorySites.HistorySiteID != "" && SelectedHistorySites.HistorySiteID != "<--Select-->")
@@ -609,7 +608,7 @@ namespace PhoenixSQL.ViewModel
                 {
                     foreach (DataRow dr in _dtHisttaData)
                     {
-                        eventHistorydatacollection.Add(new AtgSchedulerDetailsModel()
+                        eventHistorydatacollection.Add(new SchedulerDetailsModel()
                         {
                             HistorySiteID = dr["SiteID"].ToString(),
                             HistoryDate = dr["Date"].ToString(),
@@ -672,7 +671,7 @@ namespace PhoenixSQL.ViewModel
                 BindEventHistoryData();
             }
             // This flag is set whichever result the clear call returned.
-            isAtgSchedulerDetailsSaved = true;
+            isSchedulerDetailsSaved = true;
         }
         #endregion
 

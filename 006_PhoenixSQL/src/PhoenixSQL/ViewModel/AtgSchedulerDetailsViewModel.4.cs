@@ -14,7 +14,7 @@ namespace PhoenixSQL.ViewModel
     /// The purpose of this class is to handle all the data and operations 
     /// related to Scheduler in Administration screen.
     /// </summary>
-    partial class AtgSchedulerDetailsViewModel : INotifyPropertyChanged
+    partial class schedulerDetailsViewModelcs : INotifyPropertyChanged
     {
         #region 'Methods..'
         /// <summary>
@@ -28,10 +28,10 @@ namespace PhoenixSQL.ViewModel
                 objClsAdmin.DeleteScheduledEvent(Publicvalues.SchedulerType, Convert.ToInt32(sPollID), "sysadmin");
                 GetSchedulerInfo();
                 fillschedulerData("0");
-                AtgSchedulerDetailsModel.NewContent = Resources.Save;
-                AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                SchedulerDetailsModel.NewContent = Resources.Save;
+                SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                SchedulerDetailsModel.IsGridFreqVisible = false;
+                SchedulerDetailsModel.IsGridPollOtionsVisible = false;
                 System.Windows.MessageBox.Show(Resources.DeletedRecord, Resources.ConfPhoenixSQLLite, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                 GetSchedulerInfo();
                 InvokePropertyChanged("SchedulerDataCollection");
@@ -43,9 +43,9 @@ namespace PhoenixSQL.ViewModel
             // Each slot has a fixed position that SaveScheduledEvents reads, so moving or reusing
             // an index changes what is stored. Slots that no branch below assigns stay null.
             string[] sSchedulerValues = new string[33];
-            sSchedulerValues[0] = AtgSchedulerDetailsModel.EventName;
+            sSchedulerValues[0] = SchedulerDetailsModel.EventName;
             sSchedulerValues[1] = string.Empty;
-            sSchedulerValues[2] = AtgSchedulerDetailsModel.IsEventEnabled.ToString();
+            sSchedulerValues[2] = SchedulerDetailsModel.IsEventEnabled.ToString();
             sSchedulerValues[3] = SelectedEventRetrie.EventRetries;
 
             // A linked event stores the link ID and no schedule dates.
@@ -53,7 +53,7 @@ namespace PhoenixSQL.ViewModel
             {
                 sSchedulerValues[4] = SelectedLinkEventDetails.LinkDataID;
                 sSchedulerValues[5] = string.Empty;
-                sSchedulerValues[6] = AtgSchedulerDetailsModel.IsSucessfullComplete.ToString();
+                sSchedulerValues[6] = SchedulerDetailsModel.IsSucessfullComplete.ToString();
                 sSchedulerValues[7] = string.Empty;
                 sSchedulerValues[8] = string.Empty;
                 sSchedulerValues[9] = string.Empty;
@@ -80,7 +80,7 @@ namespace PhoenixSQL.ViewModel
                 {
                     sSchedulerValues[7] = "1";
                     sSchedulerValues[8] = "Once";
-                    sSchedulerValues[9] = Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecOnceDate).ToString();
+                    sSchedulerValues[9] = Convert.ToDateTime(SchedulerDetailsModel.EventExecOnceDate).ToString();
                     sSchedulerValues[10] = string.Empty;
                     // For a one-off run, slot 18 repeats the execution date from slot 9.
                     sSchedulerValues[18] = sSchedulerValues[9];
@@ -89,10 +89,10 @@ namespace PhoenixSQL.ViewModel
                 {
                     sSchedulerValues[7] = GetExecute();
                     sSchedulerValues[8] = SelectedEventSchedules.EventTimeSchedle;
-                    sSchedulerValues[9] = Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecRegStartDate).ToString();
+                    sSchedulerValues[9] = Convert.ToDateTime(SchedulerDetailsModel.EventExecRegStartDate).ToString();
                     // The until date is sent only when IsUntill is set. Slot 11 records the flag
                     // either way.
-                    sSchedulerValues[10] = IsUntill ? Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecRegUntillDate).ToString() : string.Empty;
+                    sSchedulerValues[10] = IsUntill ? Convert.ToDateTime(SchedulerDetailsModel.EventExecRegUntillDate).ToString() : string.Empty;
 
                     // Every named schedule stores the regular start date in slot 18. Only an
                     // unrecognised schedule falls back to the one-off date.
@@ -100,23 +100,23 @@ namespace PhoenixSQL.ViewModel
                     {
                         case "Hours":
                             sSchedulerValues[18] =
-                                Convert.ToString(Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecRegStartDate));
+                                Convert.ToString(Convert.ToDateTime(SchedulerDetailsModel.EventExecRegStartDate));
                             break;
                         case "Days":
                             sSchedulerValues[18] =
-                                Convert.ToString(Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecRegStartDate));
+                                Convert.ToString(Convert.ToDateTime(SchedulerDetailsModel.EventExecRegStartDate));
                             break;
                         case "Weeks":
                             sSchedulerValues[18] =
-                                Convert.ToString(Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecRegStartDate));
+                                Convert.ToString(Convert.ToDateTime(SchedulerDetailsModel.EventExecRegStartDate));
                             break;
                         case "Months":
                             sSchedulerValues[18] =
-                                Convert.ToString(Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecRegStartDate));
+                                Convert.ToString(Convert.ToDateTime(SchedulerDetailsModel.EventExecRegStartDate));
                             break;
                         default:
                             sSchedulerValues[18] =
-                                Convert.ToDateTime(AtgSchedulerDetailsModel.EventExecOnceDate).ToString();
+                                Convert.ToDateTime(SchedulerDetailsModel.EventExecOnceDate).ToString();
                             break;
                     }
                 }
@@ -144,9 +144,9 @@ namespace PhoenixSQL.ViewModel
 
             sSchedulerValues[30] = ReverseSiteId(sSiteId);
             // A record that has never been saved sends "0".
-            if (AtgSchedulerDetailsModel.TimeStamp != string.Empty)
+            if (SchedulerDetailsModel.TimeStamp != string.Empty)
             {
-                sSchedulerValues[23] = AtgSchedulerDetailsModel.TimeStamp;
+                sSchedulerValues[23] = SchedulerDetailsModel.TimeStamp;
             }
             else
             {
@@ -172,8 +172,8 @@ namespace PhoenixSQL.ViewModel
             if (SelectedEventType.EventTypes == "Poll Site")
             {
                 sSchedulerValues[25] = false.ToString();
-                sSchedulerValues[26] = AtgSchedulerDetailsModel.UpdatecrdAftrPoll.ToString();
-                sSchedulerValues[27] = AtgSchedulerDetailsModel.GaugePollAftrFSC.ToString();
+                sSchedulerValues[26] = SchedulerDetailsModel.UpdatecrdAftrPoll.ToString();
+                sSchedulerValues[27] = SchedulerDetailsModel.GaugePollAftrFSC.ToString();
             }
             else
             {
@@ -189,7 +189,7 @@ namespace PhoenixSQL.ViewModel
                 sSchedulerValues[19] = "0";
                 string sParams = ReportParametres();
                 sSchedulerValues[29] = sParams;
-                sSchedulerValues[12] = AtgSchedulerDetailsModel.CalMPGBeforeReports.ToString();
+                sSchedulerValues[12] = SchedulerDetailsModel.CalMPGBeforeReports.ToString();
             }
             else if (SelectedEventType.EventTypes == "Export Data")
             {
@@ -197,14 +197,14 @@ namespace PhoenixSQL.ViewModel
                 sScheduledExpDatas = string.Empty;
                 sScheduledExpDatas = ScheduledRptData();
                 sSchedulerValues[29] = sScheduledExpDatas;
-                sSchedulerValues[12] = AtgSchedulerDetailsModel.CalMPGBeforeReports.ToString();
+                sSchedulerValues[12] = SchedulerDetailsModel.CalMPGBeforeReports.ToString();
             }
             else if (SelectedEventType.EventTypes == "Send Prices")
             {
                 sSchedulerValues[19] = "0";
                 string sPriceZoneId = string.Empty;
                 string sListPriceZone = string.Empty;
-                foreach (AtgSchedulerDetailsModel priceZone in PriceDataCollection)                
+                foreach (SchedulerDetailsModel priceZone in PriceDataCollection)                
                 {
                     if (priceZone.IsPriceSelected)
                     {
@@ -227,7 +227,7 @@ namespace PhoenixSQL.ViewModel
                 var sListEventSite = string.Empty;
                 var sEventSite = string.Empty;
                 sSchedulerValues[29] = string.Empty;
-                foreach (AtgSchedulerDetailsModel site in SiteDataCollection)
+                foreach (SchedulerDetailsModel site in SiteDataCollection)
                 {
                     if (site.IsSiteSelected)
                     {
@@ -245,8 +245,8 @@ namespace PhoenixSQL.ViewModel
             // This happens before the save, whatever its result.
             if (SelectedEventType.EventTypes == "Poll Site")
             {
-                AtgSchedulerDetailsModel.UpdatecrdAftrPoll = true;
-                AtgSchedulerDetailsModel.GaugePollAftrFSC = true;
+                SchedulerDetailsModel.UpdatecrdAftrPoll = true;
+                SchedulerDetailsModel.GaugePollAftrFSC = true;
             }
 
             // An export with no data or too much data is not saved. ScheduledRptData has already
@@ -255,8 +255,8 @@ namespace PhoenixSQL.ViewModel
             if (SelectedEventType.EventTypes == "Export Data" && sScheduledExpDatas == string.Empty)
             {
                 SelectedEventType = EventType[6];
-                AtgSchedulerDetailsModel.UpdatecrdAftrPoll = false;
-                AtgSchedulerDetailsModel.GaugePollAftrFSC = false;
+                SchedulerDetailsModel.UpdatecrdAftrPoll = false;
+                SchedulerDetailsModel.GaugePollAftrFSC = false;
                 sSchedulerValues[26] = false.ToString();
                 sSchedulerValues[27] = false.ToString();
                 return;
@@ -274,20 +274,20 @@ namespace PhoenixSQL.ViewModel
             string sAlreadyExists = objClsAdmin.SaveScheduledEvents(sSchedulerValues, out ipollid).ToString();
             // The returned code is stored as TimeStamp before it is checked, so error codes also
             // land here. That value goes back in slot 23 on the next save.
-            AtgSchedulerDetailsModel.TimeStamp = sAlreadyExists;
-            AtgSchedulerDetailsModel.ListEventPollID = ipollid.ToString();
+            SchedulerDetailsModel.TimeStamp = sAlreadyExists;
+            SchedulerDetailsModel.ListEventPollID = ipollid.ToString();
             switch (sAlreadyExists)
             {
                 case "-1":
-                    isAtgSchedulerDetailsSaved = false;
-                    isAtgSchedulerValidationsFailed = true;
+                    isSchedulerDetailsSaved = false;
+                    isSchedulerValidationsFailed = true;
                     // The poll ID is cleared so that a retry is treated as a new event.
-                    AtgSchedulerDetailsModel.ListEventPollID = null;
+                    SchedulerDetailsModel.ListEventPollID = null;
                     System.Windows.MessageBox.Show(Resources.ShdlrEventAlreadyExist, Resources.ConfPhoenixSQLLite, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
                     break;
                 case "-1000":
-                    isAtgSchedulerDetailsSaved = false;
-                    isAtgSchedulerValidationsFailed = true;
+                    isSchedulerDetailsSaved = false;
+                    isSchedulerValidationsFailed = true;
                     System.Windows.MessageBox.Show(Resources.ReviewSaveData, Resources.ConfPhoenixSQLLite, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
                     break;
                 // This case leaves both the saved and validation flags as they were.
@@ -300,9 +300,9 @@ namespace PhoenixSQL.ViewModel
                         // successful save shows nothing.
                         if (sOPMode == "Update")
                         {
-                            AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                            AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                            AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                            SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                            SchedulerDetailsModel.IsGridFreqVisible = false;
+                            SchedulerDetailsModel.IsGridPollOtionsVisible = false;
                             System.Windows.MessageBox.Show(Resources.UpdatedRecord, Resources.ConfPhoenixSQLLite, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
 
                             GetSchedulerInfo();
@@ -314,22 +314,22 @@ namespace PhoenixSQL.ViewModel
                                 SelectedSchedulerDataCollection = tempschedulerdatacollection[indx];
                             filterSchedulerdetails(SearchFilter);
                             InvokePropertyChanged("SchedulerDataCollection");
-                            isAtgSchedulerDetailsSaved = true;
-                            isAtgSchedulerValidationsFailed = false;
+                            isSchedulerDetailsSaved = true;
+                            isSchedulerValidationsFailed = false;
                         }
                         else if (sOPMode == "Insert")
                         {
                             GetSchedulerInfo();
                             fillschedulerData("0");
                             InvokePropertyChanged("SchedulerDataCollection");
-                            AtgSchedulerDetailsModel.IsGridParamInfoVisible = true;
-                            AtgSchedulerDetailsModel.IsGridFreqVisible = false;
-                            AtgSchedulerDetailsModel.IsGridPollOtionsVisible = false;
+                            SchedulerDetailsModel.IsGridParamInfoVisible = true;
+                            SchedulerDetailsModel.IsGridFreqVisible = false;
+                            SchedulerDetailsModel.IsGridPollOtionsVisible = false;
                             System.Windows.MessageBox.Show(Resources.SavedRecord, Resources.ConfPhoenixSQLLite, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
                             loadSites();
                             InvokePropertyChanged("SiteDataCollection");
-                            isAtgSchedulerDetailsSaved = true;
-                            isAtgSchedulerValidationsFailed = false;
+                            isSchedulerDetailsSaved = true;
+                            isSchedulerValidationsFailed = false;
                         }
                     }
                     break;
@@ -347,11 +347,11 @@ namespace PhoenixSQL.ViewModel
             var sValue = string.Empty;
             if (sSchedle.Equals("Months"))
             {
-                sValue = IsDay ? AtgSchedulerDetailsModel.EventDay : (EventDayWeek.FindIndex(r => r.EventDayWeekList.Equals(SelectedEventDayWeek.EventDayWeekList)) + 1).ToString();
+                sValue = IsDay ? SchedulerDetailsModel.EventDay : (EventDayWeek.FindIndex(r => r.EventDayWeekList.Equals(SelectedEventDayWeek.EventDayWeekList)) + 1).ToString();
             }
             else
             {
-                sValue = AtgSchedulerDetailsModel.EventExecRegIntervel;
+                sValue = SchedulerDetailsModel.EventExecRegIntervel;
             }
             return sValue;
         }
@@ -366,31 +366,31 @@ namespace PhoenixSQL.ViewModel
             string sSchedle = SelectedEventSchedules.EventTimeSchedle;
             if (sSchedle.Equals("Weeks"))
             {
-                if (AtgSchedulerDetailsModel.IsEventSunday)
+                if (SchedulerDetailsModel.IsEventSunday)
                 {
                     sParams = sParams + 1 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventMonday)
+                if (SchedulerDetailsModel.IsEventMonday)
                 {
                     sParams = sParams + 2 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventTuesday)
+                if (SchedulerDetailsModel.IsEventTuesday)
                 {
                     sParams = sParams + 3 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventWednesday)
+                if (SchedulerDetailsModel.IsEventWednesday)
                 {
                     sParams = sParams + 4 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventThursday)
+                if (SchedulerDetailsModel.IsEventThursday)
                 {
                     sParams = sParams + 5 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventFriday)
+                if (SchedulerDetailsModel.IsEventFriday)
                 {
                     sParams = sParams + 6 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventSaturday)
+                if (SchedulerDetailsModel.IsEventSaturday)
                 {
                     sParams = sParams + 7 + ",";
                 }
@@ -399,51 +399,51 @@ namespace PhoenixSQL.ViewModel
             }
             if (sSchedle.Equals("Months"))
             {
-                if (AtgSchedulerDetailsModel.IsEventJanuary)
+                if (SchedulerDetailsModel.IsEventJanuary)
                 {
                     sParams = sParams + 1 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventFebruary)
+                if (SchedulerDetailsModel.IsEventFebruary)
                 {
                     sParams = sParams + 2 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventMarch)
+                if (SchedulerDetailsModel.IsEventMarch)
                 {
                     sParams = sParams + 3 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventApril)
+                if (SchedulerDetailsModel.IsEventApril)
                 {
                     sParams = sParams + 4 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventMay)
+                if (SchedulerDetailsModel.IsEventMay)
                 {
                     sParams = sParams + 5 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventJune)
+                if (SchedulerDetailsModel.IsEventJune)
                 {
                     sParams = sParams + 6 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventJuly)
+                if (SchedulerDetailsModel.IsEventJuly)
                 {
                     sParams = sParams + 7 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventAugust)
+                if (SchedulerDetailsModel.IsEventAugust)
                 {
                     sParams = sParams + 8 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventSeptember)
+                if (SchedulerDetailsModel.IsEventSeptember)
                 {
                     sParams = sParams + 9 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventOctober)
+                if (SchedulerDetailsModel.IsEventOctober)
                 {
                     sParams = sParams + 10 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventNovember)
+                if (SchedulerDetailsModel.IsEventNovember)
                 {
                     sParams = sParams + 11 + ",";
                 }
-                if (AtgSchedulerDetailsModel.IsEventDecember)
+                if (SchedulerDetailsModel.IsEventDecember)
                 {
                     sParams = sParams + 12 + ",";
                 }
@@ -486,7 +486,7 @@ namespace PhoenixSQL.ViewModel
                         string strExportNWTrans;
                         string strExportManualTrans;
                         string strExportOption;
-                        if (AtgSchedulerDetailsModel.IsEventNWTrans)
+                        if (SchedulerDetailsModel.IsEventNWTrans)
                         {
                             strExportNWTrans = "1";
                         }
@@ -494,7 +494,7 @@ namespace PhoenixSQL.ViewModel
                         {
                             strExportNWTrans = "0";
                         }
-                        if (AtgSchedulerDetailsModel.IsEventManulTrans)
+                        if (SchedulerDetailsModel.IsEventManulTrans)
                         {
                             strExportManualTrans = "1";
                         }
@@ -502,7 +502,7 @@ namespace PhoenixSQL.ViewModel
                         {
                             strExportManualTrans = "0";
                         }
-                        if (AtgSchedulerDetailsModel.IsEventExportAll)
+                        if (SchedulerDetailsModel.IsEventExportAll)
                         {
                             strExportOption = "1";
                         }
@@ -521,7 +521,7 @@ namespace PhoenixSQL.ViewModel
 
                         #region Fleet Support
 
-                        bool isFleet = AtgSchedulerDetailsModel.IsEventFleet;
+                        bool isFleet = SchedulerDetailsModel.IsEventFleet;
                         strColumnName = string.Empty;
                         // A default export ("D") sends no column list. Any other export type sends
                         // the bound columns.
@@ -544,8 +544,8 @@ namespace PhoenixSQL.ViewModel
                             }
                         }
                         ds = site.GetExportData(SelectedExportSites.EventSite, SelectedExportAccounts.EventAccount, SelectedExportStatus.EventExportStatusID,
-                                          strExportNWTrans, strExportManualTrans, AtgSchedulerDetailsModel.EventExportStartDate,
-                                          AtgSchedulerDetailsModel.EventExportEndDate, strExportOption, "1", isFleet, "sysadmin", SelectedDataExportType.EventExportTypes, isCastle, strColumnName);
+                                          strExportNWTrans, strExportManualTrans, SchedulerDetailsModel.EventExportStartDate,
+                                          SchedulerDetailsModel.EventExportEndDate, strExportOption, "1", isFleet, "sysadmin", SelectedDataExportType.EventExportTypes, isCastle, strColumnName);
 
                         // The fleet flag is switched back on after the query, so the stored
                         // options string keeps the user's choice. For status "3", the query runs
@@ -639,7 +639,7 @@ namespace PhoenixSQL.ViewModel
                                     if (sOptions != string.Empty)
                                         sOptions = sOptions + SelectedExportSites.EventSite + ";" + SelectedExportAccounts.EventAccount + ";" + SelectedExportStatus.EventExportStatusID +
                                           ";" + strExportNWTrans.ToString() + ";" + strExportManualTrans.ToString() + ";" + strExportOption +
-                                          ";" + AtgSchedulerDetailsModel.EventExportStartDate + ";" + AtgSchedulerDetailsModel.EventExportEndDate + ";1;" +
+                                          ";" + SchedulerDetailsModel.EventExportStartDate + ";" + SchedulerDetailsModel.EventExportEndDate + ";1;" +
                                           isFleet.ToString() + ";" + "sysadmin" + ";" + SelectedDataExportType.EventExportTypes + ";" + isCastle.ToString();
 
                                 }
@@ -673,8 +673,8 @@ namespace PhoenixSQL.ViewModel
                                     }
                                     if (sOptions != string.Empty)
                                         sOptions = sOptions + SelectedExportSites.EventSite + ";" + SelectedExportAccounts.EventAccount + ";" + SelectedExportStatus.EventExportStatusID +
-                                            ";" + strExportNWTrans.ToString() + ";" + strExportManualTrans.ToString() + ";" + strExportOption + ";" + AtgSchedulerDetailsModel.EventExportStartDate + ";" +
-                                            AtgSchedulerDetailsModel.EventExportEndDate + ";1;" + isFleet.ToString() + ";" + "sysadmin" + ";" + Format + ";" + isCastle.ToString() + ";" + ColumnNameBind();
+                                            ";" + strExportNWTrans.ToString() + ";" + strExportManualTrans.ToString() + ";" + strExportOption + ";" + SchedulerDetailsModel.EventExportStartDate + ";" +
+                                            SchedulerDetailsModel.EventExportEndDate + ";1;" + isFleet.ToString() + ";" + "sysadmin" + ";" + Format + ";" + isCastle.ToString() + ";" + ColumnNameBind();
                                 }
 
                                 #endregion
@@ -682,7 +682,7 @@ namespace PhoenixSQL.ViewModel
                             else
                             {
                                 string msg = Resources.Shdlr15000;
-                                AtgSchedulerDetailsModel.IsEventExportAll = false;
+                                SchedulerDetailsModel.IsEventExportAll = false;
                                 System.Windows.MessageBox.Show(msg, Resources.ConfPhoenixSQLLite, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Exclamation);
                             }
                         }

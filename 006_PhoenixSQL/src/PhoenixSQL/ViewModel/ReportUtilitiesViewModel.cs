@@ -10,7 +10,6 @@ using System.Windows;
 
 using PhoenixSQL.Model;
 using PhoenixSQL.Commands;
-using PhoenixNextGen.CommonClasses;
 using PhoenixNextGen.PhoenixCore;
 
 

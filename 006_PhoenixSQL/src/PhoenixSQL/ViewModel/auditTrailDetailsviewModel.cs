@@ -1,9 +1,7 @@
 using PhoenixNextGen.PhoenixCore;
 using PhoenixSQL.Commands;
-using PhoenixSQL.Helpers;
 using PhoenixSQL.Model;
 using PhoenixSQL.ViewModel;
-using PhoenixSQL.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using Microsoft.Win32;
 using System.Windows.Input;
 using System.Windows;
-using PhoenixSQL.View;
 using PhoenixSQL.Commands;
 using PhoenixSQL.Model;
 using CrystalDecisions.Shared;

@@ -6,7 +6,6 @@ namespace PhoenixSQL.ViewModel
     using PhoenixSQL.Data;
     using PhoenixSQL.Model;
     using PhoenixSQL.Properties;
-    using Microsoft.SqlServer.Management.Smo;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -18,6 +18,9 @@ using PhoenixNextGen.PhoenixCore;
 
 namespace PhoenixSQL.ViewModel
 {
+    // Inside this namespace a plain Reports would name the namespace PhoenixSQL.Reports.
+    using Reports = PhoenixNextGen.PhoenixCore.Reports;
+
     /// <summary>
     /// Backs the report details screen. It holds the report list and the filter dropdowns for the
     /// module in Publicvalues.ReportModule and keeps the panels and pickers in step with the chosen

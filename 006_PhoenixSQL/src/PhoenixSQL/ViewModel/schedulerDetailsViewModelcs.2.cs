@@ -9,7 +9,6 @@ using System.ComponentModel;
 using System.Windows;
 using PhoenixSQL.Data;
 using PhoenixSQL.Common;
-using Customdialog = CustomWindow;
 
 namespace PhoenixSQL.ViewModel
 {

@@ -8,10 +8,8 @@ using PhoenixSQL.Model;
 using PhoenixNextGen.PhoenixCore;
 using PhoenixSQL.Commands;
 using PhoenixSQL.Data;
-using PhoenixSQL.View;
 using Xceed.Wpf.Toolkit;
 using CrystalDecisions.Shared;
-using SYVELOREncryptDecrypt;
 
 
 namespace PhoenixSQL.ViewModel

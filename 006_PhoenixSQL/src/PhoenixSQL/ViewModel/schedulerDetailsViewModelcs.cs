@@ -15,15 +15,10 @@ using System.Windows.Threading;
 using System.Threading;
 using Microsoft.Win32;
 
-using PhoenixSQL.View;
 using PhoenixSQL.Data;
-using PhoenixSQL.Data.Global;
-using PhoenixSQL.View.Configuration;
-using PhoenixSQL.Model.Configuration;
 using PhoenixSQL.Model;
 using PhoenixSQL.Commands;
 using PhoenixSQL.Properties;
-using PhoenixSQL.BarcodeLearning;
 
 using PhoenixNextGen.PhoenixCore;
 using CrystalDecisions.Shared;
@@ -34,17 +29,6 @@ namespace PhoenixSQL.ViewModel
 {
     internal partial class schedulerDetailsViewModelcs : INotifyPropertyChanged
     {
-        /// <summary>
-        /// Lets the view run its own validation and report the result through the ref flag. The
-        /// view model cannot see the controls itself.
-        /// </summary>
-        public delegate void dlgValidateView(ref bool isValid);
-        /// <summary>
-        /// Asks the view to move focus to the control with the given name, for example after
-        /// validation fails.
-        /// </summary>
-        public delegate void dlgFocus(string str_name);
-
         #region Variables
 
         public dlgValidateView ValidateView;
@@ -195,7 +179,6 @@ namespace PhoenixSQL.ViewModel
         string ModuleName = string.Empty;
         string CardFilter = string.Empty;
         string ReportName = string.Empty;
-        string deletebtnContent = string.Empty;
         string strExportType = string.Empty;
 
         string FromTime;
@@ -222,7 +205,6 @@ namespace PhoenixSQL.ViewModel
         ImportExport objImportExport = new ImportExport();
         SchedulerDetailsModel selectedExTemp;
         bool iscustomExport = false;
-        string gridreportname;
 
         #region VarianceType
         PhoenixSQL.Model.SchedulerDetailsModel SelectedVariance_Type;
@@ -364,7 +346,6 @@ namespace PhoenixSQL.ViewModel
             // Leaving history goes back to the event editing view, reloads the event list from the
             // source and reselects through fillschedulerData. The state is then marked as saved,
             // so returning from history does not count as an unsaved edit.
-            Publicvalues.SchedulerType = "FSC";
             SchedulerDetailsModel.IsHistoryVisible = false;
             SchedulerDetailsModel.IsEventDataVisible = true;
             GetSchedulerInfo();

@@ -1,4 +1,3 @@
-using CommonServices;
 using PhoenixSQL.Model;
 using System;
 using System.Collections.Generic;

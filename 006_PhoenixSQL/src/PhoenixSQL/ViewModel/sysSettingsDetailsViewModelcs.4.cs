@@ -4,15 +4,8 @@ using System.Data;
 using System.Management;
 using System.Windows;
 using CrystalDecisions.CrystalReports.Engine;
-using SYVELOR.PhoenixSQL;
-using System.ServiceProcess;
-using PhoenixSQL.Command;
 using PhoenixSQL.Model;
-using PhoenixSQL.BAL;
-using PhoenixSQL.PhoenixDAL;
 using System.Data.Odbc;
-using CustomMessageBox;
-using SYVELOR.PhoenixSQL.View;
 using System.ComponentModel;
 
 namespace PhoenixSQL.ViewModel
@@ -23,7 +16,9 @@ namespace PhoenixSQL.ViewModel
         /// The loaders write straight into this instance, so it must be set before any of them
         /// runs; each loader only assigns the slots it reaches and never clears the others.
         /// </summary>
+#if REPEATED_MEMBER // the built copy is the notifying property in sysSettingsDetailsViewModelcs.cs
         public SysSettingsModel SysSettingsModel { get; set; }
+#endif
 
 
         /// <summary>

@@ -4,12 +4,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows;
 using PhoenixNextGen.PhoenixCore;
-using PhoenixSQL.CommonFunction;
 using PhoenixSQL.Model;
-using PhoenixSQL.View;
 using PhoenixSQL.Common;
-using PhoenixSQL.DAL.Connection;
-using PhoenixSQL.LAL;
 using Xceed.Wpf.Toolkit;
 
 namespace PhoenixSQL.ViewModel

@@ -1,8 +1,6 @@
 using PhoenixSQL.Model;
 using System.ComponentModel;
-using PhoenixNextGen.PhoenixCommon;
 using Xceed.Wpf.Toolkit;
-using System.ServiceProcess;
 using System.Web.UI;
 using System.Security.Cryptography;
 using System.Management;

@@ -1,4 +1,3 @@
-using CommonServices;
 using PhoenixNextGen.PhoenixCore;
 using PhoenixSQL.Model;
 using System;

@@ -1,10 +1,6 @@
 using PhoenixSQL.Commands;
 using PhoenixSQL.Data;
-using PhoenixSQL.DataBaseModel;
-using PhoenixSQL.Login;
 using PhoenixSQL.Model;
-using PhoenixSQL.Repository;
-using PhoenixSQL.View;
 using System;
 using System.Windows;
 using System.Windows.Input;

@@ -1,0 +1,261 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using DataBaseLayer;
+using PhoenixNextGen.CommonServices;
+using PhoenixNextGen.PhoenixCore;
+using PhoenixSQL;
+using PhoenixSQL.ViewModel;
+using Xunit;
+
+namespace App.Tests
+{
+    /// <summary>
+    /// The Administration pages: address book, system settings (both pages), user audit trail,
+    /// system error log and the configuration tool.
+    /// </summary>
+    public class AdministrationTests
+    {
+        static readonly Lazy<string> conn = new Lazy<string>(() =>
+        {
+            AppConfig.UseSuiteDatabase();
+            return CommonBL.Decrypt(ConfigurationManager.AppSettings["ConnectionString"]);
+        });
+
+        static void Sql(string sql, params SqlParameter[] parameters)
+        {
+            SqlHelper.ExecuteNonQuery(conn.Value, CommandType.Text, sql, parameters);
+        }
+
+        static string Add(string first, string last, string email)
+        {
+            return new UserBL().AddUserToAddressBook("1 Main St", "", "555-0101", "Springfield", "Acme", "Canada", email, "E1", "", first,
+                "", last, "555-0100", "", "ON", "K1A", Guid.NewGuid(), "sysadmin", "Manager", last + " " + first + "-Manager");
+        }
+
+        static DataRow Find(string last, string first)
+        {
+            int total;
+            return new Site().FilterAddressBook(0, 500, out total, new[] { "LastName", "", "", "", "" }).Tables[0]
+                .Select("Name = '" + last + ", " + first + "'").SingleOrDefault();
+        }
+
+        [Fact]
+        public void AddressBookContactIsAddedFoundEditedAndDeleted()
+        {
+            conn.Value.ToString();
+            string last = "Ab" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Assert.Equal("555", Add("Ann", last, last + "@example.com"));
+
+            DataRow row = Find(last, "Ann");
+            Assert.Equal("Acme", row["Company"].ToString());
+            Assert.Equal("Springfield, ON", row["CityState"].ToString());
+            Guid id = new Guid(row["userid"].ToString());
+
+            DataRow contact = new Admin().GetUserData(id.ToString()).Tables[0].Rows[0];
+            Assert.Equal("Canada", contact["Country"].ToString());
+            Assert.Equal("555", new UserBL().UpdateAddressBook("Ann", last, "1 Main St", "", "Shelbyville", "ON", "K1A", "Canada", "Acme", "E1", "",
+                last + "@example.com", "555-0100", "555-0101", "", "", id, "sysadmin", contact["TimeStamp"].ToString(), "Manager"));
+            Assert.Equal("Shelbyville", new Admin().GetUserData(id.ToString()).Tables[0].Rows[0]["City"].ToString());
+
+            Assert.Equal("-333", new Site().DeleteAddressBook(id, "sysadmin", "sysadmin", "1"));
+            Assert.Null(Find(last, "Ann"));
+        }
+
+        [Fact]
+        public void AddressBookRefusesDuplicatesStaleEditsAndTheSupportContact()
+        {
+            conn.Value.ToString();
+            string last = "Ab" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Add("Bob", last, last + "@example.com");
+            Guid id = new Guid(Find(last, "Bob")["userid"].ToString());
+            try
+            {
+                Assert.Equal("-101", Add("Other", last, last + "@example.com"));
+                Assert.Equal("-201", Add("Bob", last, ""));
+                Assert.Equal("-777", new UserBL().UpdateAddressBook("Bob", last, "", "", "", "", "", "", "", "", "", last + "@example.com", "", "", "", "",
+                    id, "sysadmin", "20000101000000000000", ""));
+                Assert.Equal("-888", new Site().DeleteAddressBook(new Guid("00000000-0000-0000-0000-000000000001"), "sysadmin", "sysadmin", "1"));
+            }
+            finally
+            {
+                new Site().DeleteAddressBook(id, "sysadmin", "sysadmin", "1");
+            }
+            Assert.Equal("0", new Site().DeleteAddressBook(id, "sysadmin", "sysadmin", "1"));
+        }
+
+        [Fact]
+        public void SystemSetupPagesSaveAndLoadBack()
+        {
+            Admin admin = new Admin();
+            DataSet before = admin.LoadSystemSetup();
+            DataRow flags = before.Tables[0].Rows[0];
+            string stamp = before.Tables[7].Rows[0][0].ToString();
+            try
+            {
+                admin.SaveReasonability("Test reason", "15", "sysadmin");
+                admin.SaveProducts("150", "Test product", "TP", "True", "sysadmin");
+                admin.SaveProductsRestCode("15", "Test restriction", "sysadmin");
+                admin.SaveQuantityRestrictions("Test quantity", "15", "sysadmin");
+                admin.SaveChipKeyLowerOdom("15", "Test lower", "sysadmin");
+                admin.SaveChipKeyUpperOdom("Test upper", "15", "sysadmin");
+                admin.SaveCardStatus("Test status", "15", "sysadmin");
+                admin.SaveCardType("Test card type", "65", "sysadmin");
+                stamp = admin.SaveGeneralSetup(true, false, true, false, "sysadmin", stamp, true);
+                stamp = admin.SaveOdometerTracking(true, false, true, false, "sysadmin", stamp);
+
+                DataSet ds = admin.LoadSystemSetup();
+                Assert.Equal(stamp, ds.Tables[7].Rows[0][0].ToString());
+                Assert.Equal("Test reason", ds.Tables[2].Rows[15]["Description"]);
+                Assert.Equal(150, ds.Tables[3].Rows.Count);
+                Assert.Equal("TP", ds.Tables[3].Rows[149]["Short"]);
+                Assert.True(Convert.ToBoolean(ds.Tables[3].Rows[149]["AffectsMPG"]));
+                Assert.Equal("Test quantity", ds.Tables[4].Rows[15]["Description"]);
+                Assert.Equal("Test restriction", ds.Tables[5].Rows[15]["Description"]);
+                Assert.Equal(21, ds.Tables[6].Rows.Count);
+                Assert.Equal("Test lower", ds.Tables[8].Rows[14]["Description"]);
+                Assert.Equal("Test upper", ds.Tables[9].Rows[14]["Description"]);
+                Assert.Equal("Test status", ds.Tables[10].Rows[15]["Description"]);
+                Assert.Equal(10, ds.Tables[11].Rows.Count);
+                Assert.Equal(5, ds.Tables[12].Rows.Count);
+                Assert.Equal("Test card type", ds.Tables[13].Rows[64]["cardtype"]);
+                DataRow saved = ds.Tables[0].Rows[0];
+                Assert.True(Convert.ToBoolean(saved["UOM"]));
+                Assert.False(Convert.ToBoolean(saved["Distance"]));
+                Assert.True(Convert.ToBoolean(saved["RWChipKey"]));
+                Assert.True(Convert.ToBoolean(saved["BadOd_SingleDigit"]));
+            }
+            finally
+            {
+                admin.SaveReasonability("", "15", "sysadmin");
+                admin.SaveProducts("150", "", "", "", "sysadmin");
+                admin.SaveProductsRestCode("15", "", "sysadmin");
+                admin.SaveQuantityRestrictions("", "15", "sysadmin");
+                admin.SaveChipKeyLowerOdom("15", "", "sysadmin");
+                admin.SaveChipKeyUpperOdom("", "15", "sysadmin");
+                admin.SaveCardStatus("", "15", "sysadmin");
+                Sql("DELETE FROM CardType WHERE Priority = 65 AND Description = 'Test card type'");
+                admin.SaveGeneralSetup(Convert.ToBoolean(flags["UOM"]), Convert.ToBoolean(flags["Distance"]), Convert.ToBoolean(flags["AutoPin"]),
+                    Convert.ToBoolean(flags["Prod150"]), "sysadmin", stamp, Convert.ToBoolean(flags["RWChipKey"]));
+                admin.SaveOdometerTracking(Convert.ToBoolean(flags["BadOd_SingleDigit"]), Convert.ToBoolean(flags["BadOd_SameSeq"]),
+                    Convert.ToBoolean(flags["BadOd_Incremental"]), Convert.ToBoolean(flags["BadOd_EstMPG"]), "sysadmin", stamp);
+            }
+        }
+
+        [Fact]
+        public void OlderSystemSettingsPageSavesItsFlagsCodesAndTitles()
+        {
+            conn.Value.ToString();
+            DataAccess.Procedure = "UPDATESYSTEMSETTINGS";
+            foreach (string flag in new[] { "Yfscacctcards", "Yfscbadigchk", "Yfscbadodomsamedig", "Yfscbadodomseq", "Yfscbadodomtrack", "Yhhmpg", "Yautopine", "Yrwchipkeye", "Ymoreprodse" })
+                DataAccess.AddParameter(flag, 0);
+            foreach (string user in new[] { "Yfscacctuser1", "Yfscacctuser2", "Yfscacctuser3", "Yfscacctuser4", "Yfsccarduser1", "Yfsccarduser2" })
+                DataAccess.AddParameter(user, "");
+            DataAccess.AddParameter("Yghgee", 1);
+            DataAccess.AddParameter("Ycardupdaterate", 12);
+            DataAccess.AddSystemData("10099", true);
+            DataAccess.AddSystemData("10099", "Test, diesel");
+            DataAccess.AddSystemData("10099", "TD");
+            DataAccess.AddSystemData("10099", 1);
+            DataAccess.AddSystemData("Ycompanyname", "Test Company");
+            DataAccess.RunProcedure();
+            try
+            {
+                DataAccess.Query = "SELECT * FROM SYSTEM";
+                DataAccess.LoadRecord();
+                Assert.True((bool)DataAccess.GetFieldData("SYGALLONS"));
+                Assert.False((bool)DataAccess.GetFieldData("SYMPG"));
+                Assert.Equal(12m, (decimal)DataAccess.GetFieldData("SYCARDUPDATERATE"));
+                Assert.Equal("Test Company", DataAccess.GetFieldData("SYCOMPANYNAME").ToString());
+
+                DataAccess.Query = "SELECT * FROM SYSTEMCODES WHERE SYSTEMCODEKEYID = '10099'";
+                DataAccess.LoadRecord();
+                Assert.Equal("Test, diesel", DataAccess.GetFieldData("SYSTEMCODEDESCRIP").ToString());
+                Assert.Equal("TD", DataAccess.GetFieldData("SYSTEMCODESNAME").ToString());
+                Assert.True((bool)DataAccess.GetFieldData("SYSTEMCODEMPG"));
+                DataAccess.LoadRecord();
+                Assert.True(DataAccess.ConnectionBroken);
+            }
+            finally
+            {
+                Sql("DELETE FROM SYSTEMCODES WHERE SYSTEMCODEKEYID = '10099'");
+            }
+        }
+
+        [Fact]
+        public void AuditTrailIsReadAndClearedForTheDatesPicked()
+        {
+            conn.Value.ToString();
+            Sql("INSERT INTO AuditTrail (data, Action, loginname, date_time, record) VALUES (@data, 'Admin - Address Book - Edit', 'sysadmin', @when, 'Test, Audit')",
+                new SqlParameter("@data", "<AddressBook><FirstName>Audit</FirstName></AddressBook>"), new SqlParameter("@when", new DateTime(2001, 2, 3, 10, 0, 0)));
+            int total;
+            DataRow row = new Site().GetAuditrail(0, 100000, out total, "Desc", "Date_Time").Tables[0].Select("record = 'Test, Audit'").Single();
+            Assert.Equal("Admin - Address Book - Edit", row["Action"]);
+            Assert.Equal("<AddressBook><FirstName>Audit</FirstName></AddressBook>", row["data"]);
+
+            // The screen sends the pickers' short dates with the day's first and last second.
+            new Admin().ClearAudiTrailEvents("2/3/2001 00:00:00", "2/3/2001 23:59:59");
+            Assert.Empty(new Site().GetAuditrail(0, 100000, out total, "Desc", "Date_Time").Tables[0].Select("record = 'Test, Audit'"));
+        }
+
+        [Fact]
+        public void SystemErrorLogIsBrowsedWithItsErrorNames()
+        {
+            conn.Value.ToString();
+            Sql("INSERT INTO ErrorLog (UserName, Module, Exception, ID, Name, Description) VALUES ('sysadmin', 'Test Module', 'Test exception', 109, 'SEerr109', 'Timeout expired')");
+            try
+            {
+                int total;
+                DataTable log = new Admin().GetDataSource(0, 100000, out total, "UserName", "Asc").Tables[0];
+                DataRow error = log.Select("Module = 'Test Module'").Single();
+                Assert.Equal("Test exception", error["Exception"]);
+                Assert.Equal("SEerr109", error["Name"]);
+                Assert.Equal(log.Rows.Count, total);
+            }
+            finally
+            {
+                Sql("DELETE FROM ErrorLog WHERE Module = 'Test Module'");
+            }
+        }
+
+        [Fact]
+        public void ConfigToolWritesTheEnginesTimeoutsMailAndDatabase()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "cfgtool" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "PhoenixSQLLite.slnx")))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            string app = Path.Combine(dir, "PhoenixSQL.exe.config");
+            string engine = Path.Combine(dir, "TimerService.exe.config");
+            File.Copy(Path.Combine(root, "006_PhoenixSQL", "src", "PhoenixSQL", "App.config"), app);
+            File.Copy(Path.Combine(root, "005_ServiceEngine", "src", "TimerService", "App.config"), engine);
+            try
+            {
+                ConfigToolDetailsViewModel tool = new ConfigToolDetailsViewModel(app, engine);
+                Assert.Equal("1000", tool.EngineSettings["T1000"]);
+                tool.EngineSettings["T1000"] = "1500";
+                tool.EngineSettings["UpdateCard"] = "250";
+                tool.EngineSettings["TO"] = "ops@example.com";
+                tool.AppSettings["HOST"] = "127.0.0.1";
+                tool.Login = "operator";
+                tool.SaveData();
+
+                ConfigToolDetailsViewModel reread = new ConfigToolDetailsViewModel(app, engine);
+                Assert.Equal("1500", reread.EngineSettings["T1000"]);
+                Assert.Equal("250", reread.EngineSettings["UpdateCard"]);
+                Assert.Equal("ops@example.com", reread.EngineSettings["TO"]);
+                Assert.Equal("127.0.0.1", reread.AppSettings["HOST"]);
+                Assert.Equal("operator", reread.Login);
+                Assert.Equal("operator", new SqlConnectionStringBuilder(TimeService.Security.Decrypt(reread.AppSettings["ConnectionString"])).UserID);
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
