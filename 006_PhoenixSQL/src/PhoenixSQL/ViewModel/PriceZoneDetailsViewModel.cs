@@ -10,5 +10,7 @@ namespace PhoenixSQL.ViewModel
     {
         public static bool isPriceZoneDetailsSaved = true;
         public static bool isPriceZoneDetailsValidationsFailed = false;
+        // Set while the details are being loaded; PriceZoneDetailsModel clears it on its first change notice.
+        public static bool isInitilizePriceZoneDetailsViewModel = false;
     }
 }
