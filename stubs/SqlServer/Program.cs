@@ -4,9 +4,11 @@
 // thread per client. It keeps no data and makes up no answers: logins, batches, stored procedure
 // calls, sp_executesql, begin/commit/rollback and errors are all MariaDB's. It speaks what the
 // suite's unchanged System.Data.SqlClient code sends under Mono: pre-login (answered without
-// encryption), LOGIN7, SQL batches, RPC and transaction manager requests. The few T-SQL forms the
-// inline SQL uses are rewritten for MariaDB (see Rewrite); the session runs with sql_mode MSSQL,
-// so [bracketed] names work.
+// encryption), LOGIN7, SQL batches, RPC and transaction manager requests, and SqlBulkCopy: its
+// metadata batch (@@trancount, the table's columns, sp_tablecollations_100's collation rows, all
+// read from MariaDB), "insert bulk" and the bulk load message, whose rows are inserted in the
+// session's open transaction. The few T-SQL forms the inline SQL uses are rewritten for MariaDB
+// (see Rewrite); the session runs with sql_mode MSSQL, so [bracketed] names work.
 // Procedure convention: a MariaDB procedure whose LAST parameter is an OUT parameter named
 // ReturnValue has that value sent as the procedure's return value (RETURN_VALUE on the client).
 // Settings (App.config, or Key=Value arguments): Port, MariaDbHost, MariaDbPort, MariaDbSocket.
@@ -90,6 +92,8 @@ namespace SqlServer
         private int packetSize = 4096;
         private MySqlConnection db;
         private byte[] transaction;
+        private string bulkTable;
+        private bool bulkKeepNulls;
         private MemoryStream output = new MemoryStream();
 
         public TdsSession(TcpClient client, Dictionary<string, string> settings, int spid)
@@ -143,6 +147,7 @@ namespace SqlServer
                         case 0x01: Batch(payload); break;
                         case 0x03: Rpc(payload); break;
                         case 0x0E: TransactionManager(payload); break;
+                        case 0x07: BulkLoad(payload); break;
                         case 0x06: Done(DoneToken, DoneAttn, 0, 0); break;
                         default:
                             Error(50000, 16, "Request type " + type + " is not served by the stand-in.");
@@ -427,6 +432,21 @@ namespace SqlServer
             string sql = Encoding.Unicode.GetString(p, start, p.Length - start);
             try
             {
+                Match bulk = BulkMetadataRx.Match(sql);
+                if (bulk.Success)
+                {
+                    BulkMetadata(TableName(bulk.Groups[1].Value));
+                    return;
+                }
+                bulk = InsertBulkRx.Match(sql);
+                if (bulk.Success)
+                {
+                    // The rows follow as a bulk load message; the column list comes again in its COLMETADATA.
+                    bulkTable = TableName(bulk.Groups[1].Value);
+                    bulkKeepNulls = Regex.IsMatch(sql, @"\)\s*with\s*\([^()]*\bKEEP_NULLS\b[^()]*\)\s*$", RegexOptions.IgnoreCase);
+                    Done(DoneToken, 0, 0, 0);
+                    return;
+                }
                 using (MySqlCommand cmd = new MySqlCommand(Rewrite(sql), db))
                 {
                     long affected = Execute(cmd, DoneToken);
@@ -636,6 +656,101 @@ namespace SqlServer
             }
         }
 
+        // ---------------------------------------------------------------- bulk copy (SqlBulkCopy)
+
+        private static readonly Regex BulkMetadataRx = new Regex(
+            @"^\s*select\s+@@trancount\s*;\s*SET\s+FMTONLY\s+ON\s+select\s+\*\s+from\s+(.+?)\s+SET\s+FMTONLY\s+OFF\s*;?\s*exec\s+\S*sp_tablecollations_\d+\s+N'.*'\s*$",
+            RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex InsertBulkRx = new Regex(@"^\s*insert\s+bulk\s+(.+?)\s*\(", RegexOptions.IgnoreCase);
+
+        /// <summary>Card, dbo.Card, [PhoenixSQL].[dbo].[Card] -> Card</summary>
+        private static string TableName(string name)
+        {
+            string[] parts = name.Replace("[", "").Replace("]", "").Replace("\"", "").Replace("`", "").Split('.');
+            return parts[parts.Length - 1].Trim();
+        }
+
+        /// <summary>
+        /// SqlBulkCopy's first batch: the open transaction count, the table's columns (no rows) and
+        /// one collation row per column in column order (colid, name, tds_collation_100, collation_100;
+        /// SqlBulkCopy reads the 4th), all from MariaDB.
+        /// </summary>
+        private void BulkMetadata(string table)
+        {
+            using (MySqlCommand cmd = new MySqlCommand(
+                "SELECT @@in_transaction; SELECT * FROM `" + table + "` LIMIT 0; " +
+                "SELECT ORDINAL_POSITION AS colid, COLUMN_NAME AS name, NULL AS tds_collation_100, COLLATION_NAME AS collation_100 " +
+                "FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND TABLE_NAME = @table ORDER BY ORDINAL_POSITION", db))
+            {
+                cmd.Parameters.AddWithValue("@table", table);
+                Execute(cmd, DoneToken);
+                Done(DoneToken, 0, 0, 0);
+            }
+        }
+
+        /// <summary>
+        /// The bulk load message after "insert bulk": COLMETADATA, ROW tokens, DONE. Each row is
+        /// inserted into the table named by "insert bulk", in the session's open transaction; without
+        /// KEEP_NULLS a null takes the column's default, as SQL Server does.
+        /// </summary>
+        private void BulkLoad(byte[] p)
+        {
+            string table = bulkTable;
+            bulkTable = null;
+            try
+            {
+                if (table == null || p.Length == 0 || p[0] != 0x81)
+                {
+                    throw new InvalidOperationException("A bulk load must follow an insert bulk statement.");
+                }
+                int pos = 1;
+                int count = BitConverter.ToUInt16(p, pos);
+                pos += 2;
+                TdsType[] types = new TdsType[count];
+                string[] names = new string[count];
+                for (int i = 0; i < count; i++)
+                {
+                    pos += 6; // UserType, Flags
+                    types[i] = ReadTypeInfo(p, ref pos);
+                    names[i] = Encoding.Unicode.GetString(p, pos + 1, p[pos] * 2).Replace("`", "");
+                    pos += 1 + p[pos] * 2;
+                }
+                long rows = 0;
+                while (pos < p.Length && p[pos] == 0xD1)
+                {
+                    pos++;
+                    using (MySqlCommand cmd = new MySqlCommand("", db))
+                    {
+                        StringBuilder values = new StringBuilder();
+                        for (int i = 0; i < count; i++)
+                        {
+                            object v = ReadValue(p, ref pos, types[i]);
+                            values.Append(i > 0 ? ", " : "");
+                            if (v == null && !bulkKeepNulls)
+                            {
+                                values.Append("DEFAULT");
+                                continue;
+                            }
+                            values.Append("@p" + i);
+                            cmd.Parameters.AddWithValue("@p" + i, v ?? DBNull.Value);
+                        }
+                        cmd.CommandText = "INSERT INTO `" + table + "` (`" + string.Join("`, `", names) + "`) VALUES (" + values + ")";
+                        cmd.ExecuteNonQuery();
+                    }
+                    rows++;
+                }
+                if (pos >= p.Length || p[pos] != DoneToken)
+                {
+                    throw new FormatException("The bulk load's rows do not end in DONE.");
+                }
+                Done(DoneToken, DoneCount, CmdUpdate, rows);
+            }
+            catch (Exception ex)
+            {
+                Fail(ex, DoneToken);
+            }
+        }
+
         private void TransactionManager(byte[] p)
         {
             int pos = SkipHeaders(p);
@@ -704,6 +819,7 @@ namespace SqlServer
             RegexOptions ic = RegexOptions.IgnoreCase;
             sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "NOW()", ic);
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", ic);
+            sql = Regex.Replace(sql, @"\bTRY_CAST\s*\(\s*([^()]+?)\s+AS\s+INT\s*\)", "CAST($1 AS SIGNED)", ic);
             sql = Regex.Replace(sql, @"(\[dbo\]|\bdbo)\s*\.\s*", "", ic);
             sql = Regex.Replace(sql, @"(?<![\w\]`.])\.(INFORMATION_SCHEMA\.)", "$1", ic);
             // SELECT TOP n ... -> SELECT ... LIMIT n, at the end of that statement.
@@ -759,7 +875,9 @@ namespace SqlServer
             {
                 int p = type == typeof(ulong) ? 20 : Math.Max(1, Math.Min(38, precision));
                 int s = Math.Min(Math.Min(scale, 28), p);
-                return new TdsType { Type = 0x6A, MaxLen = p <= 9 ? 5 : p <= 19 ? 9 : p <= 28 ? 13 : 17, Precision = (byte)p, Scale = (byte)s };
+                // 17 whatever the precision: SqlBulkCopy writes each decimal value as 17 bytes
+                // under the length given here.
+                return new TdsType { Type = 0x6A, MaxLen = 17, Precision = (byte)p, Scale = (byte)s };
             }
             if (type == typeof(byte[])) return new TdsType { Type = 0xA5, MaxLen = size > 0 && size <= 8000 ? 8000 : 0xFFFF, Plp = !(size > 0 && size <= 8000) };
             return new TdsType { Type = 0xE7, MaxLen = size <= 4000 ? 8000 : 0xFFFF, Plp = size > 4000 };
