@@ -181,6 +181,23 @@ namespace App.Tests
         }
 
         [Fact]
+        public void BlendedTankDrawsFromPrimaryAndSecondaryTanks()
+        {
+            // The Tanks tab's blend lists (tankDetailsViewModel.LoadBlendTanks): a Standard/Primary
+            // (TType 1) tank is offered as primary, a Standard/Secondary (2) one as secondary, a
+            // Standard (0) tank as neither.
+            AddSite("Z81");
+            Tanks tanks = new Tanks();
+            tanks.InsertSiteTanks(new[] { "Z81", "1", "0", "", null, "", "1", "0", "sysadmin" });
+            tanks.InsertSiteTanks(new[] { "Z81", "2", "0", "", null, "", "2", "0", "sysadmin" });
+            tanks.InsertSiteTanks(new[] { "Z81", "3", "0", "", null, "", "0", "0", "sysadmin" });
+            DataSet blend = tanks.GetTankData("Z81");
+            Assert.Equal(new[] { "1" }, blend.Tables[0].Rows.Cast<DataRow>().Select(r => r["TankId"].ToString()));
+            Assert.Equal(new[] { "2" }, blend.Tables[1].Rows.Cast<DataRow>().Select(r => r["TankId"].ToString()));
+            DeleteSite("Z81");
+        }
+
+        [Fact]
         public void PumpIsAddedEditedAndDeleted()
         {
             AddSite("Z76");

@@ -30,6 +30,10 @@ namespace PhoenixSQL.Model
 
         public string SiteId { get; set; }
         public string ShortName { get; set; }
+        /// <summary>
+        /// The site's short name, as RequiredFieldValidation reads it.
+        /// </summary>
+        public string TransSiteSname { get { return ShortName; } }
         public bool Reconciliation { get; set; }
         public string EntryId { get; set; }
         public string ListText { get; set; }

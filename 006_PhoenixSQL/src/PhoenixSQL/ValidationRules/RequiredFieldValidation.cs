@@ -133,9 +133,9 @@ namespace PhoenixSQL.ValidationRules
                     return new ValidationResult(false, "Selection is invalid.");
                 }
             }
-            else if (value is AtgSchedulerDetailsModel)
+            else if (value is SchedulerDetailsModel)
             {
-                string rule = ((AtgSchedulerDetailsModel)value).EventTypes;
+                string rule = ((SchedulerDetailsModel)value).EventTypes;
                 if (rule == "<--Select-->")
                 {
                     return new ValidationResult(false, "Selection is invalid.");

@@ -29,6 +29,11 @@ namespace PhoenixSQL.ViewModel
         /// </summary>
         public static bool isCEDetailsSaved = true;
         public static bool isInitilizeCEViewModel = true;
+        /// <summary>
+        /// Where the last validation came from, as RequiredFieldValidation keeps it ("Page",
+        /// "Selection" or empty).
+        /// </summary>
+        public static string sErrorFromValidation = string.Empty;
 
         private CustomExportModel customExportModel = new CustomExportModel();
         private ObservableCollection<CustomExportModel> transColumnCollection = new ObservableCollection<CustomExportModel>();
