@@ -814,12 +814,33 @@ namespace SqlServer
 
         // ---------------------------------------------------------------- T-SQL forms MariaDB lacks
 
+        // A term: a string literal, or a name with an optional argument list (nested parentheses allowed).
+        private const string Term = @"(?:'(?:[^']|'')*'|(?<![\w@.])[A-Za-z_][\w.]*(?:\s*\((?>[^()']+|'(?:[^']|'')*'|\((?<d>)|\)(?<-d>))*(?(d)(?!))\))?)";
+        private static readonly Regex ConcatRx = new Regex("(?<t>" + Term + @")(?:\s*\+\s*(?<t>" + Term + "))+");
+
         public static string Rewrite(string sql)
         {
             RegexOptions ic = RegexOptions.IgnoreCase;
             sql = Regex.Replace(sql, @"\bGETDATE\s*\(\s*\)", "NOW()", ic);
             sql = Regex.Replace(sql, @"\bISNULL\s*\(", "IFNULL(", ic);
-            sql = Regex.Replace(sql, @"\bTRY_CAST\s*\(\s*([^()]+?)\s+AS\s+INT\s*\)", "CAST($1 AS SIGNED)", ic);
+            // TRY_CAST(x AS INT): NULL unless x is an integer in INT's range, as SQL Server gives it.
+            sql = Regex.Replace(sql, @"\bTRY_CAST\s*\(\s*([^()]+?)\s+AS\s+INT\s*\)",
+                "(CASE WHEN TRIM($1) REGEXP '^[+-]?[0-9]*$$' AND CAST($1 AS SIGNED) BETWEEN -2147483648 AND 2147483647 THEN CAST($1 AS SIGNED) END)", ic);
+            // RIGHT(REPLICATE('0',n)+CONVERT(VARCHAR(n),x),n): x zero-padded to n characters.
+            sql = Regex.Replace(sql, @"\bRIGHT\s*\(\s*REPLICATE\s*\(\s*'0'\s*,\s*(\d+)\s*\)\s*\+\s*CONVERT\s*\(\s*VARCHAR\s*\(\s*\1\s*\)\s*,\s*([\w.]+)\s*\)\s*,\s*\1\s*\)",
+                "LPAD($2, $1, '0')", ic);
+            // a + ' ' + b, where a string literal is one of the terms: string concatenation.
+            string text = sql;
+            sql = ConcatRx.Replace(text, m =>
+            {
+                List<string> terms = new List<string>();
+                foreach (Capture c in m.Groups["t"].Captures)
+                {
+                    terms.Add(c.Value);
+                }
+                bool inLiteral = text.Substring(0, m.Index).Split('\'').Length % 2 == 0;
+                return inLiteral || !terms.Exists(t => t.StartsWith("'")) ? m.Value : "CONCAT(" + string.Join(", ", terms) + ")";
+            });
             sql = Regex.Replace(sql, @"(\[dbo\]|\bdbo)\s*\.\s*", "", ic);
             sql = Regex.Replace(sql, @"(?<![\w\]`.])\.(INFORMATION_SCHEMA\.)", "$1", ic);
             // SELECT TOP n ... -> SELECT ... LIMIT n, at the end of that statement.

@@ -25,6 +25,7 @@ namespace Database.Tests
             con.CloseConnection();
             Assert.Null(con.objConnection);
             Assert.Equal("Fleet", SqlHelper.ExecuteScalar(Db.ConnectionString(), CommandType.Text, "SELECT Description FROM CardType WHERE Code = 'T1'"));
+            SqlHelper.ExecuteNonQuery(Db.ConnectionString(), CommandType.Text, "DELETE FROM CardType WHERE Code = 'T1'");
         }
 
         [Fact]
