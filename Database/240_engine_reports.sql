@@ -1,8 +1,9 @@
 -- PhoenixSQL database (MariaDB): the service engine's scheduled reports and exports
--- (CommonClass.PrintScheduleReports): the print request the engine leaves for 008 PrintHandler, and
--- the transactions an export writes (stp_GetDataToExport, which the application's export screens
--- call too). stp_MPGCalculation, which the engine runs before an event's reports when CalculateMPG
--- is set, is in 340_app_reports.sql. Written from their callers. Re-runnable.
+-- (CommonClass.PrintScheduleReports): the print request the engine leaves for 008 PrintHandler, the
+-- transactions an export writes (stp_GetDataToExport, which the application's export screens call
+-- too) and the events linked to an event, whose reports run after it. stp_MPGCalculation, which
+-- the engine runs before an event's reports when CalculateMPG is set, is in 340_app_reports.sql.
+-- Written from their callers. Re-runnable.
 
 -- One row: CommonClass.UpdatePrintRequestToDB updates it (no WHERE) with the '~'-separated request
 -- before it starts PrintHandler.exe, which reads the first row (ReportHandler.Main).
@@ -110,6 +111,38 @@ BEGIN
 
     UPDATE Transactions SET Exported = 1 WHERE Id IN (SELECT Id FROM tmpExportIds);
     DROP TEMPORARY TABLE tmpExportIds;
+END //
+
+-- CommonClass.PrintScheduleReportsIfLinkedToAnother, after an event that is linked to another
+-- (LinkToAnother '1', LinkNext the next event's Poll_Id): the event itself, then the events its
+-- links lead to, in order; the caller skips the first row and runs the reports of the others.
+DROP PROCEDURE IF EXISTS stp_GetLinkedReportEvents //
+CREATE PROCEDURE stp_GetLinkedReportEvents(IN iPollID INT)
+BEGIN
+    WITH RECURSIVE chain AS (
+        SELECT Poll_Id, LinkToAnother, LinkNext, 0 AS iStep FROM Event_master WHERE Poll_Id = iPollID
+        UNION ALL
+        SELECT e.Poll_Id, e.LinkToAnother, e.LinkNext, c.iStep + 1
+        FROM chain c JOIN Event_master e ON e.Poll_Id = c.LinkNext
+        WHERE c.LinkToAnother = '1' AND c.iStep < 50)
+    SELECT e.Poll_Id AS PollID, e.ReportParameters, e.LinkNext, e.AfterSuccess, e.CalculateMPG
+    FROM chain c JOIN Event_master e ON e.Poll_Id = c.Poll_Id
+    ORDER BY c.iStep;
+END //
+
+-- The same for the tank-gauge events (ATGSchedulerRequests).
+DROP PROCEDURE IF EXISTS stp_GetATGLinkedReportEvents //
+CREATE PROCEDURE stp_GetATGLinkedReportEvents(IN iPollID INT)
+BEGIN
+    WITH RECURSIVE chain AS (
+        SELECT Poll_Id, LinkToAnother, LinkNext, 0 AS iStep FROM TGEvent_Master WHERE Poll_Id = iPollID
+        UNION ALL
+        SELECT e.Poll_Id, e.LinkToAnother, e.LinkNext, c.iStep + 1
+        FROM chain c JOIN TGEvent_Master e ON e.Poll_Id = c.LinkNext
+        WHERE c.LinkToAnother = '1' AND c.iStep < 50)
+    SELECT e.Poll_Id AS PollID, e.ReportParameters, e.LinkNext, e.AfterSuccess, e.CalculateMPG
+    FROM chain c JOIN TGEvent_Master e ON e.Poll_Id = c.Poll_Id
+    ORDER BY c.iStep;
 END //
 
 DELIMITER ;

@@ -186,9 +186,7 @@ namespace ServiceEngine
 
                 objConsoleMessage.PrintATGPollMessage("***** Delivery Data *****");
 
-                // The argument order passes duplicates into @iDeliveryRecs and saved records into
-                // @iDeliveryDups.
-                SaveATGPollSummary(0, iDuplicateDeliveries, iSavedDeliveries, sSiteId);
+                SaveATGPollSummary(0, iSavedDeliveries, iDuplicateDeliveries, sSiteId);
             }
             catch
             {
@@ -357,7 +355,7 @@ namespace ServiceEngine
 
                 objConsoleMessage.PrintATGPollMessage("***** Delivery Data *****");
 
-                SaveATGPollSummary(0, iDuplicateDeliveries, iSavedDeliveries, sSiteId);
+                SaveATGPollSummary(0, iSavedDeliveries, iDuplicateDeliveries, sSiteId);
             }
             catch
             {
@@ -472,7 +470,7 @@ namespace ServiceEngine
 
                 objConsoleMessage.PrintATGPollMessage("***** Delivery Data *****");
             
-                SaveATGPollSummary(0, iDuplicateDeliveries, iSavedDeliveries, sSiteId);
+                SaveATGPollSummary(0, iSavedDeliveries, iDuplicateDeliveries, sSiteId);
             }            
             catch
             {

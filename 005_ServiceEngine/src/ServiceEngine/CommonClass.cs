@@ -960,7 +960,9 @@ namespace ServiceEngine
                             UpdatePrintRequestToDB(TempString);
                             string executablePath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
                             System.Diagnostics.Process CrystalReportProcess = new System.Diagnostics.Process();                           
-                            CrystalReportProcess.StartInfo.FileName = executablePath + "\\PrintHandler.exe";
+                            // Joined with the system's separator: under Mono a path joined with '\' starts
+                            // the handler with the wrong folder for its assemblies.
+                            CrystalReportProcess.StartInfo.FileName = System.IO.Path.Combine(executablePath, "PrintHandler.exe");
                             CrystalReportProcess.StartInfo.Arguments = TempString;                            
                             CrystalReportProcess.Start();
                             // This waits for the handler to finish. Any exit code other than 0

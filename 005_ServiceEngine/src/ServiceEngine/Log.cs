@@ -338,6 +338,11 @@ namespace ServiceEngine
                     throw new Exception("Could not find any log file");
                 }
             }
+            catch (PlatformNotSupportedException)
+            {
+                // No access control lists where the engine runs under Mono: the file keeps the
+                // permissions it has.
+            }
             catch (Exception)
             {
                 throw;
@@ -472,8 +477,10 @@ namespace ServiceEngine
                         {
                             client.Send(oMessage);
                         }
+                        // A system that is not Windows (Mono) takes this way too; it would send nothing.
                         if (OSInfo.Contains("7 Ultimate") || OSInfo.Contains("Vista Business") || OSInfo.Contains("Professional 32-bit") ||
-                            OSInfo.Contains("Professional 64-bit") || OSInfo.Contains("Windows 7") || OSInfo.Contains("Windows 8") || OSInfo.Contains("Windows 10") || OSInfo.Contains("Windows 2016"))
+                            OSInfo.Contains("Professional 64-bit") || OSInfo.Contains("Windows 7") || OSInfo.Contains("Windows 8") || OSInfo.Contains("Windows 10") || OSInfo.Contains("Windows 2016")
+                            || !OSInfo.Contains("Windows"))
                         {
                             try
                             {

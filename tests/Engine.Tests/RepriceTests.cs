@@ -1,0 +1,146 @@
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using System.ServiceProcess;
+using System.Threading;
+using PhoenixNextGen.CommonServices;
+using TimerService;
+using Xunit;
+
+namespace Engine.Tests
+{
+    /// <summary>
+    /// The engine's price jobs, run by the "ServiceEngine" service (TimerService.PhoenixService)
+    /// against the FSC stand-in: the on-demand reprice of a request row (dispatcher slots 36-40) and
+    /// the scheduled reprice of a price zone.
+    /// </summary>
+    public class RepriceTests
+    {
+        static readonly string sConnectionString = CommonBL.Decrypt(ConfigurationManager.AppSettings["ConnectionString"]);
+
+        internal static object Scalar(string sSql, params object[] values)
+        {
+            using (SqlConnection con = new SqlConnection(sConnectionString))
+            {
+                con.Open();
+                SqlCommand cmd = new SqlCommand(sSql, con);
+                for (int i = 0; i < values.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        internal static bool WaitFor(Func<bool> condition, int iSeconds = 90)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (sw.Elapsed > TimeSpan.FromSeconds(iSeconds))
+                    return false;
+                Thread.Sleep(500);
+            }
+            return true;
+        }
+
+        /// <summary>Runs the service (started and stopped as Program.RunInteractive does) around the body.</summary>
+        internal static void WithService(Action body)
+        {
+            PhoenixService service = new PhoenixService();
+            MethodInfo onStart = typeof(ServiceBase).GetMethod("OnStart", BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInfo onStop = typeof(ServiceBase).GetMethod("OnStop", BindingFlags.Instance | BindingFlags.NonPublic);
+            onStart.Invoke(service, new object[] { new string[0] });
+            try
+            {
+                body();
+            }
+            finally
+            {
+                onStop.Invoke(service, new object[0]);
+            }
+        }
+
+        /// <summary>A site reached over TCP/IP at 127.0.0.1/&lt;port&gt; with the FSC stand-in's passwords.</summary>
+        internal static void AddTcpSite(string sSiteId, int iPort)
+        {
+            Scalar("DELETE FROM SiteGauge WHERE SiteId = @p0; DELETE FROM SiteConnectInfo WHERE SiteId = @p0; DELETE FROM Site WHERE SiteId = @p0; " +
+                   "INSERT INTO Site (SiteId, Name) VALUES (@p0, 'Engine test'); " +
+                   "INSERT INTO SiteConnectInfo (SiteId, Baud, Parity, Length, StopBits, InactiveTimeout, defaultConn, ipaddress, LoginName, Password1, Password2) " +
+                   "VALUES (@p0, '9600', 'N', '8', '1', '5', 'TCPIP', @p1, 'MODEMPW', 'SHOWPW', 'MAINPW')",
+                   sSiteId, "127.0.0.1/" + iPort);
+        }
+
+        /// <summary>A price zone of the given sites with its price list; the sites' last results are cleared.</summary>
+        static void AddZone(string sZone, string sMembers, string sPrices)
+        {
+            Scalar("DELETE FROM PriceZone WHERE ZoneName = @p0; DELETE FROM PriceZoneSiteStatus WHERE ZoneName = @p0; " +
+                   "INSERT INTO PriceZone (ZoneName, Members, RepriceValues) VALUES (@p0, @p1, @p2)", sZone, sMembers, sPrices);
+        }
+
+        [Fact]
+        public void OnDemandRepriceSendsTheMarkedPricesAndSkipsASiteAlreadyDone()
+        {
+            AddTcpSite("701", 17001);
+            // Site 702 has had these prices already; nothing listens at its address.
+            AddTcpSite("702", 17099);
+            AddZone("ZONE701", "701,702", "3.519T,3.699F,3.959T");
+            Scalar("INSERT INTO PriceZoneSiteStatus (ZoneName, SiteId, Date, Reprice) VALUES ('ZONE701', '702', NOW(3), 'Pass'); " +
+                   "DELETE FROM PollLogStatus WHERE SiteId IN ('701', '702'); DELETE FROM ProductRepriceRequest WHERE SiteIds = '701,702'");
+
+            using (Simulator fsc = Simulator.Fsc(17001))
+            {
+                WithService(() =>
+                {
+                    Scalar("INSERT INTO ProductRepriceRequest (SiteIds, UserId, RePriceValues, ZoneName) VALUES ('701,702', 'sysadmin', '3.519T,3.699F,3.959T', 'ZONE701')");
+                    Assert.True(WaitFor(() => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId IN ('701', '702') AND Process = 'Reprice'")) == 2));
+                });
+                // Positions 1 and 3 are marked to send; 2 keeps the controller's own price.
+                Assert.Contains("price 1 3.519", fsc.State);
+                Assert.Contains("price 2 3.659", fsc.State);
+                Assert.Contains("price 3 3.959", fsc.State);
+                Assert.DoesNotContain(fsc.State, s => s.StartsWith("pending") || s.StartsWith("refused"));
+            }
+            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId IN ('701', '702') AND Process = 'Reprice' AND IsSuccess = 1")));
+            Assert.Equal("Done", Scalar("SELECT Status FROM ProductRepriceRequest WHERE SiteIds = '701,702'"));
+        }
+
+        /// <summary>A scheduled event (Event_master or TGEvent_Master) of the given sites, due now; returns its poll id.</summary>
+        internal static int DueEvent(string sTable, string sName, string sProcess, string sSiteIds, string sZone = null)
+        {
+            Scalar("DELETE FROM SchedulerRequest WHERE PollId IN (SELECT Poll_Id FROM " + sTable + " WHERE EventName = @p0); " +
+                   "DELETE FROM " + sTable + " WHERE EventName = @p0", sName);
+            return Convert.ToInt32(Scalar("INSERT INTO " + sTable + " (EventName, Process, SiteIds, NextRunTime, Retries" + (sZone == null ? "" : ", ZoneName") + ") " +
+                                          "VALUES (@p0, @p1, @p2, DATE_SUB(NOW(3), INTERVAL 1 MINUTE), 1" + (sZone == null ? "" : ", @p3") + "); SELECT LAST_INSERT_ID()",
+                                          sName, sProcess, sSiteIds, sZone ?? ""));
+        }
+
+        [Fact]
+        public void ScheduledRepriceOfAZoneSendsItsPricesAndRecordsEachSitesStatus()
+        {
+            AddTcpSite("703", 17002);
+            AddTcpSite("704", 17099);
+            AddZone("ZONE703", "703,704", "3.389F,3.579T,3.819F");
+            Scalar("INSERT INTO PriceZoneSiteStatus (ZoneName, SiteId, Date, Reprice) VALUES ('ZONE703', '704', NOW(3), 'Pass'); " +
+                   "DELETE FROM PollLogStatus WHERE SiteId IN ('703', '704'); DELETE FROM SchedulerPollLog WHERE SiteId IN ('703', '704'); " +
+                   "DELETE FROM SchedulerLastResult WHERE SiteId IN ('703', '704')");
+            int iPoll = DueEvent("Event_master", "Engine test 703", "Reprice", "703,704", "ZONE703");
+
+            using (Simulator fsc = Simulator.Fsc(17002))
+            {
+                // The dispatcher files the due event once a minute (stp_Scheduler).
+                WithService(() => Assert.True(WaitFor(() => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SchedulerLastResult WHERE PollId = @p0 AND Type = 'FSC'", iPoll)) > 0, 240)));
+                Assert.Contains("price 2 3.579", fsc.State);
+                Assert.Contains("price 1 3.459", fsc.State);
+            }
+            Assert.Equal("Reprice/1", Scalar("SELECT CONCAT_WS('/', Process, IsSuccess) FROM SchedulerPollLog WHERE SiteId = '703' AND PollId = @p0", iPoll));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId = '703' AND Process = 'Reprice' AND IsSuccess = 1")));
+            Assert.Equal("Pass", Scalar("SELECT Reprice FROM PriceZoneSiteStatus WHERE ZoneName = 'ZONE703' AND SiteId = '703'"));
+            // Site 704 had the prices: not tried (nothing answers there), so the event passed.
+            Assert.Equal("FSC/1", Scalar("SELECT CONCAT_WS('/', Type, IsSuccess) FROM SchedulerLastResult WHERE PollId = @p0 AND Type = 'FSC'", iPoll));
+            Assert.Equal("Pass", Scalar("SELECT Reprice FROM PriceZoneSiteStatus WHERE ZoneName = 'ZONE703' AND SiteId = '704'"));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SchedulerPollLog WHERE SiteId = '704'")));
+        }
+    }
+}
