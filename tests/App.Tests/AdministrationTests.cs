@@ -226,9 +226,7 @@ namespace App.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "cfgtool" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "PhoenixSQLLite.slnx")))
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            string root = Database.Tests.Db.RepoRoot();
             string app = Path.Combine(dir, "PhoenixSQL.exe.config");
             string engine = Path.Combine(dir, "TimerService.exe.config");
             File.Copy(Path.Combine(root, "006_PhoenixSQL", "src", "PhoenixSQL", "App.config"), app);

@@ -1,6 +1,5 @@
 using System;
 using System.Configuration;
-using System.Data.SqlClient;
 using System.IO;
 using System.Xml;
 
@@ -27,14 +26,6 @@ namespace App.Tests
 
         private static void WriteConnectionString()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "PhoenixSQLLite.slnx")))
-            {
-                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            SqlConnectionStringBuilder b = new SqlConnectionStringBuilder(File.ReadAllText(Path.Combine(dir, ".run", "connection.txt")).Trim());
-            b.DataSource = "127.0.0.1," + (Environment.GetEnvironmentVariable("PHOENIX_SQL_PORT") ?? "14330");
-
             string path = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
             XmlDocument doc = new XmlDocument();
             if (File.Exists(path))
@@ -45,7 +36,7 @@ namespace App.Tests
             XmlElement appSettings = (XmlElement)location.SelectSingleNode("appSettings") ?? (XmlElement)location.AppendChild(doc.CreateElement("appSettings"));
             XmlElement add = (XmlElement)appSettings.SelectSingleNode("add[@key='ConnectionString']") ?? (XmlElement)appSettings.AppendChild(doc.CreateElement("add"));
             add.SetAttribute("key", "ConnectionString");
-            add.SetAttribute("value", TimeService.Security.Encrypt(b.ConnectionString));
+            add.SetAttribute("value", TimeService.Security.Encrypt(Database.Tests.Db.ConnectionString()));
             doc.Save(path);
             ConfigurationManager.RefreshSection("appSettings");
         }

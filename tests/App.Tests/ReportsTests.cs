@@ -42,9 +42,7 @@ namespace App.Tests
                 Assert.Equal("D", report["CardFilter"]);
                 Assert.Single(ds.Tables[8].Select("AcctNum = 'RPT340D' AND AcctName = 'Report Driver'"));
 
-                string dir = AppDomain.CurrentDomain.BaseDirectory;
-                while (!File.Exists(Path.Combine(dir, "PhoenixSQLLite.slnx")))
-                    dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+                string dir = Database.Tests.Db.RepoRoot();
                 foreach (string module in ds.Tables[1].Rows.Cast<DataRow>().Select(r => r["ModuleName"].ToString()))
                     foreach (DataRow row in new Reports().RptModule(module, "ReportName", "Asc", "1").Tables[0].Rows)
                         Assert.True(File.Exists(Path.Combine(dir, "006_PhoenixSQL", "src", "PhoenixSQL", "Reports", row["ReportFile"].ToString())), row["ReportFile"].ToString());

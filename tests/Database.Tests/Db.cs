@@ -10,14 +10,20 @@ namespace Database.Tests
     /// </summary>
     static class Db
     {
-        public static string ConnectionString(string password = null)
+        /// <summary>The repository's root folder, above the test's output folder.</summary>
+        public static string RepoRoot()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "PhoenixSQLLite.slnx")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             }
-            SqlConnectionStringBuilder b = new SqlConnectionStringBuilder(File.ReadAllText(Path.Combine(dir, ".run", "connection.txt")).Trim());
+            return dir;
+        }
+
+        public static string ConnectionString(string password = null)
+        {
+            SqlConnectionStringBuilder b = new SqlConnectionStringBuilder(File.ReadAllText(Path.Combine(RepoRoot(), ".run", "connection.txt")).Trim());
             b.DataSource = "127.0.0.1," + (Environment.GetEnvironmentVariable("PHOENIX_SQL_PORT") ?? "14330");
             if (password != null)
             {
