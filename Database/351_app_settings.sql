@@ -319,8 +319,11 @@ BEGIN
             'Admin - System Setup - Card Types - Edit', vLoginName, 'Card Types');
 END //
 
-DROP PROCEDURE IF EXISTS stp_SaveChipKeyLowerOdom //
-CREATE PROCEDURE stp_SaveChipKeyLowerOdom(IN vCodes TEXT, IN vDescriptions TEXT, IN vLoginName VARCHAR(50))
+-- The chip key odometer limits: lower limits are LimitType '20', upper limits '21'; a code whose
+-- description is blank is removed.
+DROP PROCEDURE IF EXISTS stp_SaveChipKeyLimits //
+CREATE PROCEDURE stp_SaveChipKeyLimits(IN vLimitType VARCHAR(2), IN vCodes TEXT, IN vDescriptions TEXT,
+    IN vLoginName VARCHAR(50), IN vTag VARCHAR(20), IN vRecord VARCHAR(50))
 BEGIN
     DECLARE n INT DEFAULT 1;
     DECLARE vCode VARCHAR(10);
@@ -329,40 +332,29 @@ BEGIN
     WHILE vCode IS NOT NULL DO
         SET vDescription = IFNULL(fn_AdminListItem(vDescriptions, ',', n), '');
         IF vDescription = '' THEN
-            DELETE FROM ChipKeyLimits WHERE LimitType = '20' AND Code = vCode;
+            DELETE FROM ChipKeyLimits WHERE LimitType = vLimitType AND Code = vCode;
         ELSE
-            INSERT INTO ChipKeyLimits (LimitType, Code, Description) VALUES ('20', vCode, vDescription)
+            INSERT INTO ChipKeyLimits (LimitType, Code, Description) VALUES (vLimitType, vCode, vDescription)
             ON DUPLICATE KEY UPDATE Description = vDescription;
         END IF;
         SET n = n + 1;
         SET vCode = fn_AdminListItem(vCodes, ',', n);
     END WHILE;
     INSERT INTO AuditTrail (data, Action, loginname, record)
-    VALUES (CONCAT('<SystemSetup><LowerLimits>', REPLACE(vDescriptions, '<', '&lt;'), '</LowerLimits></SystemSetup>'),
-            'Admin - System Setup - ChipKey Odometer Lower Limits - Edit', vLoginName, 'ChipKey Odometer Lower Limits');
+    VALUES (CONCAT('<SystemSetup><', vTag, '>', REPLACE(vDescriptions, '<', '&lt;'), '</', vTag, '></SystemSetup>'),
+            CONCAT('Admin - System Setup - ', vRecord, ' - Edit'), vLoginName, vRecord);
+END //
+
+DROP PROCEDURE IF EXISTS stp_SaveChipKeyLowerOdom //
+CREATE PROCEDURE stp_SaveChipKeyLowerOdom(IN vCodes TEXT, IN vDescriptions TEXT, IN vLoginName VARCHAR(50))
+BEGIN
+    CALL stp_SaveChipKeyLimits('20', vCodes, vDescriptions, vLoginName, 'LowerLimits', 'ChipKey Odometer Lower Limits');
 END //
 
 DROP PROCEDURE IF EXISTS stp_SaveChipKeyUpperOdom //
 CREATE PROCEDURE stp_SaveChipKeyUpperOdom(IN vCodes TEXT, IN vDescriptions TEXT, IN vLoginName VARCHAR(50))
 BEGIN
-    DECLARE n INT DEFAULT 1;
-    DECLARE vCode VARCHAR(10);
-    DECLARE vDescription TEXT;
-    SET vCode = fn_AdminListItem(vCodes, ',', n);
-    WHILE vCode IS NOT NULL DO
-        SET vDescription = IFNULL(fn_AdminListItem(vDescriptions, ',', n), '');
-        IF vDescription = '' THEN
-            DELETE FROM ChipKeyLimits WHERE LimitType = '21' AND Code = vCode;
-        ELSE
-            INSERT INTO ChipKeyLimits (LimitType, Code, Description) VALUES ('21', vCode, vDescription)
-            ON DUPLICATE KEY UPDATE Description = vDescription;
-        END IF;
-        SET n = n + 1;
-        SET vCode = fn_AdminListItem(vCodes, ',', n);
-    END WHILE;
-    INSERT INTO AuditTrail (data, Action, loginname, record)
-    VALUES (CONCAT('<SystemSetup><UpperLimits>', REPLACE(vDescriptions, '<', '&lt;'), '</UpperLimits></SystemSetup>'),
-            'Admin - System Setup - ChipKey Odometer Upper Limits - Edit', vLoginName, 'ChipKey Odometer Upper Limits');
+    CALL stp_SaveChipKeyLimits('21', vCodes, vDescriptions, vLoginName, 'UpperLimits', 'ChipKey Odometer Upper Limits');
 END //
 
 -- Admin.SaveProducts: product n (1-150) from item n of each list.
