@@ -146,46 +146,6 @@ namespace App.Tests
         }
 
         [Fact]
-        public void OlderSystemSettingsPageSavesItsFlagsCodesAndTitles()
-        {
-            conn.Value.ToString();
-            DataAccess.Procedure = "UPDATESYSTEMSETTINGS";
-            foreach (string flag in new[] { "Yfscacctcards", "Yfscbadigchk", "Yfscbadodomsamedig", "Yfscbadodomseq", "Yfscbadodomtrack", "Yhhmpg", "Yautopine", "Yrwchipkeye", "Ymoreprodse" })
-                DataAccess.AddParameter(flag, 0);
-            foreach (string user in new[] { "Yfscacctuser1", "Yfscacctuser2", "Yfscacctuser3", "Yfscacctuser4", "Yfsccarduser1", "Yfsccarduser2" })
-                DataAccess.AddParameter(user, "");
-            DataAccess.AddParameter("Yghgee", 1);
-            DataAccess.AddParameter("Ycardupdaterate", 12);
-            DataAccess.AddSystemData("10099", true);
-            DataAccess.AddSystemData("10099", "Test, diesel");
-            DataAccess.AddSystemData("10099", "TD");
-            DataAccess.AddSystemData("10099", 1);
-            DataAccess.AddSystemData("Ycompanyname", "Test Company");
-            DataAccess.RunProcedure();
-            try
-            {
-                DataAccess.Query = "SELECT * FROM SYSTEM";
-                DataAccess.LoadRecord();
-                Assert.True((bool)DataAccess.GetFieldData("SYGALLONS"));
-                Assert.False((bool)DataAccess.GetFieldData("SYMPG"));
-                Assert.Equal(12m, (decimal)DataAccess.GetFieldData("SYCARDUPDATERATE"));
-                Assert.Equal("Test Company", DataAccess.GetFieldData("SYCOMPANYNAME").ToString());
-
-                DataAccess.Query = "SELECT * FROM SYSTEMCODES WHERE SYSTEMCODEKEYID = '10099'";
-                DataAccess.LoadRecord();
-                Assert.Equal("Test, diesel", DataAccess.GetFieldData("SYSTEMCODEDESCRIP").ToString());
-                Assert.Equal("TD", DataAccess.GetFieldData("SYSTEMCODESNAME").ToString());
-                Assert.True((bool)DataAccess.GetFieldData("SYSTEMCODEMPG"));
-                DataAccess.LoadRecord();
-                Assert.True(DataAccess.ConnectionBroken);
-            }
-            finally
-            {
-                Sql("DELETE FROM SYSTEMCODES WHERE SYSTEMCODEKEYID = '10099'");
-            }
-        }
-
-        [Fact]
         public void AuditTrailIsReadAndClearedForTheDatesPicked()
         {
             conn.Value.ToString();

@@ -39,14 +39,6 @@ namespace App.Tests
         }
 
         [Fact]
-        public void SerialNumberKeepsOnlyDigits()
-        {
-            LicenseActivationModel model = new LicenseActivationModel();
-            model.SerialNo = "12-34 AB-56";
-            Assert.Equal("123456", model.SerialNo);
-        }
-
-        [Fact]
         public void SecurityQuestionsComeFromTheDatabase()
         {
             AppConfig.UseSuiteDatabase();

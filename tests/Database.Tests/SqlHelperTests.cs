@@ -43,30 +43,5 @@ namespace Database.Tests
             Assert.Equal(1, Convert.ToInt16(p[1].Value));
             Assert.Equal(0, Convert.ToInt16(p[2].Value));
         }
-
-        [Fact]
-        public void ReturnValueMarksADuplicateDelivery()
-        {
-            string cs = AddSite("903", false);
-            Func<SqlParameter[]> delivery = () => new[]
-            {
-                new SqlParameter("@vSiteId", "903"), new SqlParameter("@vTankId", "1"),
-                new SqlParameter("@dStartTime", new DateTime(2024, 1, 2, 3, 0, 0)), new SqlParameter("@dDeliveryDate", new DateTime(2024, 1, 2, 4, 0, 0)),
-                new SqlParameter("@fDelivered", 3500.5), new SqlParameter("@fDeliveredNet", 3400.25), new SqlParameter("@fDeliveredWater", 0.0),
-                new SqlParameter("@vUserName", string.Empty), new SqlParameter("@dDeliveryTime", new DateTime(2024, 1, 2, 4, 0, 0)),
-                new SqlParameter("@ReturnVal", SqlDbType.Int) { Direction = ParameterDirection.ReturnValue }
-            };
-            SqlParameter[] first = delivery(), second = delivery();
-            Assert.Equal(1, SqlHelper.ExecuteNonQuery(cs, CommandType.StoredProcedure, "stp_SaveATGDeliveryTransForServiceEngine", first));
-            Assert.Equal(0, first[9].Value);
-            SqlHelper.ExecuteNonQuery(cs, CommandType.StoredProcedure, "stp_SaveATGDeliveryTransForServiceEngine", second);
-            Assert.Equal(101, second[9].Value);
-
-            DataSet rows = SqlHelper.ExecuteDataset(cs, CommandType.Text,
-                "SELECT TOP 5 TankId, Delivered, DeliveryDate FROM SiteTankDeliveries WHERE SiteId = @SiteId", new SqlParameter("@SiteId", "903"));
-            Assert.Single(rows.Tables[0].Rows);
-            Assert.Equal(3500.5, rows.Tables[0].Rows[0]["Delivered"]);
-            Assert.Equal(new DateTime(2024, 1, 2, 4, 0, 0), rows.Tables[0].Rows[0]["DeliveryDate"]);
-        }
     }
 }

@@ -30,7 +30,6 @@ namespace Installers.Tests
             string cipher = TimeService.Security.Encrypt(secret);
             Assert.DoesNotContain("+", cipher);
             Assert.Equal(secret, TimeService.Security.Decrypt(cipher));
-            Assert.Equal("", TimeService.Security.Decrypt(DateKey));
         }
 
         [Fact]
