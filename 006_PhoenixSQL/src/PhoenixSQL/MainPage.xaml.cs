@@ -36,8 +36,8 @@ namespace PhoenixSQL
         }
 
         /// <summary>
-        /// The menu entries in menu order, one per hub page; a page gets its entry when it comes
-        /// into the build. The entry's text is the page title, which the status bar shows.
+        /// The menu entries in menu order, one per hub page. The entry's text is the page title,
+        /// which the status bar shows.
         /// </summary>
         private void LoadMenu()
         {
@@ -95,10 +95,8 @@ namespace PhoenixSQL
         }
 
         /// <summary>
-        /// Saves the page shown through its own save for the main page. A hub page that holds data
-        /// adds its call here as it comes into the build (SiteModule.ValidateSiteFromMainPage,
-        /// AccessoriesModule.ValidateFromMainPage, ATGTransinfoPage.ValidateFromMainPage); the
-        /// pages in the build so far hold none.
+        /// Saves the page shown through its own save for the main page: the hub pages that hold
+        /// data (SiteModule, AccessoriesModule, ATGTransinfoPage) each have one.
         /// </summary>
         private void SaveCurrentPage(object page)
         {

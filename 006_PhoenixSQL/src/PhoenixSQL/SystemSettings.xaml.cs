@@ -13,16 +13,10 @@ namespace PhoenixSQL
         // their names as strings, such as "txtSysProdCode" plus a row number, and finds them with
         // FindName. Each numbered name must therefore exist exactly as written. A missing number
         // makes FindName return null, and the next Text access throws.
-        /// <summary>
-        /// Reasonability rows run 0 to 15. Group 01 loads at row 0 and group 02 from row 1.
-        /// </summary>
-        /// <summary>
-        /// Product rows run 1 to 150; there is no row 0.
-        /// </summary>
-        /// <summary>
-        /// There is no prompt row 16; the box after 15 is numbered 36. It is reached only through
-        /// the jump in loadMsgPrmtLine.
-        /// </summary>
+        // Reasonability rows run 0 to 15. Group 01 loads at row 0 and group 02 from row 1.
+        // Product rows run 1 to 150; there is no row 0.
+        // There is no prompt row 16; the box after 15 is numbered 36. It is reached only through
+        // the jump in loadMsgPrmtLine.
 
         /// <summary>
         /// Scratch string holding the control name being looked up, shared by every load and save

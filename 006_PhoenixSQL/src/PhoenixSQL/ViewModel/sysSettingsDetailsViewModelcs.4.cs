@@ -12,11 +12,11 @@ namespace PhoenixSQL.ViewModel
 {
     partial class sysSettingsDetailsViewModelcs : INotifyPropertyChanged
     {
+#if REPEATED_MEMBER // the built copy is the notifying property in sysSettingsDetailsViewModelcs.cs
         /// <summary>
         /// The loaders write straight into this instance, so it must be set before any of them
         /// runs; each loader only assigns the slots it reaches and never clears the others.
         /// </summary>
-#if REPEATED_MEMBER // the built copy is the notifying property in sysSettingsDetailsViewModelcs.cs
         public SysSettingsModel SysSettingsModel { get; set; }
 #endif
 
