@@ -174,15 +174,18 @@ namespace Engine.Tests
 
         /// <summary>
         /// Files a backup ('B') or restore ('R') request and waits for the job's result in the poll log
-        /// (written last, after BYE); returns the request's message.
+        /// (written after BYE) and its last message; returns the request's message.
         /// </summary>
         static string BackupRequest(string sTable, string sSiteId, string sKind, string sProcess)
         {
+            Func<int> logged = () => Convert.ToInt32(Sql("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId = @Site AND Process = @Process",
+                                                         "@Site", sSiteId, "@Process", sProcess));
+            int iLogged = logged();
             int iRequest = Convert.ToInt32(Sql("INSERT INTO " + sTable + " (SiteId, UserId, BackupOrRestore) VALUES (@Site, 'sysadmin', @Kind); SELECT LAST_INSERT_ID()",
                                                "@Site", sSiteId, "@Kind", sKind));
-            WaitFor(() => Convert.ToInt32(Sql("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId = @Site AND Process = @Process",
-                                              "@Site", sSiteId, "@Process", sProcess)) > 0, 90);
-            return Convert.ToString(Sql("SELECT Message FROM " + sTable + " WHERE RequestId = @Id", "@Id", iRequest));
+            Func<string> message = () => Convert.ToString(Sql("SELECT Message FROM " + sTable + " WHERE RequestId = @Id", "@Id", iRequest));
+            WaitFor(() => logged() > iLogged && !message().StartsWith("Connect"), 90);
+            return message();
         }
 
         static void MoveSite(string sSiteId, int iPort)
@@ -219,23 +222,34 @@ namespace Engine.Tests
         public void SiteBackupRestoresToAnotherController()
         {
             string sEmpty = FscData();
+            string sOtherVersion = FscData("version 5.00.01");
             using (Simulator fsc = Simulator.Fsc(16009))
             using (Simulator replaced = Simulator.Fsc(16010, "Data=" + sEmpty))
+            using (Simulator other = Simulator.Fsc(16013, "Data=" + sOtherVersion))
             {
                 Site("609", fsc.Port);
+                Site("613", fsc.Port, sPassword2: "WRONGPW");
                 Sql("DELETE FROM SiteBackup WHERE SiteId = '609'");
                 WithService(() =>
                 {
                     Assert.Equal("Site Backup done successfully...", BackupRequest("SiteBackupRestoreRequest", "609", "B", "BackupSystem"));
                     MoveSite("609", replaced.Port);
                     Assert.Equal("Site Restore done successfully...", BackupRequest("SiteBackupRestoreRequest", "609", "R", "RestoreSystem"));
+                    // A controller of another software version refuses the backup; a wrong main password ends a backup at the log-on.
+                    MoveSite("609", other.Port);
+                    Assert.Equal("FSC software version is not matching with backup file version", BackupRequest("SiteBackupRestoreRequest", "609", "R", "RestoreSystem"));
+                    Assert.Equal("Log on failed on main password", BackupRequest("SiteBackupRestoreRequest", "613", "B", "BackupSystem"));
                 });
 
                 Assert.Contains("<FSCAppVersion>4.21.03</FSCAppVersion>", Convert.ToString(Sql("SELECT BackupFile FROM SiteBackup WHERE SiteId = '609'")));
                 Assert.True(replaced.WaitForState(l => l == "sys GRADE/3/DIESEL/", 10));
                 Assert.Equal(fsc.State.Where(l => l.StartsWith("sys ")), replaced.State.Where(l => l.StartsWith("sys ")));
+                // Each job logs its result once.
+                Assert.Equal("1,0", Sql("SELECT GROUP_CONCAT(IsSuccess ORDER BY Id) FROM PollLogStatus WHERE SiteId = '609' AND Process = 'RestoreSystem'"));
+                Assert.Equal("0", Sql("SELECT GROUP_CONCAT(IsSuccess ORDER BY Id) FROM PollLogStatus WHERE SiteId = '613' AND Process = 'BackupSystem'"));
             }
             File.Delete(sEmpty);
+            File.Delete(sOtherVersion);
         }
 
         [Fact]

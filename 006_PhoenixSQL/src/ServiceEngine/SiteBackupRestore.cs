@@ -477,8 +477,9 @@ namespace ServiceEngine
 
         /// <summary>
         /// Chooses the link from the site's DefaultConn value, upper-cased and trimmed: MODEM, COM
-        /// or TCPIP. Returns the connection's message. Returns null when anything throws, such as a
-        /// missing site row or an unknown type. Only the TCPIP restore path receives the XML.
+        /// or TCPIP. Returns the connection's message. When anything throws, such as a missing site
+        /// row, an unknown type or a failed TCPIP job, the error becomes the request's message and
+        /// an empty string is returned. Only the TCPIP restore path receives the XML.
         /// </summary>
         private String ConnectFSC(string siteID, SerialPort objport, string sUserName, string sType, int iRequestId, string sXmlString)
         {
@@ -531,7 +532,15 @@ namespace ServiceEngine
             catch (Exception exthread)
             {
                 ExceptionLogging.SaveExceptionToLogXML(exthread, "SiteBackupRestore", "ConnectFSC()", ThreadProcess.ServiceEngine);
-                return null;
+                if (sType == "B")
+                {
+                    objDatabaseMessage.SiteBackupMessageStatus(iRequestId, exthread.Message);
+                }
+                else if (sType == "R")
+                {
+                    objDatabaseMessage.SiteRestoreMessageStatus(iRequestId, exthread.Message);
+                }
+                return string.Empty;
             }
         }
 
