@@ -587,7 +587,12 @@ namespace FscSimulator
             {
                 string sKey = FscState.CardKey(sText);
                 int iIndex = state.Cards.FindIndex(c => FscState.CardKey(c) == sKey);
-                if (iIndex >= 0)
+                if (sText.Substring(sKey.Length).Trim('/').Length == 0)
+                {
+                    // A delete record: the number with every other field empty removes the record.
+                    state.Cards.RemoveAll(c => FscState.CardKey(c) == sKey);
+                }
+                else if (iIndex >= 0)
                 {
                     state.Cards[iIndex] = sText;
                 }

@@ -331,6 +331,10 @@ namespace Engine.Tests
                     "UPDATE Card SET AllSites = 0, FuelZone = '0' WHERE CardNumber = '6040004'");
                 // 6040002 went to site 604 before and has changed since: sent again under UPDATE.
                 Sql("INSERT INTO CardSiteStatus (SiteId, CardNumber, SentOn) VALUES ('604', '6040002', '2000-01-01')");
+                // 100003, which site 604 took, has been deleted since: its delete record goes under UPDATE.
+                Sql("DELETE FROM CardDeleted WHERE CardNumber = '100003'; DELETE FROM CardSiteStatus WHERE CardNumber = '100003'; " +
+                    "INSERT INTO CardDeleted (CardNumber, DeletedOn) VALUES ('100003', NOW(3)); " +
+                    "INSERT INTO CardSiteStatus (SiteId, CardNumber, SentOn) VALUES ('604', '100003', '2000-01-01')");
                 Sql("INSERT INTO CardUpdateSiteRequest (SiteId, UserName) VALUES ('604', 'sysadmin'); " +
                     "INSERT INTO CardUpdateSiteRequest (SiteId, UserName) VALUES ('605', 'sysadmin')");
 
@@ -346,6 +350,7 @@ namespace Engine.Tests
                 // The FSC holds the records as sent: a, then b (status, two restriction numbers, type), c, d.
                 Assert.Contains("card 6040001//V00S//DRIVER//604A//", fsc.State);
                 Assert.Contains("card 6040002//V00S//DRIVER//604A//", fsc.State);
+                Assert.DoesNotContain(fsc.State, l => l.StartsWith("card 100003//"));
 
                 Assert.Equal("FSC has rejected a record, the operation has been aborted", Sql("SELECT Message FROM CardUpdateSiteRequest WHERE SiteId = '605'"));
                 Assert.Equal(0, Convert.ToInt32(Sql("SELECT IsSuccess FROM PollLogStatus WHERE SiteId = '605'")));
