@@ -217,7 +217,7 @@ namespace PrintHandler
                             // given.
                             if (Year.Equals("Current Year"))
                             {
-                                Year = DateTime.Now.Year.ToString();
+                                Year = (Month == "Previous Month" ? DateTime.Now.AddMonths(-1) : DateTime.Now).Year.ToString();
                             }
                             else if (Year.Equals("Previous Year"))
                              {
@@ -230,9 +230,9 @@ namespace PrintHandler
                             }
                             else if (Month == "Previous Month")
                             {
-                                // The previous month is the current month number minus one. No
-                                // year rollover is applied here.
-                                Month = (DateTime.Now.Month - 1).ToString();
+                                // The month before the current one: in January, 12, and "Current
+                                // Year" above is then the year before.
+                                Month = DateTime.Now.AddMonths(-1).Month.ToString();
                             }
 
                             if (ModuleName == "Accounts")
