@@ -22,7 +22,9 @@ DELIMITER //
 
 -- CommonClass.GetExportData (the engine's scheduled exports) and the application's export screens:
 -- the transactions to export, marked exported once read.
---   vSiteId, vAccountNumber: one site / account, or 'All' (empty: all).
+--   vSiteId, vAccountNumber: one site / account, or 'All' (empty: all). The site as the callers
+--   send it: its ID, its short name (the export screen) or its ID and name (the scheduler's
+--   "101 Main Depot", which its scheduled exports keep).
 --   vExportStatus: '3' never exported, '2' previously exported, anything else both.
 --   vNetworkTrans, vManualEntry: '1' includes network card / manually entered transactions, '0'
 --   leaves them out.
@@ -32,8 +34,9 @@ DELIMITER //
 --   columns by the names below; else the custom layout's comma-separated column names, returned in
 --   that order (names not in the list below are left out).
 -- UMeas is G (gallons) or L (liters) by SystemSettings.UOM; no unit conversion is recorded (ConvType).
--- vGroupId, bFlagasFleetTrans, vLoginName and vFileType are sent but nothing here depends on them;
--- the Castle layouts (bCastleReport) are not served.
+-- Date is the date and time, but yyyyMMdd text for the "CSV File" layouts (vFileType), whose
+-- writer reads it so. vGroupId, bFlagasFleetTrans and vLoginName are sent but nothing here depends
+-- on them; the Castle layouts (bCastleReport) are not served.
 DROP PROCEDURE IF EXISTS stp_GetDataToExport //
 CREATE PROCEDURE stp_GetDataToExport(IN vSiteId VARCHAR(50), IN vAccountNumber VARCHAR(50), IN vExportStatus VARCHAR(10),
     IN vNetworkTrans VARCHAR(10), IN vManualEntry VARCHAR(10), IN bExportAll VARCHAR(10), IN dStartDate VARCHAR(50),
@@ -52,7 +55,8 @@ BEGIN
     DROP TEMPORARY TABLE IF EXISTS tmpExportIds;
     CREATE TEMPORARY TABLE tmpExportIds AS
     SELECT t.Id FROM Transactions t
-    WHERE (IFNULL(vSiteId, '') IN ('', 'All') OR t.SiteId = vSiteId)
+    WHERE (IFNULL(vSiteId, '') IN ('', 'All') OR t.SiteId = vSiteId
+           OR t.SiteId IN (SELECT SiteId FROM Site WHERE ShortName = vSiteId OR CONCAT(SiteId, ' ', IFNULL(Name, '')) = vSiteId))
       AND (IFNULL(vAccountNumber, '') IN ('', 'All') OR t.AcctNum = vAccountNumber)
       AND (IFNULL(vExportStatus, '') NOT IN ('2', '3') OR t.Exported = (vExportStatus = '2'))
       AND (IFNULL(vNetworkTrans, '0') = '1' OR NOT t.NetworkTrans)
@@ -60,6 +64,8 @@ BEGIN
       AND (IFNULL(bExportAll, '0') = '1' OR t.Date BETWEEN dStart AND dEnd);
 
     IF sColumns = '' THEN
+        DROP TEMPORARY TABLE IF EXISTS tmpExport;
+        CREATE TEMPORARY TABLE tmpExport AS
         SELECT t.Card1 AS `Single/Driver`, t.Card2 AS Vehicle, t.Date, t.Time AS TransTime, t.TransNum, t.SeqNum,
                t.SiteId, t.Pump, t.ProdId, t.Qty AS Quantity, t.PPG AS Price, t.Odometer AS Odom,
                t.MiscKB AS MiscKeyBoard, t.AcctNum AS Account, a.AcctName, d.Name AS DrvrName, v.Name AS VehcName,
@@ -71,8 +77,13 @@ BEGIN
         LEFT JOIN Account a ON a.AcctNum = t.AcctNum
         LEFT JOIN Card d ON d.CardNumber = t.Card1
         LEFT JOIN Card v ON v.CardNumber = t.Card2
-        LEFT JOIN (SELECT UOM FROM SystemSettings ORDER BY Id LIMIT 1) s ON 1 = 1
-        ORDER BY t.Date, t.SiteId, t.TransNum;
+        LEFT JOIN (SELECT UOM FROM SystemSettings ORDER BY Id LIMIT 1) s ON 1 = 1;
+        IF vFileType LIKE 'CSV File%' THEN
+            ALTER TABLE tmpExport MODIFY Date VARCHAR(30);
+            UPDATE tmpExport SET Date = DATE_FORMAT(Date, '%Y%m%d');
+        END IF;
+        SELECT * FROM tmpExport ORDER BY Date, SiteId, TransNum;
+        DROP TEMPORARY TABLE tmpExport;
     ELSE
         -- The statement is put together from the fixed expressions below only; a requested name
         -- picks one of them.
