@@ -493,7 +493,9 @@ proc: BEGIN
     SET vResult = CAST(iLayoutId AS CHAR);
 END //
 
--- Cards.LoadCardReprice: the accounts and the products the reprice screen offers.
+-- Cards.LoadCardReprice: the accounts and the products the reprice screen offers. The screen reads
+-- the product rows by position (1 to 32, or to 150 with the 150 products), so every product
+-- number has its row, as in stp_LoadSystemSetup.
 DROP PROCEDURE IF EXISTS stp_LoadCardReprice //
 CREATE PROCEDURE stp_LoadCardReprice(IN iPageIndex INT, IN iPageSize INT, IN vGroupId VARCHAR(10), IN vSortOrder VARCHAR(4),
     IN vSortColumn VARCHAR(30), IN vIsDeleted VARCHAR(10), OUT iTotalRecords INT)
@@ -501,7 +503,8 @@ BEGIN
     SELECT COUNT(*) INTO iTotalRecords FROM Account;
     SELECT AcctNum, IFNULL(AcctName, '') AS Name FROM Account
     ORDER BY CASE WHEN vSortOrder = 'Desc' THEN NULL ELSE AcctName END, CASE WHEN vSortOrder = 'Desc' THEN AcctName END DESC, AcctNum;
-    SELECT ProdId AS ProdID, IFNULL(Short, '') AS Short FROM Products ORDER BY ProdId;
+    SELECT s.seq AS ProdID, IFNULL(p.Short, '') AS Short
+    FROM seq_1_to_150 s LEFT JOIN Products p ON p.ProdId = s.seq ORDER BY s.seq;
 END //
 
 -- Cards.CardRepriceTrans: vPrices holds the new prices of products 1 to 150 ('|'-separated,
