@@ -153,6 +153,8 @@ namespace PhoenixSQL.ViewModel
                 scheduler_searchType.Add(new SchedulerDetailsModel() { SearchType = sSearch });
             }
             SelectedScheduler_SearchType = scheduler_searchType.FirstOrDefault();
+            // The search text starts empty (not null): the list is filtered with it after an update.
+            Scheduler_Search = string.Empty;
 
             // Year, month and relative-date choices of the report options; the position of a
             // relative date is its ID ("R" + ID is stored, and the engine counts the range from it).
