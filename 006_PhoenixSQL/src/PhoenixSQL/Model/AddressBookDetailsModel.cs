@@ -72,6 +72,9 @@ namespace PhoenixSQL.Model
         public event PropertyChangedEventHandler PropertyChanged;
         private void OnPropertyChanged(string propertyName)
         {
+            // An edit of the loaded contact (the button reads New) switches the button back to Save.
+            if (NewContent == PhoenixSQL.Properties.Resources.New && propertyName != "NewContent")
+                NewContent = PhoenixSQL.Properties.Resources.Save;
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
