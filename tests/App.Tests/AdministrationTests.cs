@@ -57,6 +57,10 @@ namespace App.Tests
 
             DataRow contact = new Admin().GetUserData(id.ToString()).Tables[0].Rows[0];
             Assert.Equal("Canada", contact["Country"].ToString());
+            // The page's form shows a loaded contact with its button reading New; an edit turns it back to Save.
+            PhoenixSQL.Model.AddressBookDetailsModel form = new PhoenixSQL.Model.AddressBookDetailsModel { NewContent = PhoenixSQL.Properties.Resources.New };
+            form.City = "Shelbyville";
+            Assert.Equal(PhoenixSQL.Properties.Resources.Save, form.NewContent);
             Assert.Equal("555", new UserBL().UpdateAddressBook("Ann", last, "1 Main St", "", "Shelbyville", "ON", "K1A", "Canada", "Acme", "E1", "",
                 last + "@example.com", "555-0100", "555-0101", "", "", id, "sysadmin", contact["TimeStamp"].ToString(), "Manager"));
             Assert.Equal("Shelbyville", new Admin().GetUserData(id.ToString()).Tables[0].Rows[0]["City"].ToString());

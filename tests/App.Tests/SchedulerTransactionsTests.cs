@@ -277,8 +277,13 @@ namespace App.Tests
             string today = DateTime.Today.ToString("MM/dd/yyyy");
             new Transactions().SaveTransactions(TransactionValues("Insert", "", "0", "M001", today, "10.000", "0"));
             Site site = new Site();
-            DataTable exported = site.GetExportData("All", Account, "3", "0", "1", today + " 12:00 AM", today + " 11:59 PM", "0", "1", false, "Sysadmin", "CSV File", false, "").Tables[0];
+            // One site as the export screen names it (its short name); the CSV File writer reads Date as yyyyMMdd.
+            DataTable exported = site.GetExportData("Test " + SiteA, Account, "3", "0", "1", today + " 12:00 AM", today + " 11:59 PM", "0", "1", false, "Sysadmin", "CSV File", false, "").Tables[0];
             Assert.Equal("Q3C1", exported.Rows.Cast<DataRow>().Single()["Single/Driver"]);
+            Assert.Equal(DateTime.Today.ToString("yyyyMMdd"), exported.Rows[0]["Date"]);
+            // As the scheduler names it ("ID Name"); other layouts get the date itself.
+            exported = site.GetExportData(SiteA + " Test " + SiteA, Account, "1", "0", "1", today + " 12:00 AM", today + " 11:59 PM", "0", "1", false, "sysadmin", "XML File", false, "").Tables[0];
+            Assert.Equal(DateTime.Today, exported.Rows.Cast<DataRow>().Single()["Date"]);
             // Exported once, it is no longer "never exported".
             Assert.Empty(site.GetExportData("All", Account, "3", "0", "1", today + " 12:00 AM", today + " 11:59 PM", "0", "1", false, "Sysadmin", "CSV File", false, "").Tables[0].Rows);
 
@@ -308,6 +313,11 @@ namespace App.Tests
             values[151] = today + " 11:59 PM";
             values[152] = Account;
             values[153] = "sysadmin";
+            // The screen reads the product rows by position, 32 (or 150) of them.
+            int total;
+            DataTable products = new Cards().LoadCardReprice(0, 50, out total, "1", "Asc", "Name", "FALSE").Tables[1];
+            Assert.Equal(150, products.Rows.Count);
+            Assert.Equal("7", products.Rows[6]["ProdID"].ToString());
             Assert.Equal("1", new Cards().CardRepriceTrans(values));
             DataRow repriced = Query("SELECT PPG, TransTotal FROM Transactions WHERE SiteId = @s", new SqlParameter("@s", SiteA)).Rows[0];
             Assert.Equal(2m, Convert.ToDecimal(repriced["PPG"]));
