@@ -408,7 +408,8 @@ END //
 -- parameters, and SystemData, its code rows and titles as key/value items (items separated by
 -- CHAR(30), key and value by CHAR(31)). A code row starts with its key and the value True; the
 -- items that follow under the same key are its description, short name (a prompt's type) and
--- MPG flag (1/0). Keys starting with Y name the titles and the company name.
+-- MPG flag (1/0), or a prompt's length: a prompt ("13" + its ID) is kept as "13" + length + ID,
+-- where the page's load reads them. Keys starting with Y name the titles and the company name.
 DROP PROCEDURE IF EXISTS UPDATESYSTEMSETTINGS //
 CREATE PROCEDURE UPDATESYSTEMSETTINGS(IN Yfscacctcards INT, IN Yfscbadigchk INT, IN Yfscbadodomsamedig INT, IN Yfscbadodomseq INT,
     IN Yfscbadodomtrack INT, IN Yfscacctuser1 VARCHAR(50), IN Yfscacctuser2 VARCHAR(50), IN Yfscacctuser3 VARCHAR(50),
@@ -452,6 +453,9 @@ BEGIN
             IF iField = 1 THEN UPDATE SYSTEMCODES SET SYSTEMCODEDESCRIP = vValue WHERE SYSTEMCODEKEYID = vKey;
             ELSEIF iField = 2 THEN UPDATE SYSTEMCODES SET SYSTEMCODESNAME = vValue WHERE SYSTEMCODEKEYID = vKey;
             ELSEIF iField = 3 AND LEFT(vKey, 2) = '10' THEN UPDATE SYSTEMCODES SET SYSTEMCODEMPG = (vValue = '1') WHERE SYSTEMCODEKEYID = vKey;
+            ELSEIF iField = 3 AND LEFT(vKey, 2) = '13' THEN
+                DELETE FROM SYSTEMCODES WHERE SYSTEMCODEKEYID = CONCAT('13', vValue, SUBSTRING(vKey, 3));
+                UPDATE SYSTEMCODES SET SYSTEMCODEKEYID = CONCAT('13', vValue, SUBSTRING(vKey, 3)) WHERE SYSTEMCODEKEYID = vKey;
             END IF;
         END IF;
         SET n = n + 1;

@@ -150,6 +150,34 @@ namespace App.Tests
         }
 
         [Fact]
+        public void SavedMessagePromptIsKeptWhereTheSettingsPageLoadsIt()
+        {
+            conn.Value.ToString();
+            // A message prompt as the page sends it: "13" + its ID, then description, type, length.
+            DataAccess.Procedure = "UPDATESYSTEMSETTINGS";
+            DataAccess.AddSystemData("1305", true);
+            DataAccess.AddSystemData("1305", "Trailer");
+            DataAccess.AddSystemData("1305", "N");
+            DataAccess.AddSystemData("1305", "6");
+            DataAccess.RunProcedure();
+            try
+            {
+                // The page's load reads a prompt's length from character 2 and its row from 3-4.
+                DataAccess.Query = "SELECT * FROM SYSTEMCODES WHERE SYSTEMCODEKEYID LIKE '13%'";
+                DataAccess.LoadRecord();
+                Assert.Equal("13605", DataAccess.GetFieldData("SYSTEMCODEKEYID").ToString());
+                Assert.Equal("Trailer", DataAccess.GetFieldData("SYSTEMCODEDESCRIP").ToString());
+                Assert.Equal("N", DataAccess.GetFieldData("SYSTEMCODESNAME").ToString());
+                DataAccess.LoadRecord();
+                Assert.True(DataAccess.ConnectionBroken);
+            }
+            finally
+            {
+                Sql("DELETE FROM SYSTEMCODES WHERE SYSTEMCODEKEYID LIKE '13%'");
+            }
+        }
+
+        [Fact]
         public void AuditTrailIsReadAndClearedForTheDatesPicked()
         {
             conn.Value.ToString();
