@@ -225,6 +225,12 @@ namespace App.Tests
             File.Copy(Path.Combine(root, "005_ServiceEngine", "src", "TimerService", "App.config"), engine);
             try
             {
+                // The application finds the engine's config by its ServiceEngineConfig setting, from its own folder.
+                ConfigFileSettings shipped = new ConfigFileSettings(app);
+                shipped.Load();
+                string appDir = Path.Combine(root, "006_PhoenixSQL", "src", "PhoenixSQL", "bin", "Debug", "net48");
+                Assert.Equal("127.0.0.1", new ConfigToolDetailsViewModel(app, Path.Combine(appDir, shipped["ServiceEngineConfig"])).EngineSettings["HOST"]);
+
                 ConfigToolDetailsViewModel tool = new ConfigToolDetailsViewModel(app, engine);
                 Assert.Equal("1000", tool.EngineSettings["T1000"]);
                 tool.EngineSettings["T1000"] = "1500";
