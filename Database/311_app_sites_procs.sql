@@ -41,7 +41,8 @@ BEGIN
     SELECT FuelProvId, Name FROM FuelProviders ORDER BY Name;
 END //
 
--- Site.GetSiteDetails: the site with its FSC connection and its gauge in one row.
+-- Site.GetSiteDetails: the site with its FSC connection and its gauge in one row (the gauge's parity
+-- as the screen's word).
 DROP PROCEDURE IF EXISTS stp_GetSiteDetails //
 CREATE PROCEDURE stp_GetSiteDetails(IN vSiteId VARCHAR(3))
 BEGIN
@@ -54,7 +55,8 @@ BEGIN
            g.GaugeType, g.ConnectMethod, g.PreDialString AS GaugePreDial, g.SitePhone AS GaugeSitePhone,
            g.PostDialString AS GaugePostDial, g.Password AS GaugePassword, g.IPAddress AS GaugeIPAddress,
            g.Port AS GaugePort, g.Baud AS GaugeBaud, g.StopBits AS GaugeStopBits, g.Length AS GaugeLength,
-           g.Parity AS GaugeParity, g.ATGModemInit AS GaugeModemInit,
+           ELT(FIELD(g.Parity, 'N', 'E', 'O', 'M', 'S'), 'None', 'Even', 'Odd', 'Mark', 'Space') AS GaugeParity,
+           g.ATGModemInit AS GaugeModemInit,
            DATE_FORMAT(s.TimeStamp, '%Y%m%d%H%i%s%f') AS TimeStamp
     FROM Site s
     LEFT JOIN SiteConnectInfo c ON c.sno = (SELECT MAX(c2.sno) FROM SiteConnectInfo c2 WHERE c2.SiteId = s.SiteId)
@@ -64,7 +66,8 @@ END //
 
 -- Site.SaveSiteInfo: adds (vMode 'Insert') or updates a site with its FSC connection
 -- (SiteConnectInfo, as the engine reads it: DefaultConn MODEM/COM/TCPIP, ipaddress "host/port",
--- Port the COM port) and its gauge (SiteGauge). vResult: '-1' a new site's ID is taken, '-2' the
+-- Port the COM port) and its gauge (SiteGauge, its parity by the first letter of the word, E/O/N/M/S as
+-- ATGConnection reads it). vResult: '-1' a new site's ID is taken, '-2' the
 -- short name is another site's, '909' the site was changed since vTimeStamp, '908' it is gone,
 -- else the site's new row version.
 DROP PROCEDURE IF EXISTS stp_SaveSiteInfo //
@@ -113,7 +116,7 @@ BEGIN
 
         INSERT INTO SiteGauge (SiteId, ConnectMethod, GaugeType, Password, Baud, Parity, Length, StopBits, Port, comport,
                IPAddress, SitePhone, PreDialString, PostDialString, ATGModemInit)
-        VALUES (vSiteId, NULLIF(vConnectMethod, ''), NULLIF(vGaugeType, ''), vGaugePassword, vGaugeBaud, vGaugeParity,
+        VALUES (vSiteId, NULLIF(vConnectMethod, ''), NULLIF(vGaugeType, ''), vGaugePassword, vGaugeBaud, LEFT(vGaugeParity, 1),
                vGaugeLength, vGaugeStopBits, vGaugePort, vGaugePort, vGaugeIPAddress, vGaugeSitePhone, vGaugePreDial,
                vGaugePostDial, vGaugeModemInit)
         ON DUPLICATE KEY UPDATE ConnectMethod = VALUES(ConnectMethod), GaugeType = VALUES(GaugeType), Password = VALUES(Password),

@@ -44,7 +44,7 @@ namespace App.Tests
                 siteId, name, "1 Main St", "", "Springfield", "ON", "K1A", "555-0100", "", "site@example.com", null, "note",
                 "SN" + siteId, "1", "1", "0", null, "1",
                 "TCPIP", "", "", "", "127.0.0.1/10001", "COM1", "9600", "1", "8", "None", "5", "MODEMPW", "SHOWPW", "MAINPW", "AT&F",
-                "2", "3", "", "", "", "", "", "", "", "", "", "", "",
+                "2", "3", "", "", "", "", "", "", "", "", "", "Odd", "",
                 mode, "sysadmin", timeStamp
             };
         }
@@ -86,6 +86,10 @@ namespace App.Tests
                 new SqlParameter("@vSiteId", "Z71")).Tables[0].Rows[0];
             Assert.Equal("COM1", connect[4]);
             Assert.Equal("SHOWPW", connect[7]);
+            // The gauge's parity: the screen's word, kept as the letter the engine's ATGConnection reads.
+            Assert.Equal("Odd", details["GaugeParity"]);
+            Assert.Equal("O", SqlHelper.ExecuteDataset(conn.Value, CommandType.StoredProcedure, "stp_GetSiteGaugeInfoToPollGauge",
+                new SqlParameter("@vSiteID", "Z71")).Tables[0].Rows[0]["Parity"]);
 
             string newTimeStamp = site.SaveSiteInfo(SiteValues("Z71", "North Side", "Update", timeStamp));
             Assert.NotEqual("909", newTimeStamp);
