@@ -31,6 +31,7 @@ DELIMITER //
 -- ProcessSerialPortRequests: whether the zone's prices still have to go to the site. 'PASS' = done
 -- (its last send passed, or nothing in the zone is marked to send): the caller skips the site.
 -- Otherwise the site's last result ('FAIL') or 'NOT SENT'. No row when the site is not in the zone.
+-- A Send Prices event names its zones as a comma list (Event_master.ZoneName): the site's zone in it.
 DROP PROCEDURE IF EXISTS stp_SiteStatusToUpdatePrice //
 CREATE PROCEDURE stp_SiteStatusToUpdatePrice(IN UserName VARCHAR(500), IN ZoneName VARCHAR(500), IN SiteId VARCHAR(500))
 BEGIN
@@ -38,7 +39,7 @@ BEGIN
                 ELSE UPPER(IFNULL(s.Reprice, 'NOT SENT')) END AS SiteStatus
     FROM PriceZone z
     LEFT JOIN PriceZoneSiteStatus s ON s.ZoneName = z.ZoneName AND s.SiteId = SiteId
-    WHERE z.ZoneName = ZoneName AND FIND_IN_SET(SiteId, REPLACE(IFNULL(z.Members, ''), ' ', '')) > 0;
+    WHERE FIND_IN_SET(z.ZoneName, ZoneName) > 0 AND FIND_IN_SET(SiteId, REPLACE(IFNULL(z.Members, ''), ' ', '')) > 0;
 END //
 
 -- RePrice.GetReprVal and Connections.GetReprVal (object[] overload, one value): the price list of
@@ -83,11 +84,13 @@ BEGIN
 END //
 
 -- CommonClass.UpdateSchedulerLog, for a scheduled reprice: the site's result ('Pass'/'Fail') of
--- sending the zone's prices.
+-- sending the zone's prices, recorded under the site's zone of the event's comma list of zones.
 DROP PROCEDURE IF EXISTS SP_UPDATEPRICESTATUS //
 CREATE PROCEDURE SP_UPDATEPRICESTATUS(IN ZONENAME VARCHAR(100), IN SITEID VARCHAR(20), IN STATUS VARCHAR(10))
 BEGIN
-    INSERT INTO PriceZoneSiteStatus (ZoneName, SiteId, Date, Reprice) VALUES (ZONENAME, SITEID, NOW(3), STATUS)
+    INSERT INTO PriceZoneSiteStatus (ZoneName, SiteId, Date, Reprice)
+    SELECT z.ZoneName, SITEID, NOW(3), STATUS FROM PriceZone z
+    WHERE FIND_IN_SET(z.ZoneName, ZONENAME) > 0 AND FIND_IN_SET(SITEID, REPLACE(IFNULL(z.Members, ''), ' ', '')) > 0
     ON DUPLICATE KEY UPDATE Date = NOW(3), Reprice = STATUS;
 END //
 
