@@ -586,6 +586,11 @@ namespace ServiceEngine
                 sReportParameters = value;
             }
         }
+        /// <summary>
+        /// The zone of a scheduled reprice over TCP/IP, set by the site's own thread; when unset,
+        /// SchedulerRequests.sZoneName (the serial path) is used.
+        /// </summary>
+        public string ZoneName { get; set; }
         public string LinkNext
         {
             get
@@ -3227,7 +3232,7 @@ namespace ServiceEngine
                     DatabaseMessage objDBMessage = new DatabaseMessage();
                     objDBMessage.UpdatePollLogStatus(SiteID, IsProcessSuccessful, Process);
                     // Only the text before the first '/' of the zone name is sent.
-                    string[] sTemp = SchedulerRequests.sZoneName.Split('/');
+                    string[] sTemp = (ZoneName ?? SchedulerRequests.sZoneName).Split('/');
                     String Status = IsProcessSuccessful.Equals(true) ? "Pass" : "Fail";
                      SqlParameter[] sqlParamRp = new SqlParameter[3];
                     sqlParamRp[0] = new SqlParameter("@ZONENAME", sTemp[0]);

@@ -252,9 +252,7 @@ namespace ServiceEngine
                     DataView dv = dsSchedulerRequest.Tables[4].DefaultView;
                     dv.RowFilter = " SiteId = " + dr1["siteid"].ToString();
                     // Column 34 holds the zone name and column 4 the user name in the reprice
-                    // rows. As for serial rows, the zone goes to sZoneName, which
-                    // CommonClass.UpdateSchedulerLog sends with the site's price status.
-                    sZoneName = dv[0][34].ToString();
+                    // rows.
                     GetRepriceValues(dv[0][34].ToString());
 
                     DataSet dsSiteStatus = new DataSet();

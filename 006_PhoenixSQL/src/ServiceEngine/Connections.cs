@@ -3746,6 +3746,8 @@ namespace ServiceEngine
             {
                 DataRow drProperty = (DataRow)o;
                 objClsCommon.InitializeSchedulerConnectionProperty(drProperty);
+                // Reprice threads of several events run at once: each keeps its own row's zone.
+                objClsCommon.ZoneName = drProperty["ZoneName"].ToString();
                 do
                 {
                     try
