@@ -119,28 +119,38 @@ namespace Engine.Tests
         [Fact]
         public void ScheduledRepriceOfAZoneSendsItsPricesAndRecordsEachSitesStatus()
         {
-            AddTcpSite("703", 17002);
-            AddTcpSite("704", 17099);
+            // Site 703 has had these prices already and comes first; nothing answers at its address.
+            AddTcpSite("703", 17099);
+            AddTcpSite("704", 17002);
             AddZone("ZONE703", "703,704", "3.389F,3.579T,3.819F");
-            Scalar("INSERT INTO PriceZoneSiteStatus (ZoneName, SiteId, Date, Reprice) VALUES ('ZONE703', '704', NOW(3), 'Pass'); " +
-                   "DELETE FROM PollLogStatus WHERE SiteId IN ('703', '704'); DELETE FROM SchedulerPollLog WHERE SiteId IN ('703', '704'); " +
-                   "DELETE FROM SchedulerLastResult WHERE SiteId IN ('703', '704')");
+            // A second event, due at the same time, sends to two zones; its site is in the second.
+            AddTcpSite("706", 17004);
+            AddZone("ZONE707", "707", "3.111T");
+            AddZone("ZONE706", "706", "3.389F,3.699F,3.869T");
+            Scalar("INSERT INTO PriceZoneSiteStatus (ZoneName, SiteId, Date, Reprice) VALUES ('ZONE703', '703', NOW(3), 'Pass'); " +
+                   "DELETE FROM PollLogStatus WHERE SiteId IN ('703', '704', '706'); DELETE FROM SchedulerPollLog WHERE SiteId IN ('703', '704', '706'); " +
+                   "DELETE FROM SchedulerLastResult WHERE SiteId IN ('703', '704', '706')");
             int iPoll = DueEvent("Event_master", "Engine test 703", "Reprice", "703,704", "ZONE703");
+            int iPoll2 = DueEvent("Event_master", "Engine test 706", "Reprice", "706", "ZONE707,ZONE706");
 
             using (Simulator fsc = Simulator.Fsc(17002))
+            using (Simulator fsc2 = Simulator.Fsc(17004))
             {
-                // The dispatcher files the due event once a minute (stp_Scheduler).
-                WithService(() => Assert.True(WaitFor(() => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SchedulerLastResult WHERE PollId = @p0 AND Type = 'FSC'", iPoll)) > 0, 240)));
+                // The dispatcher files the due events once a minute (stp_Scheduler).
+                WithService(() => Assert.True(WaitFor(() => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SchedulerLastResult WHERE PollId IN (@p0, @p1) AND Type = 'FSC'", iPoll, iPoll2)) == 2, 240)));
                 Assert.Contains("price 2 3.579", fsc.State);
                 Assert.Contains("price 1 3.459", fsc.State);
+                Assert.Contains("price 3 3.869", fsc2.State);
             }
-            Assert.Equal("Reprice/1", Scalar("SELECT CONCAT_WS('/', Process, IsSuccess) FROM SchedulerPollLog WHERE SiteId = '703' AND PollId = @p0", iPoll));
-            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId = '703' AND Process = 'Reprice' AND IsSuccess = 1")));
-            Assert.Equal("Pass", Scalar("SELECT Reprice FROM PriceZoneSiteStatus WHERE ZoneName = 'ZONE703' AND SiteId = '703'"));
-            // Site 704 had the prices: not tried (nothing answers there), so the event passed.
-            Assert.Equal("FSC/1", Scalar("SELECT CONCAT_WS('/', Type, IsSuccess) FROM SchedulerLastResult WHERE PollId = @p0 AND Type = 'FSC'", iPoll));
+            Assert.Equal("Reprice/1", Scalar("SELECT CONCAT_WS('/', Process, IsSuccess) FROM SchedulerPollLog WHERE SiteId = '704' AND PollId = @p0", iPoll));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId = '704' AND Process = 'Reprice' AND IsSuccess = 1")));
+            // Each site's status is recorded under its own event's zone.
             Assert.Equal("Pass", Scalar("SELECT Reprice FROM PriceZoneSiteStatus WHERE ZoneName = 'ZONE703' AND SiteId = '704'"));
-            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SchedulerPollLog WHERE SiteId = '704'")));
+            Assert.Equal("Pass", Scalar("SELECT Reprice FROM PriceZoneSiteStatus WHERE ZoneName = 'ZONE706' AND SiteId = '706'"));
+            // Site 703 had the prices: not tried (nothing answers there), so the event passed.
+            Assert.Equal("FSC/1", Scalar("SELECT CONCAT_WS('/', Type, IsSuccess) FROM SchedulerLastResult WHERE PollId = @p0 AND Type = 'FSC'", iPoll));
+            Assert.Equal("Pass", Scalar("SELECT Reprice FROM PriceZoneSiteStatus WHERE ZoneName = 'ZONE703' AND SiteId = '703'"));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SchedulerPollLog WHERE SiteId = '703'")));
         }
     }
 }

@@ -282,11 +282,6 @@ namespace ServiceEngine
                             Where(r => r.Field<int>("PollID").ToString() == dr1["PollID"].ToString() && r.Field<string>("SiteID") == dr1["SiteID"].ToString()).
                             ToList().
                             ForEach(row => row.Delete());
-                        // The log is written only while other jobs remain in the shared table.
-                        if(CommonClass.dtSchedulerPollLastResult.Rows.Count>0)
-                        {
-                            objClsCommon.UpdateSchedulerPollLog();
-                        }
                     }
                    
                 }
