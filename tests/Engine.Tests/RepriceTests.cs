@@ -106,6 +106,38 @@ namespace Engine.Tests
             Assert.Equal("Done", Scalar("SELECT Status FROM ProductRepriceRequest WHERE SiteIds = '701,702'"));
         }
 
+        [Fact]
+        public void OnDemandRepriceLeavesTheZoneMarkedWhileItsSiteIsDownAndSendsItLater()
+        {
+            AddTcpSite("705", 17003);
+            AddZone("ZONE705", "705", "3.419T");
+            Scalar("DELETE FROM PollLogStatus WHERE SiteId = '705'; DELETE FROM ProductRepriceRequest WHERE SiteIds = '705'");
+            // A request as the application files it; true once the engine has logged the n-th result.
+            Func<int, bool> request = n =>
+            {
+                Scalar("INSERT INTO ProductRepriceRequest (SiteIds, UserId, RePriceValues, ZoneName) SELECT '705', 'sysadmin', RepriceValues, ZoneName FROM PriceZone WHERE ZoneName = 'ZONE705'; " +
+                       "INSERT INTO PriceZoneSiteStatus (ZoneName, SiteId, Date, Reprice) VALUES ('ZONE705', '705', NOW(3), 'Requested') ON DUPLICATE KEY UPDATE Reprice = 'Requested'");
+                return WaitFor(() => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId = '705' AND Process = 'Reprice'")) == n);
+            };
+            WithService(() =>
+            {
+                using (Simulator fsc = Simulator.Fsc(17003))
+                    Assert.True(request(1));
+                Assert.True(WaitFor(() => "3.419F".Equals(Scalar("SELECT RepriceValues FROM PriceZone WHERE ZoneName = 'ZONE705'"))));
+                // Newer prices while the controller is down: they stay marked to send.
+                Scalar("UPDATE PriceZone SET RepriceValues = '3.529T' WHERE ZoneName = 'ZONE705'");
+                Assert.True(request(2));
+                Assert.Equal("3.529T", Scalar("SELECT RepriceValues FROM PriceZone WHERE ZoneName = 'ZONE705'"));
+                using (Simulator fsc = Simulator.Fsc(17003))
+                {
+                    Assert.True(request(3));
+                    Assert.Contains("price 1 3.529", fsc.State);
+                }
+            });
+            Assert.Equal("3.529F", Scalar("SELECT RepriceValues FROM PriceZone WHERE ZoneName = 'ZONE705'"));
+            Assert.Equal("1,0,1", Scalar("SELECT GROUP_CONCAT(IsSuccess ORDER BY Id) FROM PollLogStatus WHERE SiteId = '705' AND Process = 'Reprice'"));
+        }
+
         /// <summary>A scheduled event (Event_master or TGEvent_Master) of the given sites, due now; returns its poll id.</summary>
         internal static int DueEvent(string sTable, string sName, string sProcess, string sSiteIds, string sZone = null)
         {

@@ -73,6 +73,8 @@ namespace ServiceEngine
                 string[] sAr = sqlParams[1].Value.ToString().Split(',');
                 objClsCommon.IsPollSuccess = true;
                 int deptt = 0;
+                // The zone check below counts only this request's sites.
+                UpdatedSites = string.Empty;
 
                 foreach (string s in sAr)
                 {
