@@ -133,8 +133,8 @@ namespace Engine.Tests
                     Assert.True(request(3));
                     Assert.Contains("price 1 3.529", fsc.State);
                 }
+                Assert.True(WaitFor(() => "3.529F".Equals(Scalar("SELECT RepriceValues FROM PriceZone WHERE ZoneName = 'ZONE705'"))));
             });
-            Assert.Equal("3.529F", Scalar("SELECT RepriceValues FROM PriceZone WHERE ZoneName = 'ZONE705'"));
             Assert.Equal("1,0,1", Scalar("SELECT GROUP_CONCAT(IsSuccess ORDER BY Id) FROM PollLogStatus WHERE SiteId = '705' AND Process = 'Reprice'"));
         }
 
