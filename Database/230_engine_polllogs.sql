@@ -4,7 +4,9 @@
 DELIMITER //
 
 -- DatabaseMessage.UpdatePollLogStatus (PollEngine, RePrice, scheduled reprices): one site's result
--- of an on-demand job. It also closes the site's started poll or reprice request.
+-- of an on-demand job. It also closes the site's started poll request. For a started reprice request
+-- it records the site's send in the request's zone ('Pass'/'Fail') and closes the request once each
+-- of its sites has a result since it was filed: 'Failed' when a site's last result failed.
 CREATE PROCEDURE stp_UpdatePollLogStatus(IN vSiteId VARCHAR(20), IN bIsSuccess BOOLEAN, IN vProcess VARCHAR(30))
 BEGIN
     INSERT INTO PollLogStatus (SiteId, Process, IsSuccess) VALUES (vSiteId, vProcess, bIsSuccess);
@@ -12,8 +14,17 @@ BEGIN
         UPDATE PollingRequest SET Status = IF(bIsSuccess, 'Done', 'Failed')
         WHERE SiteId = vSiteId AND Status = 'Started';
     ELSEIF vProcess = 'Reprice' THEN
-        UPDATE ProductRepriceRequest SET Status = IF(bIsSuccess, 'Done', 'Failed')
-        WHERE FIND_IN_SET(vSiteId, REPLACE(SiteIds, ' ', '')) > 0 AND Status = 'Started';
+        UPDATE PriceZoneSiteStatus s JOIN ProductRepriceRequest r ON r.ZoneName = s.ZoneName
+        SET s.Date = NOW(3), s.Reprice = IF(bIsSuccess, 'Pass', 'Fail')
+        WHERE s.SiteId = vSiteId AND r.Status = 'Started' AND FIND_IN_SET(vSiteId, REPLACE(r.SiteIds, ' ', '')) > 0;
+        UPDATE ProductRepriceRequest r
+        SET r.Status = IF(EXISTS (SELECT 1 FROM PollLogStatus l WHERE NOT l.IsSuccess AND l.Id IN
+                (SELECT MAX(m.Id) FROM PollLogStatus m WHERE m.Process = 'Reprice' AND m.LogTime >= r.RequestTime
+                 AND FIND_IN_SET(m.SiteId, REPLACE(r.SiteIds, ' ', '')) > 0 GROUP BY m.SiteId)), 'Failed', 'Done')
+        WHERE FIND_IN_SET(vSiteId, REPLACE(r.SiteIds, ' ', '')) > 0 AND r.Status = 'Started'
+          AND (SELECT COUNT(DISTINCT m.SiteId) FROM PollLogStatus m WHERE m.Process = 'Reprice' AND m.LogTime >= r.RequestTime
+               AND FIND_IN_SET(m.SiteId, REPLACE(r.SiteIds, ' ', '')) > 0)
+              = LENGTH(REPLACE(r.SiteIds, ' ', '')) - LENGTH(REPLACE(REPLACE(r.SiteIds, ' ', ''), ',', '')) + 1;
     END IF;
 END //
 
@@ -45,28 +56,47 @@ BEGIN
     VALUES (vType, NULLIF(vPollId, ''), vSiteId, vProcess, bIsSuccess);
 END //
 
--- DatabaseMessage.CardUpdateMessageStatus (CardUpdate).
+-- The request's status follows the engine's text: 'Started' while it connects and works ("Connecting
+-- To the Site", "Connected...Doing ..."), 'Done' at its success text, 'Failed' at any other text (an
+-- error, or the FSC refusing the job).
+
+-- DatabaseMessage.CardUpdateMessageStatus (CardUpdate). "No Cards or Accounts available to update"
+-- comes before the update's end.
 CREATE PROCEDURE stp_CardUpdateMessageStatus(IN iCardUpdateSiteId INT, IN vMessage VARCHAR(500))
 BEGIN
-    UPDATE CardUpdateSiteRequest SET Message = vMessage, Status = 'Done' WHERE CardUpdateSiteId = iCardUpdateSiteId;
+    UPDATE CardUpdateSiteRequest SET Message = vMessage,
+        Status = CASE WHEN vMessage IN ('Connecting To the Site', 'No Cards or Accounts available to update') OR vMessage LIKE 'Connected...Doing %' THEN 'Started'
+                      WHEN vMessage LIKE '%done successfully%' THEN 'Done' ELSE 'Failed' END
+    WHERE CardUpdateSiteId = iCardUpdateSiteId;
 END //
 
 -- DatabaseMessage.CardBackupRestoreMessageStatus (CardBackupRestore).
 CREATE PROCEDURE stp_CardBackupRestoreStatusMessage(IN iRequestId INT, IN vMessage VARCHAR(500))
 BEGIN
-    UPDATE CardBackupRestoreRequest SET Message = vMessage, Status = 'Done' WHERE RequestId = iRequestId;
+    UPDATE CardBackupRestoreRequest SET Message = vMessage,
+        Status = CASE WHEN vMessage = 'Connecting To the Site' OR vMessage LIKE 'Connected...Doing %' THEN 'Started'
+                      WHEN vMessage LIKE '%done successfully%' THEN 'Done' ELSE 'Failed' END
+    WHERE RequestId = iRequestId;
 END //
 
--- DatabaseMessage.ResendCardMessageStatus (CardUpdate.ResendCards).
+-- DatabaseMessage.ResendCardMessageStatus (CardUpdate.ResendCards); "No Cards available to Resend"
+-- ends it with nothing to send.
 CREATE PROCEDURE stp_ResendCardMessageStatus(IN iRequestId INT, IN vMessage VARCHAR(500))
 BEGIN
-    UPDATE ResendCardRequest SET Message = vMessage, Status = 'Done' WHERE RequestId = iRequestId;
+    UPDATE ResendCardRequest SET Message = vMessage,
+        Status = CASE WHEN vMessage = 'Connecting To the Site' OR vMessage LIKE 'Connected...Doing %' THEN 'Started'
+                      WHEN vMessage LIKE '%done successfully%' OR vMessage = 'No Cards available to Resend' THEN 'Done' ELSE 'Failed' END
+    WHERE RequestId = iRequestId;
 END //
 
--- DatabaseMessage site backup, restore and log-mail texts (SiteBackupRestore, Log).
+-- DatabaseMessage site backup, restore and log-mail texts (SiteBackupRestore, Log); a log mail ends
+-- with "Requested log file has sent".
 CREATE PROCEDURE stp_SiteBackupRestoreStatusMessage(IN iRequestId INT, IN vMessage VARCHAR(500))
 BEGIN
-    UPDATE SiteBackupRestoreRequest SET Message = vMessage, Status = 'Done' WHERE RequestId = iRequestId;
+    UPDATE SiteBackupRestoreRequest SET Message = vMessage,
+        Status = CASE WHEN vMessage = 'Connecting To the Site' OR vMessage LIKE 'Connected...Doing %' THEN 'Started'
+                      WHEN vMessage LIKE '%done successfully%' OR vMessage = 'Requested log file has sent' THEN 'Done' ELSE 'Failed' END
+    WHERE RequestId = iRequestId;
 END //
 
 DELIMITER ;

@@ -338,9 +338,14 @@ namespace Engine.Tests
                 Sql("INSERT INTO CardUpdateSiteRequest (SiteId, UserName) VALUES ('604', 'sysadmin'); " +
                     "INSERT INTO CardUpdateSiteRequest (SiteId, UserName) VALUES ('605', 'sysadmin')");
 
-                WithService(() => Assert.True(WaitFor(() => Convert.ToInt32(Sql("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId IN ('604', '605') AND Process = 'UpdateCard'")) == 2)));
+                WithService(() =>
+                {
+                    // While the engine is at the site the request is running, so the application turns down a second one.
+                    Assert.True(WaitFor(() => "Started".Equals(Sql("SELECT Status FROM CardUpdateSiteRequest WHERE SiteId = '604' AND Message LIKE 'Connect%'")), 60));
+                    Assert.True(WaitFor(() => Convert.ToInt32(Sql("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId IN ('604', '605') AND Process = 'UpdateCard'")) == 2));
+                });
 
-                Assert.Equal("Card Update process done successfully", Sql("SELECT Message FROM CardUpdateSiteRequest WHERE SiteId = '604'"));
+                Assert.Equal("Card Update process done successfully/Done", Sql("SELECT CONCAT_WS('/', Message, Status) FROM CardUpdateSiteRequest WHERE SiteId = '604'"));
                 Assert.Equal(1, Convert.ToInt32(Sql("SELECT IsSuccess FROM PollLogStatus WHERE SiteId = '604'")));
                 Assert.Equal("sent", CardStatus("604", "6040001"));
                 Assert.Equal("sent", CardStatus("604", "6040002"));
@@ -352,7 +357,7 @@ namespace Engine.Tests
                 Assert.Contains("card 6040002//V00S//DRIVER//604A//", fsc.State);
                 Assert.DoesNotContain(fsc.State, l => l.StartsWith("card 100003//"));
 
-                Assert.Equal("FSC has rejected a record, the operation has been aborted", Sql("SELECT Message FROM CardUpdateSiteRequest WHERE SiteId = '605'"));
+                Assert.Equal("FSC has rejected a record, the operation has been aborted/Failed", Sql("SELECT CONCAT_WS('/', Message, Status) FROM CardUpdateSiteRequest WHERE SiteId = '605'"));
                 Assert.Equal(0, Convert.ToInt32(Sql("SELECT IsSuccess FROM PollLogStatus WHERE SiteId = '605'")));
                 Assert.Equal("sent", CardStatus("605", "6050001"));
                 Assert.Equal("", CardStatus("605", "6050002"));

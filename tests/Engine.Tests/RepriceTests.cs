@@ -86,14 +86,18 @@ namespace Engine.Tests
             // Site 702 has had these prices already; nothing listens at its address.
             AddTcpSite("702", 17099);
             AddZone("ZONE701", "701,702", "3.519T,3.699F,3.959T");
-            Scalar("INSERT INTO PriceZoneSiteStatus (ZoneName, SiteId, Date, Reprice) VALUES ('ZONE701', '702', NOW(3), 'Pass'); " +
-                   "DELETE FROM PollLogStatus WHERE SiteId IN ('701', '702'); DELETE FROM ProductRepriceRequest WHERE SiteIds = '701,702'");
+            // Site 701's send is requested, as Send Prices files it.
+            Scalar("INSERT INTO PriceZoneSiteStatus (ZoneName, SiteId, Date, Reprice) VALUES ('ZONE701', '702', NOW(3), 'Pass'), ('ZONE701', '701', NOW(3), 'Requested'); " +
+                   "DELETE FROM PollLogStatus WHERE SiteId IN ('701', '702'); DELETE FROM ProductRepriceRequest WHERE SiteIds = '702,701'");
 
             using (Simulator fsc = Simulator.Fsc(17001))
             {
                 WithService(() =>
                 {
-                    Scalar("INSERT INTO ProductRepriceRequest (SiteIds, UserId, RePriceValues, ZoneName) VALUES ('701,702', 'sysadmin', '3.519T,3.699F,3.959T', 'ZONE701')");
+                    Scalar("INSERT INTO ProductRepriceRequest (SiteIds, UserId, RePriceValues, ZoneName) VALUES ('702,701', 'sysadmin', '3.519T,3.699F,3.959T', 'ZONE701')");
+                    // The first site's result does not end the request: 701 is still to come.
+                    Assert.True(WaitFor(() => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId = '702' AND Process = 'Reprice'")) == 1));
+                    Assert.Equal("Started", Scalar("SELECT Status FROM ProductRepriceRequest WHERE SiteIds = '702,701'"));
                     Assert.True(WaitFor(() => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId IN ('701', '702') AND Process = 'Reprice'")) == 2));
                 });
                 // Positions 1 and 3 are marked to send; 2 keeps the controller's own price.
@@ -103,7 +107,8 @@ namespace Engine.Tests
                 Assert.DoesNotContain(fsc.State, s => s.StartsWith("pending") || s.StartsWith("refused"));
             }
             Assert.Equal(2, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId IN ('701', '702') AND Process = 'Reprice' AND IsSuccess = 1")));
-            Assert.Equal("Done", Scalar("SELECT Status FROM ProductRepriceRequest WHERE SiteIds = '701,702'"));
+            Assert.Equal("Done", Scalar("SELECT Status FROM ProductRepriceRequest WHERE SiteIds = '702,701'"));
+            Assert.Equal("Pass", Scalar("SELECT Reprice FROM PriceZoneSiteStatus WHERE ZoneName = 'ZONE701' AND SiteId = '701'"));
         }
 
         [Fact]
