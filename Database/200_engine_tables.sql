@@ -107,8 +107,8 @@ CREATE TABLE ProductRepriceRequest (
 -- Scheduled FSC events (Event_master) and tank-gauge events (TGEvent_Master). stp_Scheduler
 -- files a request for each of the event's sites (comma-separated SiteIds) when NextRunTime has
 -- come, then moves NextRunTime on by RepeatMinutes (0 = run once). Process is one of Polling,
--- UpdateCard, BackupCard, BackupSystem, Reprice, PrintReports (FSC) or Inventory, Delivery,
--- Alarms, PrintReports (ATG). EmailId receives the failure mail.
+-- UpdateCard, BackupCard, BackupSystem, Reprice, PrintReport (FSC) or Inventory, Delivery,
+-- Alarms, PrintReport (ATG). EmailId receives the failure mail.
 CREATE TABLE Event_master (
     Poll_Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
     EventName VARCHAR(50) NOT NULL,

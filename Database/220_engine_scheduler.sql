@@ -58,10 +58,10 @@ BEGIN
     WHERE RequestId IN (SELECT RequestId FROM tmpSchedulerRequest);
 
     SELECT * FROM tmpSchedulerRequest
-    WHERE Process NOT IN ('PrintReports', 'Reprice') AND UPPER(DefaultConn) = 'TCPIP' ORDER BY RequestId;
+    WHERE Process NOT IN ('PrintReport', 'Reprice') AND UPPER(DefaultConn) = 'TCPIP' ORDER BY RequestId;
     SELECT * FROM tmpSchedulerRequest
-    WHERE Process <> 'PrintReports' AND UPPER(IFNULL(DefaultConn, '')) <> 'TCPIP' ORDER BY RequestId;
-    SELECT * FROM tmpSchedulerRequest WHERE Process = 'PrintReports' ORDER BY RequestId;
+    WHERE Process <> 'PrintReport' AND UPPER(IFNULL(DefaultConn, '')) <> 'TCPIP' ORDER BY RequestId;
+    SELECT * FROM tmpSchedulerRequest WHERE Process = 'PrintReport' ORDER BY RequestId;
     SELECT Poll_Id AS Poll_ID, ReportParameters, AfterSuccess, CalculateMPG, LinkNext FROM Event_master;
     SELECT * FROM tmpSchedulerRequest
     WHERE Process = 'Reprice' AND UPPER(DefaultConn) = 'TCPIP' ORDER BY RequestId;
@@ -107,7 +107,7 @@ BEGIN
            GaugeStopbits AS Stopbits, GaugeLength AS Length, GaugePort AS Port, GaugeSitePhone AS SitePhone,
            PreDialString, PostDialString, ATGModemInit, CAST(ConnectMethod AS CHAR) AS DefaultConn,
            GaugeType, Password, GaugeIPAddress AS IPAddress, RequestId
-    FROM tmpATGSchedulerRequest WHERE Process <> 'PrintReports' AND ConnectMethod IN (1, 2, 4);
+    FROM tmpATGSchedulerRequest WHERE Process <> 'PrintReport' AND ConnectMethod IN (1, 2, 4);
 
     -- Gauge reached through the site controller's pass-through port (tables 4 and 5). The flags
     -- the caller reads with Convert.ToBoolean are typed BOOLEAN (a bare 0 would come as "0").
@@ -120,13 +120,13 @@ BEGIN
            LoginName, Password1, Password2, Baud, Parity, Stopbits, Length, Port, SitePhone,
            PreDialStr, PostDialStr, ModemInitString, PreDialString, PostDialString, ATGModemInit,
            FSCConn AS DefaultConn, GaugeType, Password, FSCIPAddress AS IPAddress, RequestId
-    FROM tmpATGSchedulerRequest WHERE Process <> 'PrintReports' AND ConnectMethod = 3;
+    FROM tmpATGSchedulerRequest WHERE Process <> 'PrintReport' AND ConnectMethod = 3;
 
     SELECT * FROM tmpATGDirect WHERE DefaultConn = '4' ORDER BY RequestId;
     SELECT * FROM tmpATGDirect WHERE DefaultConn <> '4' ORDER BY RequestId;
     SELECT PollID, SiteID, Process, Retries, UserName, LinkToAnother, LinkNext, ReportParameters,
            AfterSuccess, CalculateMPG, EmailIds
-    FROM tmpATGSchedulerRequest WHERE Process = 'PrintReports' ORDER BY RequestId;
+    FROM tmpATGSchedulerRequest WHERE Process = 'PrintReport' ORDER BY RequestId;
     SELECT Poll_Id AS Poll_ID, ReportParameters, AfterSuccess, CalculateMPG, LinkNext FROM TGEvent_Master;
     SELECT * FROM tmpATGPassThrough WHERE UPPER(DefaultConn) = 'TCPIP' ORDER BY RequestId;
     SELECT * FROM tmpATGPassThrough WHERE UPPER(IFNULL(DefaultConn, '')) <> 'TCPIP' ORDER BY RequestId;

@@ -186,7 +186,7 @@ proc: BEGIN
 
     SET iPollId = CAST(IFNULL(NULLIF(vValue24, ''), '0') AS UNSIGNED);
     SET vProcess = CASE vEventType WHEN 'PollSite' THEN 'Polling' WHEN 'SendPrices' THEN 'Reprice'
-                       WHEN 'PrintReport' THEN 'PrintReports' WHEN 'ExportData' THEN 'PrintReports' ELSE vEventType END;
+                       WHEN 'ExportData' THEN 'PrintReport' ELSE vEventType END;
     SET dStart = fn_AppDateTime(vValue9);
     SET dUntil = IF(vValue11 = 'True', fn_AppDateTime(vValue10), NULL);
     IF iLinkTo IS NOT NULL THEN

@@ -13,7 +13,7 @@ using Xunit;
 namespace Engine.Tests
 {
     /// <summary>
-    /// The engine's scheduled report events (Event_master, Process PrintReports): exports, printed
+    /// The engine's scheduled report events (Event_master, Process PrintReport): exports, printed
     /// reports through 008 PrintHandler, the MPG calculation before them and the failure mail. Each
     /// event is filed by stp_Scheduler and run by the service as shipped: TimerService.exe under
     /// mono-service, from this test's output folder, where PrintHandler.exe and the report templates
@@ -65,7 +65,7 @@ namespace Engine.Tests
                 "(@SiteId, 1, 1, '2025-03-01 08:00', '08:00', CONCAT(@SiteId, '001'), CONCAT(@SiteId, '002'), 'A1', 1, 940, 1000, 3.199, 10, 31.99), " +
                 "(@SiteId, 2, 2, '2025-03-02 09:30', '09:30', CONCAT(@SiteId, '001'), CONCAT(@SiteId, '002'), 'A1', 2, 940, 1300, 3.299, 10, 32.99); " +
                 "INSERT INTO Event_master (EventName, Process, SiteIds, NextRunTime, CalculateMPG, EmailId, ReportParameters) " +
-                "VALUES (CONCAT('Report test ', @SiteId), 'PrintReports', @SiteId, NOW(3), @MPG, @EmailId, @Parameters)",
+                "VALUES (CONCAT('Report test ', @SiteId), 'PrintReport', @SiteId, NOW(3), @MPG, @EmailId, @Parameters)",
                 "@SiteId", sSiteId, "@MPG", bCalculateMPG, "@EmailId", sEmailId, "@Parameters", sReportParameters);
             int iPollId = Convert.ToInt32(Sql("SELECT Poll_Id FROM Event_master WHERE EventName = @Name", "@Name", "Report test " + sSiteId));
             using (SqlConnection con = new SqlConnection(sConnectionString))
@@ -76,7 +76,7 @@ namespace Engine.Tests
             return iPollId;
         }
 
-        /// <summary>The status of the event's request once the engine has run it ('Done' or 'Failed').</summary>
+        /// <summary>The status of the event's request once the engine has run it ('Done' or 'Failed') and written the event's result.</summary>
         static string RunEngine(string sSiteId, int iPollId)
         {
             string sLock = Path.Combine(sDir, "ReportJobTests.lock");
@@ -94,8 +94,9 @@ namespace Engine.Tests
             try
             {
                 string sStatus = null;
-                WaitFor(() => (sStatus = Sql("SELECT Status FROM SchedulerRequest WHERE SiteId = @SiteId AND PollId = @PollId",
-                                             "@SiteId", sSiteId, "@PollId", iPollId) as string) == "Done" || sStatus == "Failed");
+                WaitFor(() => ((sStatus = Sql("SELECT Status FROM SchedulerRequest WHERE SiteId = @SiteId AND PollId = @PollId",
+                                              "@SiteId", sSiteId, "@PollId", iPollId) as string) == "Done" || sStatus == "Failed")
+                        && Convert.ToInt32(Sql("SELECT COUNT(*) FROM SchedulerLastResult WHERE PollId = @PollId", "@PollId", iPollId)) > 0);
                 return sStatus;
             }
             finally
@@ -205,12 +206,14 @@ namespace Engine.Tests
                 int iPollId = ScheduledEvent("945", "", sEmailId: "ops945@localhost;audit945@localhost");
 
                 Assert.Equal("Failed", RunEngine("945", iPollId));
+                // The event's result, as the application's event list shows it.
+                Assert.Equal(0, Convert.ToInt32(Sql("SELECT IsSuccess FROM SchedulerLastResult WHERE PollId = @PollId", "@PollId", iPollId)));
                 Func<string, bool> isFailureMail = m => m.Contains("Subject: PSQL - Scheduler Fails") && m.Replace("\r\n", "\n").Contains("PollID=" + iPollId + "\n");
                 Assert.True(sink.WaitForState(isFailureMail, 10));
                 string sMail = sink.State.Single(isFailureMail).Replace("\r\n", "\n");
                 Assert.Contains("<ops945@localhost>", sMail);
                 Assert.Contains("<audit945@localhost>", sMail);
-                Assert.Contains("SiteId=945\nProcess=PrintReports\n", sMail);
+                Assert.Contains("SiteId=945\nProcess=PrintReport\n", sMail);
             }
         }
     }
