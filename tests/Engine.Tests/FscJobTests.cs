@@ -157,11 +157,20 @@ namespace Engine.Tests
                 Site("603", fsc.Port, sPassword2: "WRONGPW");
                 int iPollOk = Event("602", "Polling", 1);
                 int iPollRefused = Event("603", "Polling", 2);
+                Sql("UPDATE Event_master SET EmailId = 'ops603@localhost' WHERE Poll_Id = @Poll", "@Poll", iPollRefused);
 
                 // The dispatcher files the due events once a minute (stp_Scheduler); the scheduler
                 // thread runs them. 603 is refused at the main password on each of its two tries.
-                WithService(() => Assert.True(WaitFor(() => fsc.State.Count(l => l == "logon refused: main password") == 2
-                    && Convert.ToInt32(Sql("SELECT COUNT(DISTINCT SiteId) FROM SchedulerLastResult WHERE SiteId IN ('602', '603')")) == 2, 240)));
+                // The engine mails through port 25, where other runs may have a sink of their own for a while.
+                Simulator smtp = null;
+                Assert.True(WaitFor(() => { try { smtp = Simulator.Smtp(25); return true; } catch (InvalidOperationException) { return false; } }));
+                using (smtp)
+                {
+                    WithService(() => Assert.True(WaitFor(() => fsc.State.Count(l => l == "logon refused: main password") == 2
+                        && Convert.ToInt32(Sql("SELECT COUNT(DISTINCT SiteId) FROM SchedulerLastResult WHERE SiteId IN ('602', '603')")) == 2, 240)));
+                    // The failure is mailed to the event's address.
+                    Assert.True(smtp.WaitForState(m => m.Contains("<ops603@localhost>") && m.Replace("\r\n", "\n").Contains("PollID=" + iPollRefused + "\n"), 10));
+                }
 
                 Assert.Equal("Polling/1", Sql("SELECT CONCAT_WS('/', Process, IsSuccess) FROM SchedulerPollLog WHERE SiteId = '602' AND PollId = @Poll", "@Poll", iPollOk));
                 Assert.Equal("FSC/1", Sql("SELECT CONCAT_WS('/', Type, IsSuccess) FROM SchedulerLastResult WHERE SiteId = '602' AND PollId = @Poll", "@Poll", iPollOk));

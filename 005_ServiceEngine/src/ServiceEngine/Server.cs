@@ -31,8 +31,9 @@ namespace ServiceEngine
 
         /// <summary>
         /// Writes the results of the scheduler's multi-site threads that have ended to the poll
-        /// logs, from the entries those threads left in Connections. Reprice threads and gauge
-        /// threads that recorded their own result are only cleared from the lists.
+        /// logs, from the entries those threads left in Connections, and mails a failure to the
+        /// event's addresses. Reprice threads and gauge threads that recorded their own result are
+        /// only cleared from the lists.
         /// </summary>
         public static void CollectMultiRequestResults()
         {
@@ -50,6 +51,7 @@ namespace ServiceEngine
                         bool bIsSuccess = objResult.ProcessSucessOrNot == "1";
                         objClsCommon.UpdateSchedulerLogOfMultiRequest(objResult.Site, bIsSuccess, objResult.Process, objResult.Poll,
                                                                       objResult.PollCardUdate, objResult.PollGauge);
+                        objClsCommon.UpdateFailedSchedulerToEventLog(objResult.Site, objResult.Process, objResult.Poll, bIsSuccess);
                         objClsCommon.UpdateFSCSchedulerPollLog(objResult.Site, objResult.Poll, objResult.Process, bIsSuccess.ToString());
                     }
                     Connections.ObjlstScheMultiReq.Remove(objResult);
