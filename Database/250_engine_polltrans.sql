@@ -9,8 +9,8 @@ DELIMITER //
 -- A record is '/'-separated: field 0 the sequence number (TransNum), then one field per header
 -- letter in the header's order, the two-digit checksum last. The date field (MMDDYYYY) is field 2
 -- when the letters start with 'b', else field 5 (the engine's CheckHeader rule). The letters the
--- engine requires name: b time, c date, d card, f pump, g quantity, h price per unit, i amount;
--- fields of other letters are not stored. A record whose card is known goes to Transactions, one
+-- engine requires name: b time (HHMM, stored as HH:MM), c date, d card, f pump, g quantity, h price
+-- per unit, i amount; fields of other letters are not stored. A record whose card is known goes to Transactions, one
 -- whose card is not to TransIncomplete; one already held for the site (same TransNum and date) is
 -- a duplicate, and one without a sequence number or date is discarded. The counts go to
 -- SitePollLog. The caller reads no result.
@@ -44,14 +44,14 @@ BEGIN
             SET iTransNum = SUBSTRING_INDEX(sRecord, '/', 1);
         END IF;
         IF iFields > iDateIndex + 1 THEN
-            SET dDate = STR_TO_DATE(SUBSTRING_INDEX(SUBSTRING_INDEX(sRecord, '/', iDateIndex + 1), '/', -1), '%m%d%Y');
+            SET dDate = STR_TO_DATE(NULLIF(SUBSTRING_INDEX(SUBSTRING_INDEX(sRecord, '/', iDateIndex + 1), '/', -1), ''), '%m%d%Y');
         END IF;
         -- Field k of the record is described by letter k of the header (field 0 has none).
         SET k = 1;
         WHILE k <= LENGTH(sLetters) AND k < iFields - 1 DO
             SET sField = TRIM(SUBSTRING_INDEX(SUBSTRING_INDEX(sRecord, '/', k + 1), '/', -1));
             CASE SUBSTRING(sLetters, k, 1)
-                WHEN 'b' THEN SET sTime = sField;
+                WHEN 'b' THEN SET sTime = INSERT(sField, 3, 0, ':');
                 WHEN 'd' THEN SET sCard = sField;
                 WHEN 'f' THEN SET iPump = IF(sField REGEXP '^[0-9]+$', sField, NULL);
                 WHEN 'g' THEN SET dQty = IF(sField REGEXP '^-?[0-9]*[.]?[0-9]+$', sField, NULL);

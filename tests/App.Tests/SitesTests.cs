@@ -139,13 +139,16 @@ namespace App.Tests
             DataRow result = site.ImportTrnFile("Z74", new[]
             {
                 "Z74", "bcdfghi/cs",
-                "101/10:15/03152024/9740001/1/10.5/3.499/36.74/00",
-                "102/10:20/03152024/9749999/2/5.0/3.499/17.50/00",
+                "101/1015/03152024/9740001/1/10.5/3.499/36.74/00",
+                "102/1020/03152024/9749999/2/5.0/3.499/17.50/00",
+                "103/0815//9740001/01/8.5/3.6/30.6/00",
                 "***END***"
             });
-            Assert.Equal(2, Convert.ToInt32(result["NumRecords"]));
+            Assert.Equal(3, Convert.ToInt32(result["NumRecords"]));
             Assert.Equal(1, Convert.ToInt32(result["Successful"]));
             Assert.Equal(1, Convert.ToInt32(result["UnSuccessful"]));
+            // A record without a date is discarded.
+            Assert.Equal(1, Convert.ToInt32(result["Discarded"]));
             Assert.Single(site.GetSitePollHistory("Z74").Tables[0].Rows);
 
             Assert.Equal("1", site.ClearSitePollHistory("Z74", "sysadmin"));

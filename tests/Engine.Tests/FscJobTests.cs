@@ -123,9 +123,10 @@ namespace Engine.Tests
                 Assert.Equal("Done", request["Status"]);
                 Assert.Equal("Polling process done successfully", request["Message"]);
                 // Known card: a transaction; unknown card: an incomplete one.
-                DataTable trans = Rows("SELECT TransNum, Date, Card1, AcctNum, Pump, Qty, PPG, TransTotal FROM Transactions WHERE SiteId = '601' ORDER BY TransNum");
+                DataTable trans = Rows("SELECT TransNum, Date, Time, Card1, AcctNum, Pump, Qty, PPG, TransTotal FROM Transactions WHERE SiteId = '601' ORDER BY TransNum");
                 Assert.Equal(new[] { 201, 203 }, trans.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["TransNum"])));
                 Assert.Equal(new DateTime(2024, 3, 16), trans.Rows[1]["Date"]);
+                Assert.Equal("09:02", trans.Rows[1]["Time"]);
                 Assert.Equal("601A", trans.Rows[1]["AcctNum"]);
                 Assert.Equal(15.25m, trans.Rows[1]["Qty"]);
                 Assert.Equal(52.75m, trans.Rows[1]["TransTotal"]);
