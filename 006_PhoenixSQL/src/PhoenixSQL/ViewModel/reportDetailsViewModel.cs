@@ -2548,11 +2548,12 @@ namespace PhoenixSQL.ViewModel
                     }
                     else if (Publicvalues.MonthSearch == "Previous Month")
                     {
-                        Publicvalues.MonthSearch = (System.DateTime.Now.Month - 1).ToString();
+                        Publicvalues.MonthSearch = System.DateTime.Now.AddMonths(-1).Month.ToString();
                     }
                     if (Publicvalues.YearSearch == "Current Year")
                     {
-                        Publicvalues.YearSearch = System.DateTime.Now.Year.ToString();
+                        // With "Previous Month" in January, that month's year is the year before.
+                        Publicvalues.YearSearch = (SelectedMonthType.MonthTypeID == "Previous Month" ? System.DateTime.Now.AddMonths(-1) : System.DateTime.Now).Year.ToString();
                     }
                     else if (Publicvalues.YearSearch == "Previous Year")
                     {
