@@ -2,14 +2,9 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.ServiceProcess;
-using System.Threading;
 using PhoenixNextGen.CommonServices;
-using TimerService;
 using Xunit;
 
 namespace Engine.Tests
@@ -51,14 +46,7 @@ namespace Engine.Tests
 
         static bool WaitFor(Func<bool> condition, int iSeconds = 120)
         {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (sw.Elapsed > TimeSpan.FromSeconds(iSeconds))
-                    return false;
-                Thread.Sleep(500);
-            }
-            return true;
+            return RepriceTests.WaitFor(condition, iSeconds);
         }
 
         /// <summary>A site on the FSC stand-in's port, with the stand-in's passwords; its old rows gone.</summary>
@@ -84,24 +72,10 @@ namespace Engine.Tests
             return sFile;
         }
 
-        static void Call(ServiceBase service, string sMethod, params object[] args)
-        {
-            typeof(ServiceBase).GetMethod(sMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(service, args);
-        }
-
         /// <summary>Runs the service (as Program.RunInteractive does) while the check waits for the job.</summary>
         static void WithService(Action check)
         {
-            PhoenixService service = new PhoenixService();
-            Call(service, "OnStart", new object[] { new string[0] });
-            try
-            {
-                check();
-            }
-            finally
-            {
-                Call(service, "OnStop");
-            }
+            RepriceTests.WithService(check);
         }
 
         [Fact]

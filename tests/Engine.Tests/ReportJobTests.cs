@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Xml.Linq;
 using PhoenixNextGen.CommonServices;
 using Xunit;
@@ -39,14 +38,7 @@ namespace Engine.Tests
 
         static bool WaitFor(Func<bool> condition, int iSeconds = 60)
         {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!condition())
-            {
-                if (sw.Elapsed > TimeSpan.FromSeconds(iSeconds))
-                    return false;
-                Thread.Sleep(500);
-            }
-            return true;
+            return RepriceTests.WaitFor(condition, iSeconds);
         }
 
         /// <summary>
