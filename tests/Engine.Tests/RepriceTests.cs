@@ -164,17 +164,25 @@ namespace Engine.Tests
             AddTcpSite("706", 17004);
             AddZone("ZONE707", "707", "3.111T");
             AddZone("ZONE706", "706", "3.389F,3.699F,3.869T");
-            Scalar("INSERT INTO PriceZoneSiteStatus (ZoneName, SiteId, Date, Reprice) VALUES ('ZONE703', '703', NOW(3), 'Pass'); " +
-                   "DELETE FROM PollLogStatus WHERE SiteId IN ('703', '704', '706'); DELETE FROM SchedulerPollLog WHERE SiteId IN ('703', '704', '706'); " +
-                   "DELETE FROM SchedulerLastResult WHERE SiteId IN ('703', '704', '706')");
+            // A third event reaches its sites over a serial port; site 708 has had the prices, 709 has no port.
+            AddTcpSite("708", 0);
+            AddTcpSite("709", 0);
+            Scalar("UPDATE SiteConnectInfo SET defaultConn = 'DIRECT', Port = 'NOPORT' WHERE SiteId IN ('708', '709')");
+            AddZone("ZONE708", "708,709", "3.389T");
+            Scalar("INSERT INTO PriceZoneSiteStatus (ZoneName, SiteId, Date, Reprice) VALUES ('ZONE703', '703', NOW(3), 'Pass'), ('ZONE708', '708', NOW(3), 'Pass'); " +
+                   "DELETE FROM PollLogStatus WHERE SiteId IN ('703', '704', '706', '708', '709'); DELETE FROM SchedulerPollLog WHERE SiteId IN ('703', '704', '706', '708', '709'); " +
+                   "DELETE FROM SchedulerLastResult WHERE SiteId IN ('703', '704', '706', '708', '709')");
             int iPoll = DueEvent("Event_master", "Engine test 703", "Reprice", "703,704", "ZONE703");
             int iPoll2 = DueEvent("Event_master", "Engine test 706", "Reprice", "706", "ZONE707,ZONE706");
+            int iPoll3 = DueEvent("Event_master", "Engine test 708", "Reprice", "708,709", "ZONE708");
 
             using (Simulator fsc = Simulator.Fsc(17002))
             using (Simulator fsc2 = Simulator.Fsc(17004))
             {
                 // The dispatcher files the due events once a minute (stp_Scheduler).
-                WithService(() => Assert.True(WaitFor(() => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SchedulerLastResult WHERE PollId IN (@p0, @p1) AND Type = 'FSC'", iPoll, iPoll2)) == 2, 240)));
+                // Over the serial link too, the current site is skipped and the next one is tried.
+                WithService(() => Assert.True(WaitFor(() => Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SchedulerLastResult WHERE PollId IN (@p0, @p1) AND Type = 'FSC'", iPoll, iPoll2)) == 2
+                    && Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SchedulerPollLog WHERE SiteId = '709' AND PollId = @p0 AND IsSuccess = 0", iPoll3)) == 1, 240)));
                 Assert.Contains("price 2 3.579", fsc.State);
                 Assert.Contains("price 1 3.459", fsc.State);
                 Assert.Contains("price 3 3.869", fsc2.State);
@@ -188,6 +196,7 @@ namespace Engine.Tests
             Assert.Equal("FSC/1", Scalar("SELECT CONCAT_WS('/', Type, IsSuccess) FROM SchedulerLastResult WHERE PollId = @p0 AND Type = 'FSC'", iPoll));
             Assert.Equal("Pass", Scalar("SELECT Reprice FROM PriceZoneSiteStatus WHERE ZoneName = 'ZONE703' AND SiteId = '703'"));
             Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SchedulerPollLog WHERE SiteId = '703'")));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM SchedulerPollLog WHERE SiteId = '708'")));
         }
     }
 }

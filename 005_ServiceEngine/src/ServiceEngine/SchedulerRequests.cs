@@ -400,10 +400,6 @@ namespace ServiceEngine
                                 Where(r => r.Field<int>("PollID").ToString() == dr["PollID"].ToString() && r.Field<string>("SiteID") == dr["SiteID"].ToString()).
                                 ToList().
                                 ForEach(row => row.Delete());
-                            if (CommonClass.dtSchedulerPollLastResult.Rows.Count > 0)
-                            {
-                                objClsCommon.UpdateSchedulerPollLog();
-                            }
                         }
                     }
                     else
