@@ -154,22 +154,28 @@ namespace App.Tests
         {
             conn.Value.ToString();
             // A message prompt as the page sends it: "13" + its ID, then description, type, length.
-            DataAccess.Procedure = "UPDATESYSTEMSETTINGS";
-            DataAccess.AddSystemData("1305", true);
-            DataAccess.AddSystemData("1305", "Trailer");
-            DataAccess.AddSystemData("1305", "N");
-            DataAccess.AddSystemData("1305", "6");
-            DataAccess.RunProcedure();
+            string key = "1305";
             try
             {
-                // The page's load reads a prompt's length from character 2 and its row from 3-4.
-                DataAccess.Query = "SELECT * FROM SYSTEMCODES WHERE SYSTEMCODEKEYID LIKE '13%'";
-                DataAccess.LoadRecord();
-                Assert.Equal("13605", DataAccess.GetFieldData("SYSTEMCODEKEYID").ToString());
-                Assert.Equal("Trailer", DataAccess.GetFieldData("SYSTEMCODEDESCRIP").ToString());
-                Assert.Equal("N", DataAccess.GetFieldData("SYSTEMCODESNAME").ToString());
-                DataAccess.LoadRecord();
-                Assert.True(DataAccess.ConnectionBroken);
+                // Saved, then saved again with the ID the page reloads from characters 3-4 of the key.
+                for (int save = 0; save < 2; save++)
+                {
+                    DataAccess.Procedure = "UPDATESYSTEMSETTINGS";
+                    DataAccess.AddSystemData(key, true);
+                    DataAccess.AddSystemData(key, "Trailer");
+                    DataAccess.AddSystemData(key, "N");
+                    DataAccess.AddSystemData(key, "6");
+                    DataAccess.RunProcedure();
+                    // The page's load reads a prompt's length from character 2 and its row from 3-4.
+                    DataAccess.Query = "SELECT * FROM SYSTEMCODES WHERE SYSTEMCODEKEYID LIKE '13%'";
+                    DataAccess.LoadRecord();
+                    Assert.Equal("13605", DataAccess.GetFieldData("SYSTEMCODEKEYID").ToString());
+                    Assert.Equal("Trailer", DataAccess.GetFieldData("SYSTEMCODEDESCRIP").ToString());
+                    Assert.Equal("N", DataAccess.GetFieldData("SYSTEMCODESNAME").ToString());
+                    key = "13" + DataAccess.GetFieldData("SYSTEMCODEKEYID").ToString().Substring(3, 2);
+                    DataAccess.LoadRecord();
+                    Assert.True(DataAccess.ConnectionBroken);
+                }
             }
             finally
             {
@@ -210,6 +216,34 @@ namespace App.Tests
             finally
             {
                 Sql("DELETE FROM ErrorLog WHERE Module = 'Test Module'");
+            }
+        }
+
+        [Fact]
+        public void SystemErrorLogMailsTheSelectedErrorsToEachAddress()
+        {
+            conn.Value.ToString();
+            // The mail goes out over port 25, the port the application sets.
+            using (Engine.Tests.Simulator sink = Engine.Tests.Simulator.Smtp(25))
+            {
+                Sql("INSERT INTO ErrorLog (UserName, Module, Exception, ID, Name, Description) VALUES ('sysadmin', 'Mail Module', 'Mail exception', 109, 'SEerr109', 'Timeout expired')");
+                Sql("UPDATE systemsettings SET FromAdds = 'office@example.com'");
+                try
+                {
+                    systemErrorDetailViewModel page = new systemErrorDetailViewModel();
+                    page.ValidateView = () => true;
+                    page.SelectedSysErrorDataCollection = page.SysErrorDataCollection.Single(e => e.ErrorModule == "Mail Module");
+                    page.SystemErrorDetailModel.To = "ops@example.com; audit@example.com";
+                    page.SystemErrorDetailModel.Subject = "Errors";
+                    page.SystemErrorDetailModel.Content = "The selected errors.";
+                    page.SendMailCommand.Execute(null);
+                    Assert.True(sink.WaitForState(m => m.Contains("To: audit@example.com"), 10));
+                    Assert.Single(sink.State, m => m.Contains("To: ops@example.com") && m.Contains("From: office@example.com"));
+                }
+                finally
+                {
+                    Sql("DELETE FROM ErrorLog WHERE Module = 'Mail Module'");
+                }
             }
         }
 

@@ -68,7 +68,19 @@ namespace Engine.Tests
         public static Simulator Smtp(int iPort)
         {
             string sFolder = TempPath("mail-" + iPort, "");
-            return new Simulator("SmtpSink", iPort, sFolder, iPort + " \"" + sFolder + "\"");
+            // The application's and the engine's tests run side by side and both mail to port 25:
+            // one waits while the other holds it.
+            for (int i = 0; ; i++)
+            {
+                try
+                {
+                    return new Simulator("SmtpSink", iPort, sFolder, iPort + " \"" + sFolder + "\"");
+                }
+                catch (InvalidOperationException) when (i < 120)
+                {
+                    Thread.Sleep(500);
+                }
+            }
         }
 
         /// <summary>The state file's lines (the mails for the SMTP sink), empty before it exists.</summary>

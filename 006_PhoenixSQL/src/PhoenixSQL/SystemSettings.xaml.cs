@@ -331,7 +331,7 @@ namespace PhoenixSQL
                 // Keys in this group need at least five characters, with digits at positions 3 and
                 // 4, or Substring or Int32.Parse throws. When those two digits exceed 30, the row
                 // jumps to that number and counting carries on from there. Example: key "13436"
-                // gives 36, so it lands on row 36. Its ID box shows "34" (characters 1 and 2) and
+                // gives 36, so it lands on row 36. Its ID box shows "36" (characters 3 and 4) and
                 // its length box shows "4" (character 2). A jump to a number with no boxes, or a
                 // further row after 36, finds no control and throws.
                 if (Int32.Parse(msgprompt[lineIndex].syscode.Substring(3, 2)) > 30)
@@ -344,7 +344,7 @@ namespace PhoenixSQL
                 // prompt counted from row 0 therefore finds no box and throws.
                 objects = "txtSysMsgPromptID" + row.ToString();
                 TextBox object1 = (TextBox)this.FindName(objects);
-                object1.Text = msgprompt[lineIndex].syscode.Substring(1, 2);
+                object1.Text = msgprompt[lineIndex].syscode.Substring(3, 2);
 
                 objects = "txtSysMsgPromptDescrip" + row.ToString();
                 TextBox object2 = (TextBox)this.FindName(objects);

@@ -427,19 +427,21 @@ namespace PhoenixSQL.ViewModel
                                                     {
                                                         System.Net.Mail.SmtpClient smtp = new System.Net.Mail.SmtpClient(Host);
                                                         System.Net.Mail.MailMessage msg = new System.Net.Mail.MailMessage();
+                                                        msg.From = new System.Net.Mail.MailAddress(fromaddr);
                                                         msg.To.Add(strToMail[i1].Trim());
                                                         msg.Subject = SystemErrorDetailModel.Subject;
                                                         msg.Body = SystemErrorDetailModel.Content;
                                                         // On this path, sending depends on substrings of the
                                                         // OS description. XP and Server 2003 send with the
                                                         // client defaults. The listed Windows 7 and Vista
-                                                        // editions send over port 25 with explicit
-                                                        // credentials.
+                                                        // editions, and a system that is not Windows (Mono),
+                                                        // send over port 25 with explicit credentials.
                                                         if (sOSInfo.Contains("XP") || sOSInfo.Contains("Xp") || sOSInfo.Contains("Server 2003"))
                                                         {
                                                             smtp.Send(msg);
                                                         }
-                                                        if (sOSInfo.Contains("7 Ultimate") || sOSInfo.Contains("Vista Business") || sOSInfo.Contains("Professional 32-bit") || sOSInfo.Contains("7 Professional"))
+                                                        if (sOSInfo.Contains("7 Ultimate") || sOSInfo.Contains("Vista Business") || sOSInfo.Contains("Professional 32-bit") || sOSInfo.Contains("7 Professional")
+                                                            || !sOSInfo.Contains("Windows"))
                                                         {
                                                             smtp.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
                                                             smtp.Port = 25;
