@@ -242,7 +242,7 @@ namespace App.Tests
                 }
                 finally
                 {
-                    Sql("DELETE FROM ErrorLog WHERE Module = 'Mail Module'");
+                    Sql("DELETE FROM ErrorLog WHERE Module = 'Mail Module'; UPDATE systemsettings SET FromAdds = NULL");
                 }
             }
         }
