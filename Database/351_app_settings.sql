@@ -30,8 +30,9 @@ ALTER TABLE SystemSettings
     ADD COLUMN IF NOT EXISTS Crd2Title VARCHAR(50) NULL,
     ADD COLUMN IF NOT EXISTS TranCrd2Short VARCHAR(20) NULL;
 
-INSERT IGNORE INTO SystemSettings (Id, CompanyName, UOM, Distance, PasswordStrength, PasswordType)
-VALUES (1, '', 'True', 'True', '6', 1);
+-- FromAdds is the sender of the system error log's mail, the engine's own FROM address.
+INSERT IGNORE INTO SystemSettings (Id, CompanyName, UOM, Distance, PasswordStrength, PasswordType, FromAdds)
+VALUES (1, '', 'True', 'True', '6', 1, 'serviceengine@localhost');
 
 -- The chip key lists: LimitType '20' odometer lower limits, '21' upper limits, '22' daily limits,
 -- '23' methods, each by code.

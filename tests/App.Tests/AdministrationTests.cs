@@ -227,7 +227,6 @@ namespace App.Tests
             using (Engine.Tests.Simulator sink = Engine.Tests.Simulator.Smtp(25))
             {
                 Sql("INSERT INTO ErrorLog (UserName, Module, Exception, ID, Name, Description) VALUES ('sysadmin', 'Mail Module', 'Mail exception', 109, 'SEerr109', 'Timeout expired')");
-                Sql("UPDATE systemsettings SET FromAdds = 'office@example.com'");
                 try
                 {
                     systemErrorDetailViewModel page = new systemErrorDetailViewModel();
@@ -238,11 +237,11 @@ namespace App.Tests
                     page.SystemErrorDetailModel.Content = "The selected errors.";
                     page.SendMailCommand.Execute(null);
                     Assert.True(sink.WaitForState(m => m.Contains("To: audit@example.com"), 10));
-                    Assert.Single(sink.State, m => m.Contains("To: ops@example.com") && m.Contains("From: office@example.com"));
+                    Assert.Single(sink.State, m => m.Contains("To: ops@example.com") && m.Contains("From: serviceengine@localhost"));
                 }
                 finally
                 {
-                    Sql("DELETE FROM ErrorLog WHERE Module = 'Mail Module'; UPDATE systemsettings SET FromAdds = NULL");
+                    Sql("DELETE FROM ErrorLog WHERE Module = 'Mail Module'");
                 }
             }
         }
