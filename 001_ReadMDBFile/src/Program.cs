@@ -124,9 +124,8 @@ namespace ReadMDBFile
 
                         string RemoveColumns = string.Empty;
 
-                        // A column is mapped to the server only if some server column name
-                        // contains it as a substring, so a source column "Id" matches a server
-                        // column "SiteId". The break keeps each source column mapped at most once.
+                        // A column is mapped to the server only if some server column has
+                        // exactly the same name. The break keeps each source column mapped at most once.
                         foreach (DataColumn dc in ds.Tables[0].Columns)
                         {
                             // For Account, ContName is never mapped, so it stays in dt1 and is
@@ -137,7 +136,7 @@ namespace ReadMDBFile
                                 {
                                     foreach (DataRow dr1 in dsColmsn.Tables[0].Rows)
                                     {
-                                        if (dr1[0].ToString().Contains(dc.ColumnName) == true)
+                                        if (dr1[0].ToString() == dc.ColumnName)
                                         {
                                             bulkCopy.ColumnMappings.Add(dc.ColumnName, dc.ColumnName);
                                             RemoveColumns = RemoveColumns + dc.ColumnName + ",";
@@ -150,7 +149,7 @@ namespace ReadMDBFile
                             {
                                 foreach (DataRow dr1 in dsColmsn.Tables[0].Rows)
                                 {
-                                    if (dr1[0].ToString().Contains(dc.ColumnName) == true)
+                                    if (dr1[0].ToString() == dc.ColumnName)
                                     {
                                         bulkCopy.ColumnMappings.Add(dc.ColumnName, dc.ColumnName);
                                         RemoveColumns = RemoveColumns + dc.ColumnName + ",";
