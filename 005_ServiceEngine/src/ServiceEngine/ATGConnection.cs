@@ -626,6 +626,10 @@ namespace ServiceEngine
                     // of up to 1024 bytes.
                     iRetValue = m_clientSocket.Receive(objSocketPacket.dataBuffer,
                                                             objSocketPacket.dataBuffer.Length,0);
+                    if (iRetValue == 0)
+                    {
+                        throw new Exception("Connection lost or timeout expired, So disconnected from site");
+                    }
                         // ASCII decoding turns any byte above 127 into "?".
                         sResultData.Append(Encoding.ASCII.GetString(objSocketPacket.dataBuffer,0,iRetValue));
                 }
@@ -880,7 +884,9 @@ namespace ServiceEngine
                 objConsoleMessage.PrintConnectionMessage(objResultData.ToString());
                 if (objResultData.ToString().EndsWith("$"))
                 {
-                    this.SendCommand(drProperty[7].ToString().Trim());
+                    System.Threading.Thread.Sleep(Convert.ToInt32(ConfigurationManager.AppSettings["T100"].ToString()));
+                    objClsCommon.FormatSendMessage(objClsCommon.SiteID, "********");
+                    this.SendCommandViaEthernet(drProperty[7].ToString().Trim());
                     objConsoleMessage.PrintConnectionMessage("********");
                     bFSCMainOptions = true;
                     bEnableMenu = true;
@@ -921,7 +927,9 @@ namespace ServiceEngine
                 }
                 objResultData = this.WaitFor("ENTER MAIN PASSWORD: ");
                 objConsoleMessage.PrintConnectionMessage(objResultData.ToString());
-                this.SendCommand(drProperty[8].ToString().Trim());
+                System.Threading.Thread.Sleep(Convert.ToInt32(ConfigurationManager.AppSettings["T100"].ToString()));
+                objClsCommon.FormatSendMessage(objClsCommon.SiteID, "********");
+                this.SendCommandViaEthernet(drProperty[8].ToString().Trim());
                 objConsoleMessage.PrintConnectionMessage("********");
                 System.Threading.Thread.Sleep(Convert.ToInt32(ConfigurationManager.AppSettings["T200"].ToString()));
                 objResultData = this.WaitFor(">", "\'RETURN\' key");
