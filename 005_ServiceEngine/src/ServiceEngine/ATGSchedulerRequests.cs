@@ -223,9 +223,12 @@ namespace ServiceEngine
                             // the filter expression can parse. If no linked poll matches, index 0
                             // throws, and the remaining rows in this table are not started.
                             DataRow[] drLinkedPolls = dsSerialPortRequests.Tables[3].Select("Poll_ID=" + drRequestData["LinkNext"].ToString());
-                            drRequestData["ReportParameters"] = drLinkedPolls[0]["ReportParameters"];
-                            drRequestData["AfterSuccess"] = drLinkedPolls[0]["AfterSuccess"];
-                            drRequestData["CalculateMPG"] = drLinkedPolls[0]["CalculateMPG"];
+                            if (drLinkedPolls.Length > 0)
+                            {
+                                drRequestData["ReportParameters"] = drLinkedPolls[0]["ReportParameters"];
+                                drRequestData["AfterSuccess"] = drLinkedPolls[0]["AfterSuccess"];
+                                drRequestData["CalculateMPG"] = drLinkedPolls[0]["CalculateMPG"];
+                            }
                         }
 
                         Connections _objConnection = new Connections();
@@ -268,9 +271,12 @@ namespace ServiceEngine
                         if (drRequestData["LinkToAnother"].ToString().Equals("1"))
                         {
                             DataRow[] drLinkedPolls = dsSerialPortRequests.Tables[3].Select("Poll_ID=" + drRequestData["LinkNext"].ToString());
-                            drRequestData["ReportParameters"] = drLinkedPolls[0]["ReportParameters"];
-                            drRequestData["AfterSuccess"] = drLinkedPolls[0]["AfterSuccess"];
-                            drRequestData["CalculateMPG"] = drLinkedPolls[0]["CalculateMPG"];
+                            if (drLinkedPolls.Length > 0)
+                            {
+                                drRequestData["ReportParameters"] = drLinkedPolls[0]["ReportParameters"];
+                                drRequestData["AfterSuccess"] = drLinkedPolls[0]["AfterSuccess"];
+                                drRequestData["CalculateMPG"] = drLinkedPolls[0]["CalculateMPG"];
+                            }
                         }
 
                         Connections _objConnection = new Connections();
@@ -295,6 +301,7 @@ namespace ServiceEngine
 
             private void ProcessPrintReportRequests(object o)
             {
+                CommonClass objClsCommon = new CommonClass();
                 try
                 {
                     DataTable dtPrintReports = (DataTable)o;
@@ -334,9 +341,12 @@ namespace ServiceEngine
                         if (drRequestData["LinkToAnother"].ToString().Equals("1"))
                         {
                             DataRow[] drLinkedPolls = dsSerialPortRequests.Tables[3].Select("Poll_ID=" + drRequestData["LinkNext"].ToString());
-                            drRequestData["ReportParameters"] = drLinkedPolls[0]["ReportParameters"];
-                            drRequestData["AfterSuccess"] = drLinkedPolls[0]["AfterSuccess"];
-                            drRequestData["CalculateMPG"] = drLinkedPolls[0]["CalculateMPG"];
+                            if (drLinkedPolls.Length > 0)
+                            {
+                                drRequestData["ReportParameters"] = drLinkedPolls[0]["ReportParameters"];
+                                drRequestData["AfterSuccess"] = drLinkedPolls[0]["AfterSuccess"];
+                                drRequestData["CalculateMPG"] = drLinkedPolls[0]["CalculateMPG"];
+                            }
                         }
 
                         StartSerailPortRequests(drRequestData);
@@ -415,9 +425,12 @@ namespace ServiceEngine
                         if (drRequestData["LinkToAnother"].ToString().Equals("1"))
                         {
                             DataRow[] drLinkedPolls = dsSerialPortRequests.Tables[3].Select("Poll_ID=" + drRequestData["LinkNext"].ToString());
-                            drRequestData["ReportParameters"] = drLinkedPolls[0]["ReportParameters"];
-                            drRequestData["AfterSuccess"] = drLinkedPolls[0]["AfterSuccess"];
-                            drRequestData["CalculateMPG"] = drLinkedPolls[0]["CalculateMPG"];
+                            if (drLinkedPolls.Length > 0)
+                            {
+                                drRequestData["ReportParameters"] = drLinkedPolls[0]["ReportParameters"];
+                                drRequestData["AfterSuccess"] = drLinkedPolls[0]["AfterSuccess"];
+                                drRequestData["CalculateMPG"] = drLinkedPolls[0]["CalculateMPG"];
+                            }
                         }
 
                         StartSerialPortRequestsForPassThroughPort(drRequestData);
