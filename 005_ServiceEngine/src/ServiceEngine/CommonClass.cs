@@ -194,6 +194,7 @@ namespace ServiceEngine
         /// </summary>
         private static object locker = new object();
         public static object lockerDeadLockUpdate = new object();
+        private static object lockerPollLastResult = new object();
         private string tempTest = String.Empty;
         private string sLastTrans = String.Empty;
         private string sLastTransDate = String.Empty;
@@ -1061,7 +1062,7 @@ namespace ServiceEngine
                         break;
                     // Current Week To Date
                     case "7":
-                        tempDate = Convert.ToString(dt.AddDays(-(FindDayOfWeek())).ToShortDateString()) + " 00:00:00";
+                        tempDate = Convert.ToString(dt.AddDays(-(FindDayOfWeek() - 1)).ToShortDateString()) + " 00:00:00";
 						break;
 
                     // Last Week
@@ -2422,8 +2423,9 @@ namespace ServiceEngine
 
                 }
             }
+            if (!process.HasExited)
+                process.CloseMainWindow();
             process.Close();
-            process.CloseMainWindow();
 
         }
         /// <summary>
@@ -3278,8 +3280,7 @@ namespace ServiceEngine
         }
 
         /// <summary>
-        /// The per-site flags are still read from Connections. The matching parameters are not
-        /// used.
+        /// The per-site flags are taken from the matching parameters.
         /// </summary>
         public void UpdateSchedulerLogOfMultiRequest(string SiteID, bool IsProcessSuccessful, string Process,
                                                     string PollID, string sIsPollCardUpdate, string sIsPollGauge)
@@ -3291,8 +3292,8 @@ namespace ServiceEngine
                 sqlParam[1] = new SqlParameter("@bIsSuccess", IsProcessSuccessful);
                 sqlParam[2] = new SqlParameter("@vProcess", Process);
                 sqlParam[3] = new SqlParameter("@vPollId", PollID);
-                sqlParam[4] = new SqlParameter("@bIsPollCardUpdate", Connections.sIsPollCardUpdate);
-                sqlParam[5] = new SqlParameter("@bIsPollGauge", Connections.sIsPollGauge);
+                sqlParam[4] = new SqlParameter("@bIsPollCardUpdate", sIsPollCardUpdate);
+                sqlParam[5] = new SqlParameter("@bIsPollGauge", sIsPollGauge);
                 DataBaseLayer.SqlHelper.ExecuteNonQuery(Connections._ConnString, CommandType.StoredProcedure, "stp_UpdateSchedulerPollLog", sqlParam);
             }
             catch (Exception)
@@ -3453,6 +3454,8 @@ namespace ServiceEngine
                 if (System.Threading.Thread.CurrentThread.Name == null)//for function or single site (operations as for as original purpose)
                 {
                     UpdateSchedulerLog();
+                    lock (lockerPollLastResult)
+                    {
                     Boolean bIsUpdated = true;
                     Boolean bIsSuccessful = true;
                     DataRow[] rows = dtSchedulerPollLastResult.Select("PollID=" + PollID + " And SiteID='" + SiteID + "'");
@@ -3510,10 +3513,13 @@ namespace ServiceEngine
                             dtSchedulerPollLastResult.Rows.Remove(dr);
                         }
                     }
+                    }
                 }
                 else//for scheduled site (whole sites process)
                 {
                     UpdateSchedulerLog();
+                    lock (lockerPollLastResult)
+                    {
 
                     String getSiteidForScheduleAll = Thread.CurrentThread.Name.ToString();
                     int indx = getSiteidForScheduleAll.IndexOf('~');
@@ -3567,6 +3573,7 @@ namespace ServiceEngine
                             dtSchedulerPollLastResult.Rows.Remove(dr);
                         }
                     }
+                }
                 }
             }
             catch (Exception)
@@ -3896,7 +3903,7 @@ namespace ServiceEngine
                     SqlParameter p1;
                     DataSet Daset = new DataSet();
 
-                    sqlCon1 = new SqlConnection(Connections._ConnString);
+                    sqlCon1 = sqlCon;
                     sqlCon1.Open();
                     cmdSql.Connection = sqlCon1;
                     cmdSql.CommandType = CommandType.StoredProcedure;
@@ -3943,6 +3950,8 @@ namespace ServiceEngine
                 DataSet Daset = new DataSet();
 
                 sqlCon = new SqlConnection(Connections._ConnString);
+                using (sqlCon)
+                {
                 sqlCon.Open();
                 cmdSql.Connection = sqlCon;
                 cmdSql.CommandType = CommandType.StoredProcedure;
@@ -3962,6 +3971,7 @@ namespace ServiceEngine
                 SqlDataAdapter da = new SqlDataAdapter(cmdSql);
                 da.SelectCommand.CommandTimeout = 150000000;
                 da.Fill(Daset);
+                }
             }
             catch
             {
