@@ -137,7 +137,7 @@ namespace ServiceEngine
                 bUpdateCardAfterPoll = false;
                 // Only set on the normal path. The finally block logs whatever value IsPollSuccess
                 // holds.
-                objClsCommon.IsPollSuccess = true;
+                objClsCommon.IsPollSuccess = (Mode != "MODEM") || (recFromComm != string.Empty);
                 #endregion End of Polling Process
             }
             catch (Exception ex)
