@@ -455,9 +455,8 @@ namespace ServiceEngine
                     string nValues = newValues.Replace('t', 'F').Replace('T', 'F');
                     if (objClsCommon.IsPollSuccess == true && nValues.Length > 1)
                     {
-                        // UpdatedSites is cleared before the add, so after this call it holds only
-                        // this site's entry.
-                        RePrice.UpdatedSites = string.Empty;
+                        // The entry is added only if not already present, so one site is counted
+                        // once per zone.
                         if (!RePrice.UpdatedSites.Contains(sZName + "/" + sSiteId + ","))
                             RePrice.UpdatedSites = RePrice.UpdatedSites + sZName + "/" + sSiteId + ",";
                     }
@@ -480,7 +479,7 @@ namespace ServiceEngine
             }
         }
         /// <summary>
-        /// Same sequence as DoRepriceModem, including clearing UpdatedSites and Zname.
+        /// Same sequence as DoRepriceModem, including clearing Zname.
         /// </summary>
         public void DoRepriceCOM(string sSiteId, string sZName)
         {
@@ -522,7 +521,6 @@ namespace ServiceEngine
                     string nValues = newValues.Replace('t', 'F').Replace('T', 'F');
                     if (objClsCommon.IsPollSuccess == true && nValues.Length > 1)
                     {
-                        RePrice.UpdatedSites = string.Empty;
                         if (!RePrice.UpdatedSites.Contains(sZName + "/" + sSiteId + ","))
                             RePrice.UpdatedSites = RePrice.UpdatedSites + sZName + "/" + sSiteId + ",";
                     }
