@@ -209,12 +209,15 @@ namespace ServiceEngine
                     // setting from the table 3 row whose Poll_ID equals LinkNext.
                     if (dr["LinkToAnother"].ToString().Equals("1"))
                     {
-                        // The filter is built from the raw LinkNext value, so it must be numeric,
-                        // and at least one matching row must exist or indexing [0] throws.
+                        // The filter is built from the raw LinkNext value, so it must be numeric;
+                        // the settings are copied only when a matching row exists.
                         DataRow[] drAfterSuccessPoll = dsSchedulerRequest.Tables[3].Select("Poll_ID=" + dr["LinkNext"].ToString());
-                        dr["ReportParameters"] = drAfterSuccessPoll[0]["ReportParameters"];
-                        dr["AfterSuccess"] = drAfterSuccessPoll[0]["AfterSuccess"];
-                        dr["CalculateMPG"] = drAfterSuccessPoll[0]["CalculateMPG"];
+                        if (drAfterSuccessPoll.Length > 0)
+                        {
+                            dr["ReportParameters"] = drAfterSuccessPoll[0]["ReportParameters"];
+                            dr["AfterSuccess"] = drAfterSuccessPoll[0]["AfterSuccess"];
+                            dr["CalculateMPG"] = drAfterSuccessPoll[0]["CalculateMPG"];
+                        }
                     }
                     Connections objSchedulerTCP = new Connections();
                     Thread th = new Thread(new ParameterizedThreadStart(objSchedulerTCP.SchedulerMultipleRequest));
@@ -332,6 +335,7 @@ namespace ServiceEngine
         /// </summary>
         private void ProcessPrintReportRequests(Object o)
         {
+            CommonClass objClsCommon = new CommonClass();
             try
             {
                 DataTable dsSchedulerRequest = (DataTable)o;
@@ -370,9 +374,12 @@ namespace ServiceEngine
                     if (dr["LinkToAnother"].ToString().Equals("1"))
                     {
                         DataRow[] drAfterSuccessPoll = dsSerialPortRequests.Tables[3].Select("Poll_ID=" + dr["LinkNext"].ToString());
-                        dr["ReportParameters"] = drAfterSuccessPoll[0]["ReportParameters"];
-                        dr["AfterSuccess"] = drAfterSuccessPoll[0]["AfterSuccess"];
-                        dr["CalculateMPG"] = drAfterSuccessPoll[0]["CalculateMPG"];
+                        if (drAfterSuccessPoll.Length > 0)
+                        {
+                            dr["ReportParameters"] = drAfterSuccessPoll[0]["ReportParameters"];
+                            dr["AfterSuccess"] = drAfterSuccessPoll[0]["AfterSuccess"];
+                            dr["CalculateMPG"] = drAfterSuccessPoll[0]["CalculateMPG"];
+                        }
                     }
                     // Reprice jobs are first checked with the same price-status procedure as the
                     // multi-site path; other processes always start.
@@ -392,6 +399,7 @@ namespace ServiceEngine
                             && dsSiteStatus.Tables[0].Rows[0][0] != null && dsSiteStatus.Tables[0].Rows[0][0].ToString() != ""
                             && dsSiteStatus.Tables[0].Rows[0][0].ToString().ToUpper() != "PASS")
                         {
+                            sZoneName = dr["ZoneName"].ToString();
                             StartSerailPortRequests(dr);
                         }
                         else
@@ -723,7 +731,7 @@ namespace ServiceEngine
                 if (!objClsCommon.IsPollSuccess && sUpdatedList.Length > 1)
                 {
                     string sPriceControlFailedSites;
-                    sZoneName = sPriceControlFailedSites = sZoneName + "/" + "False" + ",";
+                    sPriceControlFailedSites = sZoneName + "/" + "False" + ",";
                     Comm_Zname += sPriceControlFailedSites;
 
                 }
@@ -742,10 +750,10 @@ namespace ServiceEngine
         /// </summary>
         private void PollGauge()
         {
+            ATGPoll objATGPoll = new ATGPoll();
             try
             {
                 bool isGaugeExists = false;
-                ATGPoll objATGPoll = new ATGPoll();
                 objATGPoll.CLSCommon = objClsCommon;
                 DataSet dsSiteGaugeInfoToPoll = objATGPoll.GetSiteGaugeInfoToPollGauge(out isGaugeExists);
                 if (isGaugeExists)
@@ -763,7 +771,7 @@ namespace ServiceEngine
                 // exception is rethrown to the poll.
                 if (objClsCommon.IsPassThroughPortEnabled)
                 {
-                    this.objATGPoll.DisablePassThroughPort();
+                    objATGPoll.DisablePassThroughPort();
                 }
                 throw;
             }
