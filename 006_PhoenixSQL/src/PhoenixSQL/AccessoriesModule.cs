@@ -27,7 +27,8 @@ namespace PhoenixSQL
             {
                 // Both bounds are inclusive, so 300000 is kept and 300001 brings up the warning
                 // and the restore.
-                if ((Convert.ToInt32(txtControl.Text) >= 0) && (Convert.ToInt32(txtControl.Text) <= 300000))
+                int nValue;
+                if (int.TryParse(txtControl.Text, out nValue) && (nValue >= 0) && (nValue <= 300000))
                 {
                     return;
                 }
@@ -93,7 +94,8 @@ namespace PhoenixSQL
         {
             if (txtControl.Text != null && txtControl.Text != string.Empty)
             {
-                if ((Convert.ToInt32(txtControl.Text) >= 0) && (Convert.ToInt32(txtControl.Text) <= 60000))
+                int nValue;
+                if (int.TryParse(txtControl.Text, out nValue) && (nValue >= 0) && (nValue <= 60000))
                 {
                     return;
                 }
@@ -150,7 +152,8 @@ namespace PhoenixSQL
         {
             if (txtControl.Text != null && txtControl.Text != string.Empty)
             {
-                if ((Convert.ToInt32(txtControl.Text) >= 0) && (Convert.ToInt32(txtControl.Text) <= 5000))
+                int nValue;
+                if (int.TryParse(txtControl.Text, out nValue) && (nValue >= 0) && (nValue <= 5000))
                 {
                     return;
                 }
