@@ -826,6 +826,9 @@ namespace SqlServer
             // TRY_CAST(x AS INT): NULL unless x is an integer in INT's range, as SQL Server gives it.
             sql = Regex.Replace(sql, @"\bTRY_CAST\s*\(\s*([^()]+?)\s+AS\s+INT\s*\)",
                 "(CASE WHEN TRIM($1) REGEXP '^[+-]?[0-9]*$$' AND CAST($1 AS SIGNED) BETWEEN -2147483648 AND 2147483647 THEN CAST($1 AS SIGNED) END)", ic);
+            // TRY_CAST(x AS DECIMAL(p,0)): NULL unless x is a whole number of at most p digits.
+            sql = Regex.Replace(sql, @"\bTRY_CAST\s*\(\s*([^()]+?)\s+AS\s+DECIMAL\s*\(\s*(\d+)\s*,\s*0\s*\)\s*\)",
+                "(CASE WHEN TRIM($1) REGEXP '^[+-]?0*[0-9]{1,$2}$$' THEN CAST($1 AS DECIMAL($2,0)) END)", ic);
             // RIGHT(REPLICATE('0',n)+CONVERT(VARCHAR(n),x),n): x zero-padded to n characters.
             sql = Regex.Replace(sql, @"\bRIGHT\s*\(\s*REPLICATE\s*\(\s*'0'\s*,\s*(\d+)\s*\)\s*\+\s*CONVERT\s*\(\s*VARCHAR\s*\(\s*\1\s*\)\s*,\s*([\w.]+)\s*\)\s*,\s*\1\s*\)",
                 "LPAD($2, $1, '0')", ic);

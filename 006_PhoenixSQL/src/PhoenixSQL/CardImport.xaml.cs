@@ -1539,7 +1539,7 @@ namespace PhoenixSQL
                                         // Each value is parsed as a decimal. This works because
                                         // CardNo already passed IsDigitsOnly, but decimal.Parse
                                         // throws on an empty value.
-                                        cmd.CommandText = "Delete from Card where TRY_CAST (CardNumber AS INT) in (" + string.Join(",", paramNames) + ")";
+                                        cmd.CommandText = "Delete from Card where TRY_CAST (CardNumber AS DECIMAL(19,0)) in (" + string.Join(",", paramNames) + ")";
                                         int result = cmd.ExecuteNonQuery();
 
                                         // The replacement insert runs only when at least one row
@@ -1645,7 +1645,7 @@ namespace PhoenixSQL
                 // Rollback comes first so that a failed WriteToServer leaves no partial insert,
                 // and so that an earlier delete in the same transaction is undone. Only the
                 // column-length error gets a detailed message. Every other failure is rolled back
-                // without any message.
+                // and its message is shown.
                 sqlTran.Rollback();
                 if (e.Message.Contains("Received an invalid column length from the bcp client for colid"))
                 {
@@ -1673,6 +1673,10 @@ namespace PhoenixSQL
 
                     System.Windows.MessageBox.Show(e.Message + " " + string.Format("Column: {0} contains data with a length greater than: {1}", column, length), "PhoenixLite");
 
+                }
+                else
+                {
+                    System.Windows.MessageBox.Show(e.Message, "PhoenixLite");
                 }
             }
         }
