@@ -166,7 +166,7 @@ namespace PhoenixSQL
 
         /// <summary>
         /// Opens Readme.txt with the shell's default handler. The path is relative to the current
-        /// working directory. WaitForExit blocks the UI thread until the viewer process exits.
+        /// working directory. The viewer runs independently; the process handle is released after launch.
         /// </summary>
         private void btnReadme_Click(object sender, RoutedEventArgs e)
         {
@@ -179,7 +179,7 @@ namespace PhoenixSQL
                 FileName = FileManual
             };
             process.Start();
-            process.WaitForExit();
+            process.Dispose();
         }
     }
 }
