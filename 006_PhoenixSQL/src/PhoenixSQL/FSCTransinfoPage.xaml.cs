@@ -312,8 +312,9 @@ namespace PhoenixSQL
     {
         if (txtHose.Text != "")
         {
-            // Non-numeric text makes Convert.ToInt32 throw here, since this handler has no catch.
-            if (Convert.ToInt32(txtHose.Text.ToString()) <= 0 || Convert.ToInt32(txtHose.Text.ToString()) > 8)
+            // Text that is not a whole number in int range is treated like an out-of-range hose id.
+            int _hose;
+            if (!int.TryParse(txtHose.Text.ToString(), out _hose) || _hose <= 0 || _hose > 8)
             {
                 txtHose.Text = "";
                 MessageBox.Show("Enter hose id between 1 and 8.", "PhoenixLite");
