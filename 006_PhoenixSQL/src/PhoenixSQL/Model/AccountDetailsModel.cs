@@ -23,7 +23,7 @@ namespace PhoenixSQL.Model
             set
             {
                 tabFSCVisible = value;
-                OnPropertyChanged("tabFSCVisible");
+                OnPropertyChanged("TabFSCVisible");
             }
         }
 
@@ -687,7 +687,7 @@ namespace PhoenixSQL.Model
             set
             {
                 tbacct_user3 = value;
-                OnPropertyChanged("AcctUser3");
+                OnPropertyChanged("TBAcctUser3");
             }
         }
         private string acct_user3;
@@ -709,7 +709,7 @@ namespace PhoenixSQL.Model
             set
             {
                 tbacct_user4 = value;
-                OnPropertyChanged("AcctUser4");
+                OnPropertyChanged("TBAcctUser4");
             }
         }
         private string acct_user4;
@@ -755,7 +755,7 @@ namespace PhoenixSQL.Model
             set
             {
                 account_vLetter1ID = value;
-                OnPropertyChanged("AccountReasonID");
+                OnPropertyChanged("AccountVLetter1ID");
             }
         }
 
@@ -767,7 +767,7 @@ namespace PhoenixSQL.Model
             set
             {
                 account_vLetter2 = value;
-                OnPropertyChanged("AccountReason");
+                OnPropertyChanged("AccountVLetter2");
             }
         }
 
@@ -779,7 +779,7 @@ namespace PhoenixSQL.Model
             set
             {
                 account_vLetter2ID = value;
-                OnPropertyChanged("AccountReasonID");
+                OnPropertyChanged("AccountVLetter2ID");
             }
         }
 
@@ -791,7 +791,7 @@ namespace PhoenixSQL.Model
             set
             {
                 account_vLetter3 = value;
-                OnPropertyChanged("AccountReason");
+                OnPropertyChanged("AccountVLetter3");
             }
         }
 
@@ -803,7 +803,7 @@ namespace PhoenixSQL.Model
             set
             {
                 account_vLetter3ID = value;
-                OnPropertyChanged("AccountReasonID");
+                OnPropertyChanged("AccountVLetter3ID");
             }
         }
 
