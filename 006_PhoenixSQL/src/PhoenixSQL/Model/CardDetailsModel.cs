@@ -312,7 +312,7 @@ namespace PhoenixSQL.Model
             set
             {
                 this.card_vLetter2 = value;
-                this.OnPropertyChanged("CardReason");
+                this.OnPropertyChanged("CardVLetter2");
             }
         }
 
@@ -338,7 +338,7 @@ namespace PhoenixSQL.Model
             set
             {
                 this.card_vLetter3 = value;
-                this.OnPropertyChanged("CardReason");
+                this.OnPropertyChanged("CardVLetter3");
             }
         }
 
@@ -1740,7 +1740,7 @@ namespace PhoenixSQL.Model
             set
             {
                 this.cardheader = value;
-                this.OnPropertyChanged("SearchType");
+                this.OnPropertyChanged("CardHeader");
             }
         }
 
