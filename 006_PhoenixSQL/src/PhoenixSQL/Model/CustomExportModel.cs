@@ -943,7 +943,7 @@ namespace PhoenixSQL.Model
             set
             {
                 width = value;
-                OnPropertyChanged("Width");
+                OnPropertyChanged("ColumnWidth");
 
             }
         }
