@@ -72,7 +72,7 @@ namespace PhoenixSQL.Model
             set
             {
                 listPriceZoneID = value;
-                this.OnPropertyChanged("listPriceZoneID");
+                this.OnPropertyChanged("ListPriceZoneID");
             }
         }
 
@@ -87,7 +87,7 @@ namespace PhoenixSQL.Model
             set
             {
                 listPriceZoneName = value;
-                this.OnPropertyChanged("listPriceZoneName");
+                this.OnPropertyChanged("ListPriceZoneName");
             }
         }
 
@@ -102,7 +102,7 @@ namespace PhoenixSQL.Model
             set
             {
                 listMembers = value;
-                this.OnPropertyChanged("listMembers");
+                this.OnPropertyChanged("ListMembers");
             }
         }
 
@@ -6790,12 +6790,12 @@ namespace PhoenixSQL.Model
                     // Any raise for one of the three UI flags, and any raise while the
                     // initialization flag is set, clears that flag. So it stays set for at most
                     // one raise, until the view model sets it again.
-                    PricingDetailsViewModel.isInitilizePriceZoneConfigViewModel = false;
                     if (!PricingDetailsViewModel.isInitilizePriceZoneConfigViewModel && propertyName != "ISSaveEnable" && propertyName != "ISStatus" && propertyName != "ISEditPriceVisibile")
                     {
                         ISSaveEnable = true;
                         PricingDetailsViewModel.isPriceZoneConfigDetailsSaved = false;
                     }
+                    PricingDetailsViewModel.isInitilizePriceZoneConfigViewModel = false;
                 }
                 // Raised last, after the save state has been updated, so a handler for this
                 // property already sees ISSaveEnable and the saved flag in their new state.
