@@ -1,6 +1,7 @@
 using System;
 using System.CodeDom.Compiler;
 using System.Diagnostics.CodeAnalysis;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
@@ -78,8 +79,8 @@ namespace PhoenixSQL
                 if (StrValue != "")
                 {
                     // The range is checked before any decimal handling, so "0.5" or "10000" fails
-                    // here even though its format is fine. Parsing follows the current culture.
-                    if (Convert.ToDouble(StrValue) < 1 || Convert.ToDouble(StrValue) > 9999.999)
+                    // here even though its format is fine. Parsing uses the invariant culture.
+                    if (Convert.ToDouble(StrValue, CultureInfo.InvariantCulture) < 1 || Convert.ToDouble(StrValue, CultureInfo.InvariantCulture) > 9999.999)
                     {
                         return "0/Enter Range Between 1 to 9999.999";
                     }
