@@ -412,11 +412,10 @@ namespace PhoenixSQL
                 #endregion Handling Spacebar
 
                 #region #PowerCall' soft link
-                // This runs in preview, before KeyDown. iPassThroughAsciiValue therefore still
-                // holds the value FilterFSCCommand stored for the previous key. When Ctrl is held,
-                // that previous KeyDown was LeftCtrl or RightCtrl, whose names start with 'L' (76)
-                // or 'R' (82). Those two values are excluded here and handled by the branches
-                // below.
+                // This runs in preview, before KeyDown, so iPassThroughAsciiValue is set here from
+                // the current key: 'A' (65) to 'Z' (90) for letters and 0 for any other key.
+                // 'L' (76) and 'R' (82) are excluded here and handled by the branches below.
+                iPassThroughAsciiValue = (e.Key >= Key.A && e.Key <= Key.Z) ? 'A' + (e.Key - Key.A) : 0;
                 if (isEnabledPassThrough && Keyboard.Modifiers == ModifierKeys.Control
                     && ((iPassThroughAsciiValue >=48 && iPassThroughAsciiValue <=57)||(iPassThroughAsciiValue>=65 && iPassThroughAsciiValue<=90)||(iPassThroughAsciiValue >= 97 && iPassThroughAsciiValue <= 122))
                     && iPassThroughAsciiValue != 76 && iPassThroughAsciiValue != 82 && iPassThroughAsciiValue != 82)//"L","R"
@@ -2311,7 +2310,6 @@ namespace PhoenixSQL
                     // A 5 ms read timeout. ReadExisting below returns whatever is buffered without
                     // waiting.
                     serialPort1.ReadTimeout = 5;
-                    serialPort1.DataReceived += new SerialDataReceivedEventHandler(serialPort1_DataReceived);
                     serialPort1.DtrEnable = true;
                     serialPort1.Handshake = Handshake.RequestToSend;
                     if (serialPort1.IsOpen)
@@ -2330,14 +2328,13 @@ namespace PhoenixSQL
                     txtChatWindow.Text = "";
                     int iCount = 0;
                     // This loop polls on the UI thread once a second, so the window does not
-                    // respond until it exits. The counter only advances while nothing at all has
-                    // been received: after 31 empty polls, about 31 seconds, the loop gives up.
-                    // Once any data has arrived, the loop ends only when a listed string matches.
+                    // respond until it exits. The counter advances on every poll that reads
+                    // nothing: after 31 empty polls, about 31 seconds, the loop gives up.
                     while (true)
                     {
                         strTemp = serialPort1.ReadExisting();
                         strData = strData + strTemp;
-                        if (strData == "")
+                        if (strTemp == "")
                         {
                             iCount++;
                         }
@@ -2364,6 +2361,7 @@ namespace PhoenixSQL
                     }
                     g = strData;
                     AddTextToTextBox();
+                    serialPort1.DataReceived += new SerialDataReceivedEventHandler(serialPort1_DataReceived);
                 }
             }
             catch (Exception)
