@@ -497,11 +497,15 @@ namespace PhoenixSQL.ViewModel
                     AddressBookDetailsModel.Title = dsAddressBook.Tables[0].Rows[0]["Title"].ToString();
                     timestamp = dsAddressBook.Tables[0].Rows[0]["TimeStamp"].ToString();
                     // The country is matched by name against the loaded list. If the name is not
-                    // found, the current selection is kept.
+                    // found, the placeholder entry is selected.
                     int index = CountryData.FindIndex(r => r.CountryName.Equals(dsAddressBook.Tables[0].Rows[0]["Country"].ToString()));
                     if (index >= 0)
                     {
                         SelectedCountry = CountryData[index];
+                    }
+                    else
+                    {
+                        SelectedCountry = CountryData.FirstOrDefault();
                     }
                 }
                 // NewContent is set again here because the SelectedCountry assignment above can
