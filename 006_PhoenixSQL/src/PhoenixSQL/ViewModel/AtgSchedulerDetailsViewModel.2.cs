@@ -397,6 +397,7 @@ namespace PhoenixSQL.ViewModel
                         isExportSecVisible = false;
                         isReportSecVisible = false;
                         AtgSchedulerDetailsModel.IsEventRetries = true;
+                        isPriceSecVisible = false;
                         IsOptLinkEventEnables = false;
                         if (Publicvalues.SchedulerType == "FSC")
                         {

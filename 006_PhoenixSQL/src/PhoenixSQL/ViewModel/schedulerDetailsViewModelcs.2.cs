@@ -683,10 +683,10 @@ namespace PhoenixSQL.ViewModel
                     }
                     else
                     {
-                        // This branch leaves isPriceSecVisible as it was.
                         isSiteSecVisible = false;
                         isExportSecVisible = false;
                         isReportSecVisible = false;
+                        isPriceSecVisible = false;
                         SchedulerDetailsModel.IsEventRetries = true;
                         IsOptLinkEventEnables = false;
                         IsLinkEventEnable = false;
