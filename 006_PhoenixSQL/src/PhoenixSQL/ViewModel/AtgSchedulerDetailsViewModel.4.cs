@@ -237,7 +237,8 @@ namespace PhoenixSQL.ViewModel
                         sListEventSite = sEventSite;
                     }
                 }
-                sEventSite = sEventSite.Substring(0, sEventSite.Length - 1);
+                if (sEventSite != string.Empty)
+                    sEventSite = sEventSite.Substring(0, sEventSite.Length - 1);
                 sSchedulerValues[19] = ReverseSiteId(sEventSite);
                 sSchedulerValues[12] = bool.FalseString;
             }
