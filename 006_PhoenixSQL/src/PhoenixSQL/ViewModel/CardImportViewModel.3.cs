@@ -92,6 +92,8 @@ namespace PhoenixSQL.ViewModel
                                             //Roll TakeUp KeyChanges
                                             sqlTran.Rollback();
                                             CatchBind(bulkCopy, ex);
+                                            ExceptionLogging.SaveExceptionToLogXML(ex, "CardImportViewModel", "InsertData()", 8);
+                                            MessageBox.Show(ex.Message, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Hand);
                                         }
                                     }
                                 }
@@ -147,6 +149,11 @@ namespace PhoenixSQL.ViewModel
                                                     CardUpdateinsert(dr, "U", LastUpdate);
                                                 }
 
+                                                foreach (DataRow dr in dtimport.Rows)
+                                                {
+                                                    CardUpdateinsert(dr, "A", "");
+                                                }
+
                                                 DataBulkInsert(sqlTran, bulkCopy);
 
                                                 sqlTran.Commit();
@@ -158,6 +165,8 @@ namespace PhoenixSQL.ViewModel
                                                 //Roll TakeUp KeyChanges
                                                 sqlTran.Rollback();
                                                 CatchBind(bulkCopy, ex);
+                                                ExceptionLogging.SaveExceptionToLogXML(ex, "CardImportViewModel", "InsertData()", 8);
+                                                MessageBox.Show(ex.Message, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Hand);
                                             }
                                         }
                                     }
@@ -185,6 +194,8 @@ namespace PhoenixSQL.ViewModel
                                                     //Roll TakeUp KeyChanges
                                                     sqlTran.Rollback();
                                                     CatchBind(bulkCopy, ex);
+                                                    ExceptionLogging.SaveExceptionToLogXML(ex, "CardImportViewModel", "InsertData()", 8);
+                                                    MessageBox.Show(ex.Message, Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Hand);
                                                 }
                                             }
                                         }
@@ -300,6 +311,7 @@ namespace PhoenixSQL.ViewModel
             catch (Exception ex)
             {
                 ExceptionLogging.SaveExceptionToLogXML(ex, "CardImportViewModel", "DataBulkInsert()", 8);
+                throw;
             }
         }
 
