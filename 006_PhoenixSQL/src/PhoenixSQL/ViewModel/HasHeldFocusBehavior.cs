@@ -31,8 +31,6 @@ namespace PhoenixSQL.ViewModel
       {
       // Casting with as yields null for a non-UIElement, and the next line would then throw.
       UIElement element = dpo as UIElement;
-      // Focus is requested on every change, including when observing is turned off.
-      element.Focus();
          if ((bool)e.NewValue)
          {
             // Sets the starting value from the element's current focus, so an element that already
