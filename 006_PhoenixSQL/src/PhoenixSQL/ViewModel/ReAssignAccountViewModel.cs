@@ -809,10 +809,10 @@ namespace PhoenixSQL.ViewModel
                 {
                     ISReassAcctEnable = false;
                     ISReassCardTypeEnable = false;
-                    carddatacollection = new List<PhoenixSQL.Model.ReAssignAccountModel>(cardTemp_Details);
+                    CardDataCollection = new List<PhoenixSQL.Model.ReAssignAccountModel>(cardTemp_Details);
                     return;
                 }
-                carddatacollection = new List<PhoenixSQL.Model.ReAssignAccountModel>(cardList);
+                CardDataCollection = new List<PhoenixSQL.Model.ReAssignAccountModel>(cardList);
 
                 // Reassigning accounts needs a real account. Changing type also needs a real type.
                 // An empty result disables both.
@@ -952,6 +952,8 @@ namespace PhoenixSQL.ViewModel
             catch (Exception Ex)
             {
                 ExceptionLogging.SaveExceptionToLogXML(Ex, "ReAssignAccountViewModel", "ApplyExecuted()", 8);
+                isCardReAssignValidationsFailed = true;
+                MessageBox.Show(Ex.Message, PhoenixSQL.Properties.Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         /// <summary>
