@@ -317,13 +317,19 @@ namespace PhoenixSQL.ViewModel
             // today at 23:59, a span of 23 hours 59 minutes.
             if (ReportUtilitiesModel.StartingDateRptUtil == null || ReportUtilitiesModel.StartingDateRptUtil == "")
                 StartDate = Convert.ToDateTime(DateTime.Now.Date.ToShortDateString() + " 12:00 AM");
-            else
-                StartDate = Convert.ToDateTime(ReportUtilitiesModel.StartingDateRptUtil);
+            else if (!DateTime.TryParse(ReportUtilitiesModel.StartingDateRptUtil, out StartDate))
+            {
+                MessageBox.Show(global::PhoenixSQL.Properties.Resources.ReportUtilBeginDate, global::PhoenixSQL.Properties.Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
 
             if (ReportUtilitiesModel.EndingDateRptUtil == null || ReportUtilitiesModel.EndingDateRptUtil == "")
                 EndDate = Convert.ToDateTime(DateTime.Now.Date.ToShortDateString() + " 11:59 PM");
-            else
-                EndDate = Convert.ToDateTime(ReportUtilitiesModel.EndingDateRptUtil);
+            else if (!DateTime.TryParse(ReportUtilitiesModel.EndingDateRptUtil, out EndDate))
+            {
+                MessageBox.Show(global::PhoenixSQL.Properties.Resources.ReportUtilEndDate, global::PhoenixSQL.Properties.Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Warning);
+                return;
+            }
 
             Admin objAdmin = new Admin();
             string message = string.Empty;
@@ -361,6 +367,8 @@ namespace PhoenixSQL.ViewModel
             catch (Exception ee)
             {
                 message = ee.Message;
+                iReturnValue = 0;
+                ExceptionLogging.SaveExceptionToLogXML(ee, "ReportUtilitiesViewModel", "CalculateMPG()");
             }
 
             // Only a return of 101 counts as success. Any other value shows the failure message.
