@@ -76,6 +76,7 @@ namespace PhoenixSQL.ViewModel
         public TransactionsViewModel.dlgValidateView ValidateView;
         public TransactionsViewModel.dlgFocus Focus;
         private static string sSiteIdFromDG = string.Empty;
+        private string sCardsSiteId;
         /// <summary>
         /// Shared by all instances and readable from outside. isTransactionsDetailsSaved turns
         /// false only when a save fails; isTransactionsValidationsFailed records the outcome of the
@@ -1487,8 +1488,9 @@ namespace PhoenixSQL.ViewModel
 
             string result = transactions.SaveTransactions(transFields);
 
-            // The reply replaces the held timestamp before it is checked, whatever its value.
-            TimeStamp = result;
+            // A reply other than the failure codes below replaces the held timestamp.
+            if (result != "-555" && result != "-777" && result != "-222")
+                TimeStamp = result;
 
             // The replies "-555", "-777" and "-222" are failures and keep the form as entered; any
             // other reply counts as success.
@@ -1600,15 +1602,16 @@ namespace PhoenixSQL.ViewModel
         }
 
         /// <summary>
-        /// Returns at once when either card is selected, so the lists load only after both
-        /// selections are null. The placeholder selections made below run the setters' clearing
+        /// Returns at once when either card is selected and the lists already belong to this site;
+        /// otherwise the lists are reloaded. The placeholder selections made below run the setters' clearing
         /// branch, which empties the account and name fields.
         /// </summary>
         private void GetCardsForSite(string sSelectedSiteId)
         {
-            if (this.SelectedDriverCards != null || this.SelectedVehicleCards != null)
+            if ((this.SelectedDriverCards != null || this.SelectedVehicleCards != null) && sSelectedSiteId == this.sCardsSiteId)
                 return;
             DataSet cardsForSite = new Transactions().GetCardsForSite(this.SelectedSiteId_FromList.sSiteId);
+            this.sCardsSiteId = sSelectedSiteId;
             this.transDriverCardDetails = new List<TransactionDataModel>();
             if (cardsForSite.Tables.Count > 0 && cardsForSite.Tables[0].Rows.Count > 0)
             {
