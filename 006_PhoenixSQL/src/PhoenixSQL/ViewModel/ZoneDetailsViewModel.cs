@@ -608,7 +608,7 @@ namespace PhoenixSQL.ViewModel
 
                     foreach (ZoneDetailsModel obj in SiteDataCollection)
                     {
-                        if (siteID.Contains(obj.ZoneSiteID) && obj.ZoneSiteID != null && obj.ZoneSiteID != string.Empty)
+                        if (siteID.Split(',').Contains(obj.ZoneSiteID) && obj.ZoneSiteID != null && obj.ZoneSiteID != string.Empty)
                         {
                             obj.IsSiteSelected = true;
                             siteSelectcount++;
@@ -862,8 +862,8 @@ namespace PhoenixSQL.ViewModel
                 msgResult = Properties.Resources.UpdatedRecord;
                 MessageBox.Show(msgResult, Properties.Resources.ConfPhoenixSQLLite, MessageBoxButton.OK, MessageBoxImage.Information);
                 loadZones();
-                int index = zonedatacollection.FindIndex(r => r.ZoneID.Equals(SelectedZoneDataCollection.ZoneID));
                 FilterZoneDetails(SearchFilter);                    
+                int index = zonedatacollection.FindIndex(r => r.ZoneID.Equals(SelectedZoneDataCollection.ZoneID));
                 InvokePropertyChanged("ZoneDataCollection");
                 if (index >= 0)
                 {
