@@ -244,10 +244,12 @@ namespace PhoenixSQL.ViewModel
                                 // len is the length of the second segment. For "Admin - System
                                 // Setup - Edit" the remainder is " System Setup - Edit", its dash
                                 // is at 14, so len is 13 and Substring(1, 13) trimmed gives
-                                // "System Setup". A remainder with no further dash makes len -2,
-                                // and Substring throws.
+                                // "System Setup". A remainder with no further dash makes len
+                                // negative, and the whole remainder, trimmed, becomes the header.
                                 int len = dataRow["Action"].ToString().Substring(dataRow["Action"].ToString().IndexOf('-') + 1).ToString().IndexOf('-') - 1;
-                                if (dataRow["Action"].ToString().Substring(dataRow["Action"].ToString().IndexOf('-') + 1).ToString().Substring(1, len).ToString().Trim() == "System Setup")
+                                if (len < 0)
+                                    strGridHeader = dataRow["Action"].ToString().Substring(dataRow["Action"].ToString().IndexOf('-') + 1).Trim();
+                                else if (dataRow["Action"].ToString().Substring(dataRow["Action"].ToString().IndexOf('-') + 1).ToString().Substring(1, len).ToString().Trim() == "System Setup")
                                 {
                                     // For System Setup the header runs up to the last dash
                                     // instead, so " System Setup - Users - Edit" gives "System
