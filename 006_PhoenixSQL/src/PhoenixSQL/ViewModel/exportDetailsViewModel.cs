@@ -1015,12 +1015,13 @@ namespace PhoenixSQL.ViewModel
                         if (dsExport.Tables[0].Columns[j].ColumnName == "DrvrName" || dsExport.Tables[0].Columns[j].ColumnName == "VehcName"
                             || dsExport.Tables[0].Columns[j].ColumnName == "AcctName" || dsExport.Tables[0].Columns[j].ColumnName == "AcctNum")
                         {
-                            // Replace runs over the whole builder, not only the value just
-                            // appended. Every earlier column has already been through one of these
+                            // This replacement covers only the value just appended. Every earlier
+                            // column has already been through one of these
                             // two replacements, so the net effect is this: dots in the four name
                             // columns become commas and their colons become semicolons, while dots
                             // in every other column are dropped.
-                            sb.Replace(".", ",").Replace(":", ";");
+                            int iValStart = sb.Length - dsExport.Tables[0].Rows[i][j].ToString().Length;
+                            sb.Replace(".", ",", iValStart, sb.Length - iValStart).Replace(":", ";", iValStart, sb.Length - iValStart);
                         }
                         else
                         {
@@ -1098,16 +1099,6 @@ namespace PhoenixSQL.ViewModel
                     {
                         sb.Append(row[item.ColumnName].ToString() + "/");
                     }
-                }
-            }
-            
-            for (int i = 0; i <= dsExport.Tables[0].Rows.Count - 1; i++)
-            {
-                
-                for (int j = 0; j <= dsExport.Tables[0].Columns.Count - 1; j++)
-                {
-                    sb.Append(dsExport.Tables[0].Rows[i][j].ToString() + "/");
-                    
                 }
                 sb.Append("\r\n");
             }
