@@ -423,7 +423,12 @@ namespace PhoenixSQL.ViewModel
 
             Site objSO = new Site();
             // If the result holds several tables, only the last table's rows remain in fpinfoList.
-            foreach (DataTable table in objSO.GetFuelProvider(0, 50, out TotalItemCnt, "Asc", "FuelProvId").Tables)
+            var fuelProvSet = objSO.GetFuelProvider(0, 50, out TotalItemCnt, "Asc", "FuelProvId");
+            if (TotalItemCnt > 50)
+            {
+                fuelProvSet = objSO.GetFuelProvider(0, TotalItemCnt, out TotalItemCnt, "Asc", "FuelProvId");
+            }
+            foreach (DataTable table in fuelProvSet.Tables)
             {
                 fpinfoList = table.AsEnumerable().ToList();
             }
