@@ -1395,12 +1395,13 @@ namespace PhoenixSQL.ViewModel
             }
         }
 
+        private bool adminGridVisible = false;
         public bool IsAdminGridVisible
         {
-            get { return Isnameofgridvisible; }
+            get { return adminGridVisible; }
             set
             {
-                Isnameofgridvisible = value;
+                adminGridVisible = value;
                 InvokePropertyChanged("IsAdminGridVisible");
 
             }
