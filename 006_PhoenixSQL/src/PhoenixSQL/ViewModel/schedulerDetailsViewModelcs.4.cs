@@ -469,8 +469,9 @@ namespace PhoenixSQL.ViewModel
                     Publicvalues.RportFile = selectedReportDataCollection.EventReportFile;
                     Publicvalues.TypeModule = selectedReportDataCollection.EventReportType;
                     Publicvalues.RportSno = selectedReportDataCollection.EventSerialNumber;
-                    // Products branches never assign RptCardFilter, so any previously set card
-                    // filter stays in place for Products reports.
+                    // Products branches clear RptCardFilter, so a card filter set by an earlier
+                    // Cards selection is not applied to Products reports.
+                    Publicvalues.RptCardFilter = "";
                     Publicvalues.GetSelectedRow = selectedReportDataCollection.EventReportType;
 
                     IsNameofGridVisible = false;
@@ -498,6 +499,7 @@ namespace PhoenixSQL.ViewModel
                     Publicvalues.TypeModule = selectedReportDataCollection.EventReportType;
                     Publicvalues.RportSno = selectedReportDataCollection.EventSerialNumber;
                     Publicvalues.GetSelectedRow = selectedReportDataCollection.EventReportType;
+                    Publicvalues.RptCardFilter = "";
                     IsRelativedateGrdVisible = true;
                     IsNameofGridVisible = false;
                     // This reads IsRltv before it is reset to false a few lines below, so the
