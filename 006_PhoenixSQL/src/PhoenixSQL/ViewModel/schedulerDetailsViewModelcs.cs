@@ -226,7 +226,7 @@ namespace PhoenixSQL.ViewModel
                 // VarianceTypeID, selecting a value does not mark the event dirty.
                 if (SchedulerDetailsModel.VarianceTypeID != null)
                 {
-                    if (SelectedVarianceType.VarianceTypeID != SchedulerDetailsModel.VarianceTypeID)
+                    if (SelectedVarianceType != null && SelectedVarianceType.VarianceTypeID != SchedulerDetailsModel.VarianceTypeID)
                     {
                         SchedulerDetailsModel.NewContent = Properties.Resources.Save;
                         isSchedulerDetailsSaved = false;
