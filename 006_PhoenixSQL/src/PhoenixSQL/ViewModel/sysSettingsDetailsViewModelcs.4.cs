@@ -59,28 +59,27 @@ namespace PhoenixSQL.ViewModel
                 string[] strArr1 = temp.Split(sArr1,
                                               StringSplitOptions.RemoveEmptyEntries);
 
-                // The row count, not the number of split segments, decides how many slots are
-                // filled. With three rows, slots 0 to 2 read strArr1[0] to strArr1[2], so the
-                // packed string must have at least as many non-empty segments as there are rows or
-                // the indexer throws. Rows after the first are not read at all in this layout.
-                if (drProducts.Count > 0) { SysSettingsModel.SysPrdRestDescription0 = strArr1[0].ToString(); }
-                if (drProducts.Count > 1) { SysSettingsModel.SysPrdRestDescription1 = strArr1[1].ToString(); }
-                if (drProducts.Count > 2) { SysSettingsModel.SysPrdRestDescription2 = strArr1[2].ToString(); }
-                if (drProducts.Count > 3) { SysSettingsModel.SysPrdRestDescription3 = strArr1[3].ToString(); }
-                if (drProducts.Count > 4) { SysSettingsModel.SysPrdRestDescription4 = strArr1[4].ToString(); }
-                if (drProducts.Count > 5) { SysSettingsModel.SysPrdRestDescription5 = strArr1[5].ToString(); }
-                if (drProducts.Count > 6) { SysSettingsModel.SysPrdRestDescription6 = strArr1[6].ToString(); }
-                if (drProducts.Count > 7) { SysSettingsModel.SysPrdRestDescription7 = strArr1[7].ToString(); }
-                if (drProducts.Count > 8) { SysSettingsModel.SysPrdRestDescription8 = strArr1[8].ToString(); }
-                if (drProducts.Count > 9) { SysSettingsModel.SysPrdRestDescription9 = strArr1[9].ToString(); }
-                if (drProducts.Count > 10) { SysSettingsModel.SysPrdRestDescription10 = strArr1[10].ToString(); }
-                if (drProducts.Count > 11) { SysSettingsModel.SysPrdRestDescription11 = strArr1[11].ToString(); }
-                if (drProducts.Count > 12) { SysSettingsModel.SysPrdRestDescription12 = strArr1[12].ToString(); }
-                if (drProducts.Count > 13) { SysSettingsModel.SysPrdRestDescription13 = strArr1[13].ToString(); }
-                if (drProducts.Count > 14) { SysSettingsModel.SysPrdRestDescription14 = strArr1[14].ToString(); }
-                // Only sixteen slots exist, so segments or rows past index 15 are ignored, and
-                // slots beyond the row count keep whatever description the model already held.
-                if (drProducts.Count > 15) { SysSettingsModel.SysPrdRestDescription15 = strArr1[15].ToString(); }
+                // The number of split segments decides how many slots are filled. With three
+                // segments, slots 0 to 2 read strArr1[0] to strArr1[2]. Rows after the first are
+                // not read at all in this layout.
+                if (strArr1.Length > 0) { SysSettingsModel.SysPrdRestDescription0 = strArr1[0].ToString(); }
+                if (strArr1.Length > 1) { SysSettingsModel.SysPrdRestDescription1 = strArr1[1].ToString(); }
+                if (strArr1.Length > 2) { SysSettingsModel.SysPrdRestDescription2 = strArr1[2].ToString(); }
+                if (strArr1.Length > 3) { SysSettingsModel.SysPrdRestDescription3 = strArr1[3].ToString(); }
+                if (strArr1.Length > 4) { SysSettingsModel.SysPrdRestDescription4 = strArr1[4].ToString(); }
+                if (strArr1.Length > 5) { SysSettingsModel.SysPrdRestDescription5 = strArr1[5].ToString(); }
+                if (strArr1.Length > 6) { SysSettingsModel.SysPrdRestDescription6 = strArr1[6].ToString(); }
+                if (strArr1.Length > 7) { SysSettingsModel.SysPrdRestDescription7 = strArr1[7].ToString(); }
+                if (strArr1.Length > 8) { SysSettingsModel.SysPrdRestDescription8 = strArr1[8].ToString(); }
+                if (strArr1.Length > 9) { SysSettingsModel.SysPrdRestDescription9 = strArr1[9].ToString(); }
+                if (strArr1.Length > 10) { SysSettingsModel.SysPrdRestDescription10 = strArr1[10].ToString(); }
+                if (strArr1.Length > 11) { SysSettingsModel.SysPrdRestDescription11 = strArr1[11].ToString(); }
+                if (strArr1.Length > 12) { SysSettingsModel.SysPrdRestDescription12 = strArr1[12].ToString(); }
+                if (strArr1.Length > 13) { SysSettingsModel.SysPrdRestDescription13 = strArr1[13].ToString(); }
+                if (strArr1.Length > 14) { SysSettingsModel.SysPrdRestDescription14 = strArr1[14].ToString(); }
+                // Only sixteen slots exist, so segments past index 15 are ignored, and
+                // slots beyond the segment count keep whatever description the model already held.
+                if (strArr1.Length > 15) { SysSettingsModel.SysPrdRestDescription15 = strArr1[15].ToString(); }
 
             }
             else{
