@@ -159,8 +159,8 @@ namespace PhoenixSQL.ViewModel
             if (drCardTypes.Count > 62)
             {
                 SysSettingsModel.SysCardTypeDescription62 = drCardTypes[62]["cardtype"].ToString();
-                SysSettingsModel.SysCardTypeDescription63 = drCardTypes[63]["cardtype"].ToString();
-                SysSettingsModel.SysCardTypeDescription64 = drCardTypes[64]["cardtype"].ToString();
+                SysSettingsModel.SysCardTypeDescription63 = drCardTypes.Count > 63 ? drCardTypes[63]["cardtype"].ToString() : "";
+                SysSettingsModel.SysCardTypeDescription64 = drCardTypes.Count > 64 ? drCardTypes[64]["cardtype"].ToString() : "";
             }
             else
             {
