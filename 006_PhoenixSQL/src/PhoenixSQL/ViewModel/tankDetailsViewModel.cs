@@ -75,6 +75,7 @@ namespace PhoenixSQL.ViewModel
         List<DataRow> _tankmgrinfoList; 
 
         DataSet ds;
+        string sBlendTanksSiteID;
         #endregion
         #region Commands
 
@@ -1023,7 +1024,7 @@ namespace PhoenixSQL.ViewModel
                 // first entry.
                 if ((SelectedTankMnfldMastTnkID != null) && (SelectedTankMnfldMastTnkID.TnkManifoldMastTankID != null) && (SelectedTankMnfldMastTnkID.TnkManifoldMastTankID != ""))
                 {
-                    SelectedTankMnfldMastTnkID = tank_MnfldMastTnkID[0];
+                    SelectedTankMnfldMastTnkID = tank_MnfldMastTnkID.FirstOrDefault();
                 }
                 
                 TankDetailsModel.ISTnkProduct = true;
@@ -1111,9 +1112,11 @@ namespace PhoenixSQL.ViewModel
             PrimaryTankId = dsTanksId.Tables[0];
             SecondaryTankId = dsTanksId.Tables[1];
 
-            // A list is rebuilt only while nothing real is chosen, so an existing primary tank
-            // choice keeps its list.
-            if ((SelectedTankPrimTankID == null) || (SelectedTankPrimTankID.TnkPrimTank == "<--Select-->"))
+            // A list is rebuilt while nothing real is chosen or the site has changed, so an
+            // existing primary tank choice at the same site keeps its list.
+            bool bSiteChanged = (sBlendTanksSiteID != SelectedTankSiteID.TnkSiteID_ID);
+            sBlendTanksSiteID = SelectedTankSiteID.TnkSiteID_ID;
+            if (bSiteChanged || (SelectedTankPrimTankID == null) || (SelectedTankPrimTankID.TnkPrimTank == "<--Select-->"))
             {
                 tank_PrimTankID = new List<TankDetailsModel>();
                 // The placeholder ID "<--Select-->" is what SaveTankExecuted tests to demand a
@@ -1125,7 +1128,7 @@ namespace PhoenixSQL.ViewModel
                 }
                 SelectedTankPrimTankID = tank_PrimTankID.FirstOrDefault();
             }
-            if ((SelectedTankSecTankID == null) || (SelectedTankSecTankID.TnkSecTank == "<--Select-->"))
+            if (bSiteChanged || (SelectedTankSecTankID == null) || (SelectedTankSecTankID.TnkSecTank == "<--Select-->"))
             {
                 tank_SecTankID = new List<TankDetailsModel>();
                 tank_SecTankID.Add(new TankDetailsModel { TnkSecTank = "<--Select-->", TnkSecTankID = "<--Select-->" });
