@@ -703,6 +703,10 @@ namespace ServiceEngine
                     // connect expires. The timeout surfaces as a SocketException and is rethrown
                     // as the generic "Connection lost" message.
                     iRx = m_clientSocket.Receive(theSocPkt.dataBuffer, theSocPkt.dataBuffer.Length, 0);
+                    if (iRx == 0)
+                    {
+                        throw new SocketException((int)SocketError.ConnectionReset);
+                    }
                     objSb.Append(Encoding.ASCII.GetString(theSocPkt.dataBuffer, 0, iRx));
                     
                     
@@ -992,7 +996,9 @@ namespace ServiceEngine
                 // then forces the extra check below for a second "$".
                 if (objResultData.ToString().EndsWith("$"))
                 {
-                    SendCommand(drProperty[7].ToString().Trim());
+                    System.Threading.Thread.Sleep(Convert.ToInt32(ConfigurationManager.AppSettings["T100"].ToString()));
+                    objClsCommon.FormatSendMessage(objClsCommon.SiteID, "********");
+                    SendCommandViaEthernet(drProperty[7].ToString().Trim());
                     objConsoleMessage.PrintConnectionMessage("********");
                     logonPass = true;
                     showPass = true;
@@ -1039,7 +1045,9 @@ namespace ServiceEngine
                 objConsoleMessage.PrintConnectionMessage(objResultData.ToString());
 
                 // Column 8 holds the main password. Only asterisks are echoed to the console.
-                SendCommand(drProperty[8].ToString().Trim());
+                System.Threading.Thread.Sleep(Convert.ToInt32(ConfigurationManager.AppSettings["T100"].ToString()));
+                objClsCommon.FormatSendMessage(objClsCommon.SiteID, "********");
+                SendCommandViaEthernet(drProperty[8].ToString().Trim());
                 objConsoleMessage.PrintConnectionMessage("********");
 
                 Thread.Sleep(Convert.ToInt32(ConfigurationManager.AppSettings["T200"].ToString()));
