@@ -240,25 +240,26 @@ namespace ServiceEngine
         //[This function is used to process PrintReportRequests.]
         private void ProcessPrintReportRequests(object o)
         {
+            CommonClass objPrintCommon = new CommonClass();
             try
             {
                 DataTable dtPrintReportRequests = (DataTable)o;
                 foreach (DataRow dr in dtPrintReportRequests.Rows)
                 {
-                    // One shared objClsCommon is reused for every report row. The poll log is
+                    // One CommonClass object of this thread is reused for every report row. The poll log is
                     // written once, after all rows, and holds the state of the last row.
-                    objClsCommon.InitializePrintReportProperty(dr);
-                    objClsCommon.PrintScheduleReports();
+                    objPrintCommon.InitializePrintReportProperty(dr);
+                    objPrintCommon.PrintScheduleReports();
                 }
-                objClsCommon.IsProcessSuccessful = true;
-                objClsCommon.UpdateATGSchedulerPollLog();
-                objClsCommon.PrintScheduleReportsIfLinkedToAnother(false);
+                objPrintCommon.IsProcessSuccessful = true;
+                objPrintCommon.UpdateATGSchedulerPollLog();
+                objPrintCommon.PrintScheduleReportsIfLinkedToAnother(false);
             }
             catch (Exception ex)
             {
                  ExceptionLogging.SaveExceptionToLogXML(ex, "ATGGeneral", "ProcessPrintReportRequests()", Common.PhoenixConstants.SERVICE);
                 // Writes the log even on failure, without setting IsProcessSuccessful here.
-                objClsCommon.UpdateATGSchedulerPollLog();
+                objPrintCommon.UpdateATGSchedulerPollLog();
                 Console.Write(ex.Message);
             }
             finally { Thread.CurrentThread.Abort(); }
