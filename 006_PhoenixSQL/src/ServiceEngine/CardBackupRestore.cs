@@ -439,6 +439,7 @@ namespace ServiceEngine
                             }
                             objConsoleMessage.PrintCardRestoreMessage(userName + " Card Restore done successfully...");
                             objDatabaseMessage.CardBackupRestoreMessageStatus(requestId, "Card Restore done successfully...");
+                            objClsCommon.IsCardRestoreSuccess = true;
                         }
                         else if (checkRestoreMessage.Contains("CARD/ACCOUNT STORAGE NOT YET DEFINED"))
                         {
@@ -477,8 +478,8 @@ namespace ServiceEngine
             {
                 if (isShowLog)
                 {
-                    // Reports IsCardRestoreSuccess to the poll log. Nothing in this method sets
-                    // that flag.
+                    // Reports IsCardRestoreSuccess to the poll log. That flag is set only when the
+                    // restore ran to the end.
                     objDatabaseMessage.UpdatePollLogStatus(objClsCommon.SiteID, objClsCommon.IsCardRestoreSuccess, "RestoreCard");
 
 
