@@ -288,6 +288,10 @@ namespace ServiceEngine
         /// Static, so DeadLockUpdateAll calls from all instances run one at a time.
         /// </summary>
         public static Object lockerDeadLockUpdate = new Object();
+        /// <summary>
+        /// Static, so updates of dtSchedulerPollLastResult from all instances run one at a time.
+        /// </summary>
+        static Object lockerPollLastResult = new Object();
 
         bool bIsPassThroughPortEnabled = false;
         bool bCalculateMPG = false;
@@ -793,7 +797,7 @@ namespace ServiceEngine
                         sToDate = Convert.ToString(sTempDate.AddDays(-1).ToShortDateString()) + " 23:59:59";
                         break;
                     case "7": // Current Week
-                        sFromDate = Convert.ToString(sTempDate.AddDays(-FindDayOfWeek()).ToShortDateString()) + " 00:00:00";
+                        sFromDate = Convert.ToString(sTempDate.AddDays(-(FindDayOfWeek() - 1)).ToShortDateString()) + " 00:00:00";
                         break;
                     case "8": //Last Week
                         // FindDayOfWeek counts Sunday as 1. On a Wednesday (4), from is 10 days
@@ -1845,7 +1849,7 @@ namespace ServiceEngine
                 crConnectionInfo.Password = sPassword;
 
 
-                rptDoc.Load(@"D:\ProjectWork\PhoenixCode\PNG3\Reports\AccountCrdList.rpt");
+                rptDoc.Load(Path.Combine(sRptFilePath, ReportFileName));
 
                 // Setting Connection Info For Table Data
                 foreach (CrystalDecisions.CrystalReports.Engine.Table crTable in rptDoc.Database.Tables)
@@ -1997,8 +2001,9 @@ namespace ServiceEngine
                 }
 
             }
+            if (!process.HasExited)
+                process.CloseMainWindow();
             process.Close();
-            process.CloseMainWindow();
         }
 
         /// <summary>
@@ -3000,8 +3005,8 @@ namespace ServiceEngine
                 arParms[1] = new SqlParameter("@bIsSuccess", IsProcessSuccessful);
                 arParms[2] = new SqlParameter("@vProcess", Process);
                 arParms[3] = new SqlParameter("@vPollId", PollID);
-                arParms[4] = new SqlParameter("@bIsPollCardUpdate", Connections.sIsPollCardUpdate);
-                arParms[5] = new SqlParameter("@bIsPollGauge", Connections.sIsPollGauge);
+                arParms[4] = new SqlParameter("@bIsPollCardUpdate", sIsPollCardUpdate);
+                arParms[5] = new SqlParameter("@bIsPollGauge", sIsPollGauge);
                 DataBaseLayer.SqlHelper.ExecuteNonQuery(Connections._ConnString, CommandType.StoredProcedure, "stp_UpdateSchedulerPollLog", arParms);
             }
             catch (Exception ex)
@@ -3170,59 +3175,64 @@ namespace ServiceEngine
                     UpdateSchedulerLog();
                     bool bIsComplete = true;
                     bool bIsSuccess = true;
-                    // PollID is placed in the filter unquoted, so it must be numeric text. SiteID
-                    // goes inside single quotes.
-                    DataRow[] dr = dtSchedulerPollLastResult.Select("PollID=" + PollID + " And SiteID='" + SiteID + "'");
-                    if (dr.Length > 0)
+                    lock (lockerPollLastResult)
                     {
-                        dr[0]["Status"] = IsProcessSuccessful;
-                    }
-
-                    dr = dtSchedulerPollLastResult.Select("PollID=" + PollID);
-                    foreach (DataRow drow in dr)
-                    {
-                        if (drow["Status"] != DBNull.Value)
+                        // PollID is placed in the filter unquoted, so it must be numeric text. SiteID
+                        // goes inside single quotes.
+                        DataRow[] dr = dtSchedulerPollLastResult.Select("PollID=" + PollID + " And SiteID='" + SiteID + "'");
+                        if (dr.Length > 0)
                         {
-                            // Status is compared as text, so stored values must print as "True" or
-                            // "False".
-                            if (drow["Status"].ToString() == false.ToString())
+                            dr[0]["Status"] = IsProcessSuccessful;
+                        }
+
+                        dr = dtSchedulerPollLastResult.Select("PollID=" + PollID);
+                        foreach (DataRow drow in dr)
+                        {
+                            if (drow["Status"] != DBNull.Value)
                             {
-                                bIsSuccess = false;
+                                // Status is compared as text, so stored values must print as "True" or
+                                // "False".
+                                if (drow["Status"].ToString() == false.ToString())
+                                {
+                                    bIsSuccess = false;
+                                }
+                            }
+                            else
+                            {
+                                bIsComplete = false;
                             }
                         }
-                        else
+
+                        // The deadlock cleanup runs after every Polling or UpdateCard site, whether or
+                        // not the poll is complete.
+                        if (Process == Polling || Process == UpdateCard)
                         {
-                            bIsComplete = false;
+
+                            DeadLockUpdateAll(SiteID);
                         }
-                    }
 
-                    // The deadlock cleanup runs after every Polling or UpdateCard site, whether or
-                    // not the poll is complete.
-                    if (Process == Polling || Process == UpdateCard)
-                    {
-
-                        DeadLockUpdateAll(SiteID);
-                    }
-
-                    if (bIsComplete == true)
-                    {
-                        SqlParameter[] arParms = new SqlParameter[5];
-                        arParms[0] = new SqlParameter("@vSiteId", SiteID);
-                        arParms[1] = new SqlParameter("@bIsSuccess", bIsSuccess);
-                        arParms[2] = new SqlParameter("@vProcess", Process);
-                        arParms[3] = new SqlParameter("@vPollId", PollID);
-                        arParms[4] = new SqlParameter("@vType", "FSC");
-                        DataBaseLayer.SqlHelper.ExecuteNonQuery(Connections._ConnString, CommandType.StoredProcedure, "stp_UpdateSchedulerLastResult", arParms);
-
-                        foreach (DataRow drw in dr)
+                        if (bIsComplete == true)
                         {
-                            dtSchedulerPollLastResult.Rows.Remove(drw);
+                            SqlParameter[] arParms = new SqlParameter[5];
+                            arParms[0] = new SqlParameter("@vSiteId", SiteID);
+                            arParms[1] = new SqlParameter("@bIsSuccess", bIsSuccess);
+                            arParms[2] = new SqlParameter("@vProcess", Process);
+                            arParms[3] = new SqlParameter("@vPollId", PollID);
+                            arParms[4] = new SqlParameter("@vType", "FSC");
+                            DataBaseLayer.SqlHelper.ExecuteNonQuery(Connections._ConnString, CommandType.StoredProcedure, "stp_UpdateSchedulerLastResult", arParms);
+
+                            foreach (DataRow drw in dr)
+                            {
+                                dtSchedulerPollLastResult.Rows.Remove(drw);
+                            }
                         }
                     }
                 }
                 else
                 {
                     UpdateSchedulerLog();
+                    lock (lockerPollLastResult)
+                    {
 
                     string sThreadName = System.Threading.Thread.CurrentThread.Name.ToString();
                     int iSeparatorIndex = sThreadName.IndexOf('~');
@@ -3274,6 +3284,7 @@ namespace ServiceEngine
                         {
                             dtSchedulerPollLastResult.Rows.Remove(drw);
                         }
+                    }
                     }
                 }
             }
@@ -3837,9 +3848,12 @@ namespace ServiceEngine
                         if (sMsg.Length > 11 && sMsg.Contains(sCmdShowTransCf))
                         {
                             objLog.WriteTrnFile(sSiteId, sSiteId);
-                            int index = -1;
-                            index = FSC_ConfigurationIndex(sArray[1]);
-                            sArray[1] = sArray[1].Substring(index, (Convert.ToInt32(sArray[1].IndexOf("(")) - index));
+                            if (sArray.Length > 1)
+                            {
+                                int index = -1;
+                                index = FSC_ConfigurationIndex(sArray[1]);
+                                sArray[1] = sArray[1].Substring(index, (Convert.ToInt32(sArray[1].IndexOf("(")) - index));
+                            }
                             continue;
                         }
                         else if (!sMsg.EndsWith(">") && strTranData != "")
@@ -4857,31 +4871,33 @@ namespace ServiceEngine
             {
                 SqlParameter[] arParams = (SqlParameter[])obj;
 
-                SqlConnection cn = new SqlConnection(Connections._ConnString);
-
-                SqlCommand sqlcmd = new SqlCommand();
-                SqlParameter param;
-                DataSet ds = new DataSet();
-
-                cn.Open();
-                sqlcmd.Connection = cn;
-                sqlcmd.CommandType = CommandType.StoredProcedure;
-                sqlcmd.CommandText = "stp_BulkUpdateCardStatusAfterFSCUpdated";
-
-                param = new SqlParameter("@vSiteId", arParams[0].Value);
-                param.Direction = ParameterDirection.Input;
-                param.DbType = DbType.String;
-                sqlcmd.Parameters.Add(param);
-
-                param = new SqlParameter("@vCardNumber", arParams[1].Value);
-                param.Direction = ParameterDirection.Input;
-                param.DbType = DbType.String;
-                sqlcmd.Parameters.Add(param);
-
-                new SqlDataAdapter(sqlcmd)
+                using (SqlConnection cn = new SqlConnection(Connections._ConnString))
                 {
-                    SelectCommand = { CommandTimeout = 150000 }
-                }.Fill(ds);
+
+                    SqlCommand sqlcmd = new SqlCommand();
+                    SqlParameter param;
+                    DataSet ds = new DataSet();
+
+                    cn.Open();
+                    sqlcmd.Connection = cn;
+                    sqlcmd.CommandType = CommandType.StoredProcedure;
+                    sqlcmd.CommandText = "stp_BulkUpdateCardStatusAfterFSCUpdated";
+
+                    param = new SqlParameter("@vSiteId", arParams[0].Value);
+                    param.Direction = ParameterDirection.Input;
+                    param.DbType = DbType.String;
+                    sqlcmd.Parameters.Add(param);
+
+                    param = new SqlParameter("@vCardNumber", arParams[1].Value);
+                    param.Direction = ParameterDirection.Input;
+                    param.DbType = DbType.String;
+                    sqlcmd.Parameters.Add(param);
+
+                    new SqlDataAdapter(sqlcmd)
+                    {
+                        SelectCommand = { CommandTimeout = 150000 }
+                    }.Fill(ds);
+                }
             }
             catch (Exception ex)
             {
