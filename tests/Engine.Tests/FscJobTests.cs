@@ -4,6 +4,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using PhoenixNextGen.CommonServices;
 using Xunit;
 
@@ -89,10 +92,18 @@ namespace Engine.Tests
                 Site("601", fsc.Port, bClearTransAfterPoll: true);
                 Sql("DELETE FROM Card WHERE CardNumber = '6010001'; INSERT INTO Card (CardNumber, AcctNum) VALUES ('6010001', '601A'); " +
                     "INSERT INTO PollingRequest (SiteId, UserId) VALUES ('601', 'sysadmin')");
+                // Site 614's controller closes its side of the connection at once: its poll fails instead of waiting for ever.
+                TcpListener closing = new TcpListener(IPAddress.Loopback, 16014);
+                closing.Start();
+                Task.Run(() => { using (Socket s = closing.AcceptSocket()) { s.Shutdown(SocketShutdown.Send); while (s.Receive(new byte[64]) > 0) { } } });
+                Site("614", 16014);
+                Sql("INSERT INTO PollingRequest (SiteId, UserId) VALUES ('614', 'sysadmin')");
 
-                WithService(() => Assert.True(WaitFor(() => Convert.ToInt32(Sql("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId = '601'")) > 0)));
+                WithService(() => Assert.True(WaitFor(() => Convert.ToInt32(Sql("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId IN ('601', '614')")) > 1)));
+                closing.Stop();
 
                 Assert.Equal(1, Convert.ToInt32(Sql("SELECT COUNT(*) FROM PollLogStatus WHERE SiteId = '601' AND Process = 'Polling' AND IsSuccess = 1")));
+                Assert.Equal("0", Sql("SELECT GROUP_CONCAT(IsSuccess) FROM PollLogStatus WHERE SiteId = '614' AND Process = 'Polling'"));
                 DataRow request = Rows("SELECT Status, Message FROM PollingRequest WHERE SiteId = '601'").Rows[0];
                 Assert.Equal("Done", request["Status"]);
                 Assert.Equal("Polling process done successfully", request["Message"]);

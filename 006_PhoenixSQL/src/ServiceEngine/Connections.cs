@@ -627,7 +627,7 @@ namespace ServiceEngine
 
                 objClsCommon.SendCommand("\r\n");
 
-                objClsCommon.WaitFor(">");
+                objResultData = objClsCommon.WaitFor(">");
                 return objResultData;
 
             }
@@ -2146,11 +2146,15 @@ namespace ServiceEngine
             StringBuilder sResponse = new StringBuilder();
             try
             {
-                // Waits a fixed 10 s plus T10000 ms, then reads once. "Disconnected" is appended
-                // when the reply does not end with sResult.
+                // Waits a fixed 10 s plus T10000 ms, then reads once unless the site has already
+                // closed the connection. "Disconnected" is appended when the reply does not end
+                // with sResult.
                 System.Threading.Thread.Sleep(10000);
                 System.Threading.Thread.Sleep(Convert.ToInt32(ConfigurationManager.AppSettings["T10000"].ToString()));
-                sResponse.Append(ReceiveExisting());
+                if (!(m_clientSocket.Poll(0, SelectMode.SelectRead) && m_clientSocket.Available == 0))
+                {
+                    sResponse.Append(ReceiveExisting());
+                }
                 objClsCommon.ThrowException(sResponse.ToString());
 
                 if (!sResponse.ToString().EndsWith(sResult))
@@ -2397,11 +2401,14 @@ namespace ServiceEngine
                 int iNoOfBytesRead = 0;
                 // Receive blocks until at least one byte arrives or ReceiveTimeout passes, then
                 // keeps reading up to 1024 bytes per call while more is waiting. ASCII decoding
-                // turns bytes above 0x7F into '?'. A closed connection yields 0 bytes and an empty
-                // string.
+                // turns bytes above 0x7F into '?'. A closed connection yields 0 bytes and throws.
                 do
                 {
                     iNoOfBytesRead = m_clientSocket.Receive(ssk.dataBuffer, ssk.dataBuffer.Length, System.Net.Sockets.SocketFlags.None);
+                    if (iNoOfBytesRead == 0)
+                    {
+                        throw new Exception("Connection lost or timeout expired, So disconnected from site");
+                    }
                     sResponse.Append(Encoding.ASCII.GetString(ssk.dataBuffer, 0, iNoOfBytesRead));
                 }
                 while (m_clientSocket.Available > 0);
@@ -2678,8 +2685,8 @@ namespace ServiceEngine
 
             try
             {
-                // A reply whose signal character is "R" asks for the record again. Each such reply
-                // counts, and two of them end the loop with false.
+                // A reply whose signal character is "R" asks for the record again. Every failed
+                // reply counts, and two of them end the loop with false.
                 do
                 {
                     isResend = false;
@@ -2698,6 +2705,7 @@ namespace ServiceEngine
                     }
                     else
                     {
+                        iCount++;
                         // An echo of the command followed by "X" is a rejection and aborts the
                         // whole update.
                         if (objResultData.ToString().Contains(sCommand + "X"))
@@ -3811,16 +3819,23 @@ namespace ServiceEngine
                                 int dollarposition = currentThreadName.IndexOf('~');
                                 string Site = currentThreadName.Substring(0, dollarposition);
                                 string SitePollID = currentThreadName.Substring(dollarposition + 1);
-                                ObjlstPollingReqStatus.Add(new cPollingReqStatus(Site, "1", "Polling", SitePollID, "", "", ""));
+                                cPollingReqStatus objPollingReqStatus = new cPollingReqStatus(Site, "1", "Polling", SitePollID, "", "", "");
+                                lock (ObjlstPollingReqStatus)
+                                {
+                                    ObjlstPollingReqStatus.Add(objPollingReqStatus);
+                                }
 
                                 t_MultPollThread = new Thread(new ThreadStart(objClsCommon.InsertPollTransData));
                                 t_MultPollThread.Start();
                                 // The insert runs on its own thread but is joined at once, so the
                                 // data is stored before any clear, card update or gauge poll.
                                 t_MultPollThread.Join();
-                                // ObjlstPollingReqStatus is static. Clear empties the whole list,
-                                // including entries added by other threads.
-                                ObjlstPollingReqStatus.Clear();
+                                // ObjlstPollingReqStatus is static, so it is accessed under a lock
+                                // and only this thread's entry is removed.
+                                lock (ObjlstPollingReqStatus)
+                                {
+                                    ObjlstPollingReqStatus.Remove(objPollingReqStatus);
+                                }
 
                                 {
                                     string currentThreadName1 = Thread.CurrentThread.Name.ToString();
