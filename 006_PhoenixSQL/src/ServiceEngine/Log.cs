@@ -590,7 +590,7 @@ namespace ServiceEngine
                         client.Send(msg);
                     }
 
-                    if ((OSInfo.Contains("7 Ultimate")) || (OSInfo.Contains("Vista Business")) || (OSInfo.Contains("Professional 32-bit")) || (OSInfo.Contains("Professional 64-bit")) || (OSInfo.Contains("Windows 7")) || (OSInfo.Contains("Windows 8")))
+                    else if ((OSInfo.Contains("7 Ultimate")) || (OSInfo.Contains("Vista Business")) || (OSInfo.Contains("Professional 32-bit")) || (OSInfo.Contains("Professional 64-bit")) || (OSInfo.Contains("Windows 7")) || (OSInfo.Contains("Windows 8")))
                     {
 
                         // The below mentioned lines should work for email to have client user id and password for out going email smtp port server
@@ -600,6 +600,10 @@ namespace ServiceEngine
                         client.UseDefaultCredentials = false;
                         client.Credentials = new System.Net.NetworkCredential(ConfigurationManager.AppSettings["FROM"].ToString(), "password");
                         client.Send(msg);
+                    }
+                    else
+                    {
+                        throw new Exception("Log file could not be sent on this operating system");
                     }
                 }
             }
