@@ -169,7 +169,7 @@ namespace ServiceEngine
                     objDatabaseMessage.PollingMessageStatus(this.sid, true, @"Polling process done successfully", this.sUserId);
                 }
                 bUpdateCardAfterPoll = false;
-                objClsCommon.IsPollSuccess = true;
+                objClsCommon.IsPollSuccess = (Mode != "MODEM" || sConn != "");
             }
             catch (Exception ex)
             {
