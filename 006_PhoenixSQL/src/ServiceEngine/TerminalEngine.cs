@@ -350,11 +350,11 @@ namespace ServiceEngine
                     // Character 3 is ASCII ETX (Ctrl+C). It breaks out of the current menu before
                     // BYE is sent.
                     Send(Convert.ToChar(3).ToString());
-                    // This waits for a ">" prompt with no limit other than the socket timeouts.
-                    // Each Receive() call sleeps 1 s first.
+                    // This waits for a ">" prompt. Each read blocks until data arrives or the
+                    // socket receive timeout expires.
                     while (!Response.ToUpper().Contains(">"))
                     {
-                        Receive();
+                        Receive(strUserName, siteID, "Terminal Engine");
                     }
                     SendByeCommand();
                     m_clientSocket.Shutdown(SocketShutdown.Both);
@@ -1048,6 +1048,11 @@ namespace ServiceEngine
                     // This call blocks until data arrives or ReceiveTimeout expires. The loop then
                     // drains whatever is already buffered.
                     size = m_clientSocket.Receive(theSocPkg.dataBuffer, theSocPkg.dataBuffer.Length, 0);
+
+                    if (size == 0)
+                    {
+                        throw new Exception("Connection lost or timeout expired, So disconnected from site");
+                    }
 
                     // The reply is decoded as ASCII and appended to Response. Callers clear
                     // Response when they want a fresh reply.
