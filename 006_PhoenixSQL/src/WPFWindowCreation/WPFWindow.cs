@@ -67,14 +67,17 @@ namespace WPFWindowCreation
 
             // Polling runs on its own thread so the one-second sleep never blocks the window.
             Thread th = new Thread(GetFscCommunicationStatus);
+            th.IsBackground = true;
             th.Start();
         }
-        static int iCount = 0;
+        int iCount = 0;
+        volatile bool bClosed = false;
         string sTemp = string.Empty;
 
         string sSiteId = string.Empty;
         protected override void OnClosed(EventArgs e)
         {
+            bClosed = true;
             base.OnClosed(e);
         }
        
@@ -115,7 +118,7 @@ namespace WPFWindowCreation
         {
             try
             {
-                while (true)
+                while (!bClosed)
                 {
                     // The text box belongs to the UI thread, so this worker thread hands the
                     // refresh to the Dispatcher and waits until it finishes.
@@ -145,6 +148,10 @@ namespace WPFWindowCreation
                     if (sTemp == string.Empty)
                     {
                         iCount++;
+                    }
+                    else
+                    {
+                        iCount = 0;
                     }
                     // With a one-second sleep, about 61 consecutive empty reads trigger the
                     // message, and then the loop ends and refreshing stops.
