@@ -26,7 +26,6 @@ namespace ServiceEngine
         ATGInventory objATGInventory = new ATGInventory();
         ATGDelivery objATGDelivery = new ATGDelivery();
         ATGAlarms objATGAlarms = new ATGAlarms();
-        ATGPoll objATGPoll = new ATGPoll();
         public static List<Thread> threadsList = new List<Thread>();
         public static string sReprcValues = string.Empty;
         public static string sZoneName = string.Empty;  
