@@ -210,7 +210,7 @@ BEGIN
     DECLARE vDescription TEXT;
     SET vCode = fn_AdminListItem(vCodes, ',', n);
     WHILE vCode IS NOT NULL DO
-        SET vDescription = IFNULL(fn_AdminListItem(vDescriptions, ',', n), '');
+        SET vDescription = IFNULL(fn_AdminListItem(vDescriptions, '|', n), '');
         IF vDescription = '' THEN
             DELETE FROM Reasonability WHERE Code = vCode;
         ELSE

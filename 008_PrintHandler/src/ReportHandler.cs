@@ -32,8 +32,8 @@ namespace PrintHandler
         public static string _ConnString = CommonBL.Decrypt(ConfigurationManager.ConnectionStrings["conn"].ConnectionString);
 
         /// <summary>
-        /// Returns 0 after a request has been handed to ScheduledPrintReports. It returns 1 if
-        /// reading or splitting the request fails.
+        /// Returns 0 after the request's report has printed. It returns 1 if reading or
+        /// splitting the request, or printing it, fails.
         /// </summary>
         public static int Main(string[] args)
         {
@@ -66,7 +66,7 @@ namespace PrintHandler
         /// <summary>
         /// Loads the named template from RptFilePath and logs its tables on with the configured
         /// account. It then shrinks the fonts, sets parameters by report type and module, and
-        /// prints. Errors are caught here, so the caller does not see a failed print.
+        /// prints. Errors go on to the caller, so a failed print is seen.
         /// </summary>
         public void ScheduledPrintReports(string ReportFileName, string StartingNo, string EndingNo, string Month, string Year, string ReportType, string Sno, string ModuleName, string StartDate, string EndDate,string GroupId)
         {
@@ -334,12 +334,12 @@ namespace PrintHandler
                                 cryRpt.SetParameterValue("@GroupId", GroupId);
                             }
                             // For the listed report numbers, @startingSiteId and @endingSiteId
-                            // both receive StartingNo.
+                            // receive the site range.
                             if (Sno == "64" || Sno == "65" || Sno == "66" || Sno == "67" || Sno == "68" || Sno == "69" || Sno == "70" || Sno == "71" || Sno == "72" || Sno == "73" || Sno == "74" || Sno == "85" || Sno == "98" || Sno == "99" || Sno == "100"  || Sno == "101")
                                 {
                                     cryRpt.SetParameterValue("@rptId", Sno);
                                     cryRpt.SetParameterValue("@startingSiteId", StartingNo);
-                                    cryRpt.SetParameterValue("@endingSiteId", StartingNo);
+                                    cryRpt.SetParameterValue("@endingSiteId", EndingNo);
                                 }
 
                                 cryRpt.SetParameterValue(wsParm3, Convert.ToDateTime(StartDate));
@@ -400,6 +400,7 @@ namespace PrintHandler
 
             catch (Exception)
             {
+                throw;
             }
             finally
             {

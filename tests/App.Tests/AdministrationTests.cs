@@ -150,6 +150,29 @@ namespace App.Tests
         }
 
         [Fact]
+        public void ReasonabilityDescriptionWithACommaIsSavedWhole()
+        {
+            conn.Value.ToString();
+            DataTable before = new Admin().LoadSystemSetup().Tables[2];
+            sysSettingsDetailsViewModelcs page = new sysSettingsDetailsViewModelcs();
+            page.SysReasonabilityCommand.Execute(null);
+            PhoenixSQL.Data.Publicvalues.OptionType = "Reasonability";
+            page.SysSettingsModel.SysResonDescription14 = "Slow, low";
+            page.SysSettingsModel.SysResonDescription15 = "Test after";
+            try
+            {
+                page.SaveSysSettingsCommand.Execute(null);
+                DataTable reasons = new Admin().LoadSystemSetup().Tables[2];
+                Assert.Equal("Slow, low", reasons.Rows[14]["Description"]);
+                Assert.Equal("Test after", reasons.Rows[15]["Description"]);
+            }
+            finally
+            {
+                new Admin().SaveReasonability(before.Rows[14]["Description"] + "|" + before.Rows[15]["Description"], "14,15", "sysadmin");
+            }
+        }
+
+        [Fact]
         public void SavedMessagePromptIsKeptWhereTheSettingsPageLoadsIt()
         {
             conn.Value.ToString();
@@ -219,6 +242,14 @@ namespace App.Tests
             }
         }
 
+        /// <summary>The text of the mail's attachment (base64 encoded).</summary>
+        static string Attachment(string sMail)
+        {
+            string[] parts = sMail.Replace("\r\n", "\n").Split(new[] { "\n\n" }, StringSplitOptions.None);
+            int i = Array.FindIndex(parts, p => p.ToLowerInvariant().Contains("content-disposition: attachment"));
+            return System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(parts[i + 1].Split(new[] { "\n--" }, StringSplitOptions.None)[0]));
+        }
+
         [Fact]
         public void SystemErrorLogMailsTheSelectedErrorsToEachAddress()
         {
@@ -226,22 +257,37 @@ namespace App.Tests
             // The mail goes out over port 25, the port the application sets.
             using (Engine.Tests.Simulator sink = Engine.Tests.Simulator.Smtp(25))
             {
-                Sql("INSERT INTO ErrorLog (UserName, Module, Exception, ID, Name, Description) VALUES ('sysadmin', 'Mail Module', 'Mail exception', 109, 'SEerr109', 'Timeout expired')");
+                Sql("INSERT INTO ErrorLog (UserName, Module, Exception, ID, Name, Description) VALUES ('sysadmin', 'Mail Module', 'Mail exception', 109, 'SEerr109', 'Timeout expired'), " +
+                    "('sysadmin', 'Other Module', 'Other exception', 109, 'SEerr109', 'Timeout expired')");
                 try
                 {
-                    systemErrorDetailViewModel page = new systemErrorDetailViewModel();
-                    page.ValidateView = () => true;
-                    page.SelectedSysErrorDataCollection = page.SysErrorDataCollection.Single(e => e.ErrorModule == "Mail Module");
-                    page.SystemErrorDetailModel.To = "ops@example.com; audit@example.com";
-                    page.SystemErrorDetailModel.Subject = "Errors";
-                    page.SystemErrorDetailModel.Content = "The selected errors.";
-                    page.SendMailCommand.Execute(null);
+                    // Ticks the errors of the named modules, in turn, on a newly opened screen, and mails them.
+                    Action<string, string[]> send = (to, modules) =>
+                    {
+                        systemErrorDetailViewModel page = new systemErrorDetailViewModel();
+                        page.ValidateView = () => true;
+                        foreach (string module in modules)
+                            page.SelectedSysErrorDataCollection = page.SysErrorDataCollection.Single(e => e.ErrorModule == module);
+                        page.SystemErrorDetailModel.To = to;
+                        page.SystemErrorDetailModel.Subject = "Errors";
+                        page.SystemErrorDetailModel.Content = "The selected errors.";
+                        page.SendMailCommand.Execute(null);
+                    };
+                    // An error ticked and unticked again is left out.
+                    send("ops@example.com; audit@example.com", new[] { "Mail Module", "Other Module", "Other Module" });
                     Assert.True(sink.WaitForState(m => m.Contains("To: audit@example.com"), 10));
-                    Assert.Single(sink.State, m => m.Contains("To: ops@example.com") && m.Contains("From: serviceengine@localhost"));
+                    string sMail = sink.State.Single(m => m.Contains("To: ops@example.com") && m.Contains("From: serviceengine@localhost"));
+                    Assert.Contains("Mail exception", Attachment(sMail));
+                    Assert.DoesNotContain("Other exception", Attachment(sMail));
+
+                    // The screen opened again mails only what is ticked on it.
+                    send("again@example.com", new[] { "Other Module" });
+                    Assert.True(sink.WaitForState(m => m.Contains("To: again@example.com"), 10));
+                    Assert.DoesNotContain("Mail exception", Attachment(sink.State.Single(m => m.Contains("To: again@example.com"))));
                 }
                 finally
                 {
-                    Sql("DELETE FROM ErrorLog WHERE Module = 'Mail Module'");
+                    Sql("DELETE FROM ErrorLog WHERE Module IN ('Mail Module', 'Other Module')");
                 }
             }
         }

@@ -163,18 +163,49 @@ namespace Engine.Tests
             Assert.Contains(printed, l => l.Contains("|944|2|2|"));
         }
 
-        [Fact]
-        public void PrintHandlerRefusesARequestWithTooFewFields()
+        /// <summary>Runs PrintHandler on the given request, as the engine does; returns its exit code.</summary>
+        static int PrintHandler(string sRequest)
         {
-            Clear("Printed", "PumpTotalsByDate");
-            Sql("UPDATE PrintReportRequest SET IsPrintReportRequest = 'PumpTotalsByDate.rpt~944~944'");
+            Sql("UPDATE PrintReportRequest SET IsPrintReportRequest = @Request", "@Request", sRequest);
             ProcessStartInfo psi = new ProcessStartInfo("mono", "PrintHandler.exe") { UseShellExecute = false, WorkingDirectory = sDir };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             Process handler = Process.Start(psi);
             Assert.True(handler.WaitForExit(60000));
+            return handler.ExitCode;
+        }
 
-            Assert.Equal(1, handler.ExitCode);
+        [Fact]
+        public void PrintHandlerRefusesARequestItCannotPrint()
+        {
+            Clear("Printed", "PumpTotalsByDate");
+            // Too few fields.
+            Assert.Equal(1, PrintHandler("PumpTotalsByDate.rpt~944~944"));
+            // A report whose template is not there.
+            Assert.Equal(1, PrintHandler("NoSuchReport.rpt~944~944~~~3~24~Sites~03/01/2025 12:00 AM~03/31/2025 11:59 PM~1"));
             Assert.False(Directory.Exists(Path.Combine(sDir, "Printed")) && Directory.GetFiles(Path.Combine(sDir, "Printed"), "PumpTotalsByDate_*").Any());
+        }
+
+        [Fact]
+        public void PrintHandlerGivesASiteRangeReportBothEndsOfTheRange()
+        {
+            Clear("Printed", "PumpTotalsByDate");
+            Assert.Equal(0, PrintHandler("PumpTotalsByDate.rpt~944~946~~~6~64~Sites~03/01/2025 12:00 AM~03/31/2025 11:59 PM~1"));
+            string[] printed = Written("Printed", "PumpTotalsByDate");
+            Assert.Contains("Parameter @startingSiteId = 944", printed);
+            Assert.Contains("Parameter @endingSiteId = 946", printed);
+        }
+
+        [Fact]
+        public void ScheduledReportOverThePreviousQuarterRunsFromItsFirstDayToTheEndOfItsLast()
+        {
+            Clear("Printed", "PumpTotalsByDate");
+            int iPollId = ScheduledEvent("946",
+                "PumpTotalsByDate.rpt;946;946;Current Month;Current Year;3;24;Sites;03/01/2025 12:00 AM;03/31/2025 11:59 PM;R15;;Pump Totals By Date;1");
+
+            Assert.Equal("Done", RunEngine("946", iPollId));
+            DateTime first = new DateTime(DateTime.Today.Year, (DateTime.Today.Month - 1) / 3 * 3 + 1, 1).AddMonths(-3);
+            Assert.EndsWith("~" + first.ToShortDateString() + " 00:00:00~" + first.AddMonths(3).AddDays(-1).ToShortDateString() + " 23:59:59~1",
+                            (string)Sql("SELECT IsPrintReportRequest FROM PrintReportRequest"));
         }
 
         [Fact]

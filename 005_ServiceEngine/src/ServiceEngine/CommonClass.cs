@@ -194,7 +194,10 @@ namespace ServiceEngine
         /// </summary>
         private static object locker = new object();
         public static object lockerDeadLockUpdate = new object();
-        private static object lockerPollLastResult = new object();
+        /// <summary>
+        /// Serializes every change to dtSchedulerPollLastResult across threads.
+        /// </summary>
+        internal static object lockerPollLastResult = new object();
         private string tempTest = String.Empty;
         private string sLastTrans = String.Empty;
         private string sLastTransDate = String.Empty;
@@ -1182,9 +1185,9 @@ namespace ServiceEngine
                     // Quarter to Date
                     case "15":
                         {
-                            // This part keeps the time of day, because no fixed time is appended.
-                            tempDate = Convert.ToString(dt.AddMonths(-FindQuarterOfYear()).AddDays(-dt.Day + 1));
-                            returnstring = Convert.ToString(dt.AddMonths(-FindQuarterOfYear() + 3).AddDays(-dt.Day ));
+                            // The previous quarter: from the 1st of its first month to the last day of its third.
+                            tempDate = Convert.ToString(dt.AddDays(-dt.Day + 1).AddMonths(-FindQuarterOfYear()).ToShortDateString()) + " 00:00:00";
+                            returnstring = Convert.ToString(dt.AddDays(-dt.Day + 1).AddMonths(-FindQuarterOfYear() + 3).AddDays(-1).ToShortDateString()) + " 23:59:59";
                             break;
                         }
                     // Year to Date
@@ -3593,6 +3596,8 @@ namespace ServiceEngine
             {
                 if (Process != Reprice)
                 {
+                    lock (lockerPollLastResult)
+                    {
                     Boolean bIsUpdated = true;
                     Boolean bIsSuccessful = true;
                     DataRow[] rows = dtSchedulerPollLastResult.Select("PollID=" + PollID + " And SiteID='" + SiteID + "'");
@@ -3645,6 +3650,7 @@ namespace ServiceEngine
                         {
                             dtSchedulerPollLastResult.Rows.Remove(dr);
                         }
+                    }
                     }
                 }
             }

@@ -307,7 +307,7 @@ namespace ServiceEngine
             {
                 if (File.Exists(fileName))
                 {
-                    FileSystemRights Rights = FileSystemRights.FullControl;
+                    FileSystemRights Rights = rights;
                     bool Result;
                     InheritanceFlags iFlags = new InheritanceFlags();
 
@@ -380,7 +380,7 @@ namespace ServiceEngine
                     throw new Exception("Could not find any log file");
                 }
 
-                AddFileSecurity(sLogFilePath, "Authenticated Users", FileSystemRights.FullControl, AccessControlType.Allow);
+                AddFileSecurity(sLogFilePath, "Authenticated Users", FileSystemRights.Read, AccessControlType.Allow);
 
                 if (File.Exists(sLogFilePath))
                 {
@@ -477,8 +477,9 @@ namespace ServiceEngine
                         {
                             client.Send(oMessage);
                         }
-                        // A system that is not Windows (Mono) takes this way too; it would send nothing.
-                        if (OSInfo.Contains("7 Ultimate") || OSInfo.Contains("Vista Business") || OSInfo.Contains("Professional 32-bit") ||
+                        // A system that is not Windows (Mono) takes this way too; one in neither list
+                        // sends nothing and fails the request.
+                        else if (OSInfo.Contains("7 Ultimate") || OSInfo.Contains("Vista Business") || OSInfo.Contains("Professional 32-bit") ||
                             OSInfo.Contains("Professional 64-bit") || OSInfo.Contains("Windows 7") || OSInfo.Contains("Windows 8") || OSInfo.Contains("Windows 10") || OSInfo.Contains("Windows 2016")
                             || !OSInfo.Contains("Windows"))
                         {
@@ -504,7 +505,7 @@ namespace ServiceEngine
                                 {
                                     client.Port = 25;
                                     client.UseDefaultCredentials = false;
-                                    client.Credentials = new System.Net.NetworkCredential(ConfigurationManager.AppSettings["FROM"].ToString(), "password");
+                                    client.Credentials = new System.Net.NetworkCredential(ConfigurationManager.AppSettings["FROM"].ToString(), ConfigurationManager.AppSettings["PASSWORD"]);
                                     client.Send(oMessage);
                                 }
                                 catch (Exception)
@@ -512,6 +513,10 @@ namespace ServiceEngine
                                     throw;
                                 }
                             }
+                        }
+                        else
+                        {
+                            throw new Exception("Log file could not be sent on this operating system");
                         }
                     }
             }

@@ -122,7 +122,10 @@ namespace ServiceEngine
                 // at least about three seconds here.
                 Thread.Sleep(1000);
                 // The columns are added only once; later calls find PollID already present and
-                // reuse the same schema.
+                // reuse the same schema. Worker threads change the table too, so each change is
+                // made under its lock.
+                lock (CommonClass.lockerPollLastResult)
+                {
                 if (!CommonClass.dtSchedulerPollLastResult.Columns.Contains("PollID"))
                 {
                     CommonClass.dtSchedulerPollLastResult.Columns.Add(colPollId);
@@ -140,7 +143,10 @@ namespace ServiceEngine
                     drNew["Status"] = DBNull.Value;
                     CommonClass.dtSchedulerPollLastResult.Rows.Add(drNew);
                 }
+                }
                 Thread.Sleep(1000);
+                lock (CommonClass.lockerPollLastResult)
+                {
                 foreach (DataRow drl in dsRequest.Tables[1].Rows)
                 {
                     DataRow drlNew = CommonClass.dtSchedulerPollLastResult.NewRow();
@@ -186,6 +192,7 @@ namespace ServiceEngine
                         CommonClass.dtSchedulerPollLastResult.Rows.Add(tdrNew);
                     }
 
+                }
                 }
 
             }
@@ -280,10 +287,13 @@ namespace ServiceEngine
                     {
                         // Sites that need no price update are dropped from the last-result table,
                         // so no outcome is recorded for them.
+                        lock (CommonClass.lockerPollLastResult)
+                        {
                         CommonClass.dtSchedulerPollLastResult.AsEnumerable().
                             Where(r => r.Field<int>("PollID").ToString() == dr1["PollID"].ToString() && r.Field<string>("SiteID") == dr1["SiteID"].ToString()).
                             ToList().
                             ForEach(row => row.Delete());
+                        }
                     }
                    
                 }
@@ -403,10 +413,13 @@ namespace ServiceEngine
                         }
                         else
                         {
+                            lock (CommonClass.lockerPollLastResult)
+                            {
                             CommonClass.dtSchedulerPollLastResult.AsEnumerable().
                                 Where(r => r.Field<int>("PollID").ToString() == dr["PollID"].ToString() && r.Field<string>("SiteID") == dr["SiteID"].ToString()).
                                 ToList().
                                 ForEach(row => row.Delete());
+                            }
                         }
                     }
                     else

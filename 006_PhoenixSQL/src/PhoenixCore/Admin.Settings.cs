@@ -84,7 +84,7 @@ namespace PhoenixNextGen.PhoenixCore
                 new SqlParameter("@vLoginName", (object)strings[12] ?? DBNull.Value));
         }
 
-        /// <summary>Reasonability descriptions and codes, both joined with ','.</summary>
+        /// <summary>Reasonability descriptions joined with '|' and codes joined with ','.</summary>
         public void SaveReasonability(string sDescriptions, string sCodes, string sLoginName)
         {
             SaveList("stp_SaveReasonability", sCodes, sDescriptions, sLoginName);

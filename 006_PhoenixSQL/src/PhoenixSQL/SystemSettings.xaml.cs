@@ -518,10 +518,9 @@ namespace PhoenixSQL
         //  ********************  SAVE SELECTED SYSTEM CODES  ********************
         public void SaveSelected(string code, int firstrow)
         {
-            // At most ten rows per group go out in one save, from firstrow to firstrow + 9.
-            // Example: with a firstrow of 1, products send rows 1 to 10, and nothing on row 11 or
-            // later reaches the procedure.
-            for (int rownum = 0; rownum < 10; rownum++)
+            // Every row of a group goes out, from firstrow up to its last box: the 150 product rows
+            // are the most any group has. A group with fewer boxes stops where FindName finds none.
+            for (int rownum = 0; rownum < 150; rownum++)
             {
                 // Group 01 sends only row 0 and ignores firstrow. An empty code box there sends
                 // nothing for the group.
@@ -529,7 +528,7 @@ namespace PhoenixSQL
                 {
                     objects = "txtSyscode" + rownum.ToString();
                     TextBox object1 = (TextBox)this.FindName(objects);
-                    if (object1.Text == "") { break; }
+                    if (object1 == null || object1.Text == "") { break; }
                     // Group 01 goes out as its key with true, then its description under the same
                     // key.
                     DataAccess.AddSystemData(object1.Text, true);
@@ -557,7 +556,7 @@ namespace PhoenixSQL
                     objects = "txtSysProdCode" + Convert.ToString(firstrow + rownum);
                     TextBox object1 = (TextBox)this.FindName(objects);
                     // Products skip a blank code and keep scanning, so gaps between product rows
-                    // are allowed within the ten rows. Every other group stops at its first blank
+                    // are allowed. Every other group stops at its first blank
                     // code, so rows after a gap are not sent.
                     if (object1.Text == "") { continue; }
 
@@ -584,7 +583,7 @@ namespace PhoenixSQL
                 {
                     objects = "txtSysPrdRestcode" + Convert.ToString(firstrow + rownum);
                     TextBox object1 = (TextBox)this.FindName(objects);
-                    if (object1.Text == "") { break; }
+                    if (object1 == null || object1.Text == "") { break; }
 
                     DataAccess.AddSystemData(object1.Text, true);
 
@@ -596,7 +595,7 @@ namespace PhoenixSQL
                 {
                     objects = "txtSysQtyRestCode" + Convert.ToString(firstrow + rownum);
                     TextBox object1 = (TextBox)this.FindName(objects);
-                    if (object1.Text == "") { break; }
+                    if (object1 == null || object1.Text == "") { break; }
 
                     DataAccess.AddSystemData(object1.Text, true);
 
@@ -608,7 +607,7 @@ namespace PhoenixSQL
                 {
                     objects = "txtSysMsgPromptID" + Convert.ToString(firstrow + rownum);
                     TextBox object1 = (TextBox)this.FindName(objects);
-                    if (object1.Text == "") { break; }
+                    if (object1 == null || object1.Text == "") { break; }
 
                     // The stored key is rebuilt as "13" plus whatever the ID box holds; it is not
                     // taken from the key that was loaded. An ID of "05" saves under "1305".
@@ -633,7 +632,7 @@ namespace PhoenixSQL
                 {
                     objects = "txtSysChipKeyLowLimitCode" + Convert.ToString(firstrow + rownum);
                     TextBox object1 = (TextBox)this.FindName(objects);
-                    if (object1.Text == "") { break; }
+                    if (object1 == null || object1.Text == "") { break; }
 
                     DataAccess.AddSystemData(object1.Text, true);
 
@@ -645,7 +644,7 @@ namespace PhoenixSQL
                 {
                     objects = "txtSysChipKeyUpperLimitCode" + Convert.ToString(firstrow + rownum);
                     TextBox object1 = (TextBox)this.FindName(objects);
-                    if (object1.Text == "") { break; }
+                    if (object1 == null || object1.Text == "") { break; }
 
                     DataAccess.AddSystemData(object1.Text, true);
 
@@ -657,7 +656,7 @@ namespace PhoenixSQL
                 {
                     objects = "txtSysChipKeyDailyLimitCode" + Convert.ToString(firstrow + rownum);
                     TextBox object1 = (TextBox)this.FindName(objects);
-                    if (object1.Text == "") { break; }
+                    if (object1 == null || object1.Text == "") { break; }
 
                     DataAccess.AddSystemData(object1.Text, true);
 
@@ -669,7 +668,7 @@ namespace PhoenixSQL
                 {
                     objects = "txtSysChipKeyMethodCode" + Convert.ToString(firstrow + rownum);
                     TextBox object1 = (TextBox)this.FindName(objects);
-                    if (object1.Text == "") { break; }
+                    if (object1 == null || object1.Text == "") { break; }
 
                     DataAccess.AddSystemData(object1.Text, true);
 
@@ -682,7 +681,7 @@ namespace PhoenixSQL
 
                     objects = "txtSysCardStatuscode" + Convert.ToString(firstrow + rownum);
                     TextBox object1 = (TextBox)this.FindName(objects);
-                    if (object1.Text == "") { break; }
+                    if (object1 == null || object1.Text == "") { break; }
                     DataAccess.AddSystemData(object1.Text, true);
 
                     objects = "txtSysCardStatusDescrip" + Convert.ToString(firstrow + rownum);
@@ -693,7 +692,7 @@ namespace PhoenixSQL
                 {
                     objects = "txtSysCardTypeCode" + Convert.ToString(firstrow + rownum);
                     TextBox object1 = (TextBox)this.FindName(objects);
-                    if (object1.Text == "") { break; }
+                    if (object1 == null || object1.Text == "") { break; }
                     DataAccess.AddSystemData(object1.Text, true);
 
                     objects = "txtSysCardTypeDescrip" + Convert.ToString(firstrow + rownum);

@@ -158,7 +158,7 @@ namespace ServiceEngine
 
         /// <summary>
         /// Writes one row per slot that has a gross volume, in slot order. The tank number written
-        /// is a running count of filled slots, so slots 2 and 5 become tanks 01 and 02.
+        /// is the slot's, so slots 2 and 5 stay tanks 02 and 05.
         /// </summary>
         private void WriteInventoryFor1500(string sSiteId)
         {
@@ -182,9 +182,9 @@ namespace ServiceEngine
                         sInventory = sInventory + "|" + iIndex.ToString().PadLeft(2, '0') + "|" + objInventory.sDateTime + "|" + objInventory.sGrossVol.PadRight(8, '0') + "|" + objInventory.sNetVol.PadRight(8, '0') + "|" + objInventory.sUllage.PadRight(8, '0') + "|" + objInventory.sHeight.PadRight(8, '0') + "|-1.00000|" + objInventory.sTemperature.PadRight(8, '0') + "|-1.00000";
                         SaveInventoryTrans(sInventory);
                         objConsoleMessage.PrintATGPollMessage(sInventory);
-                        iIndex++;
                         InventoryRecs++;
                     }
+                    iIndex++;
                 }
 
                 SaveATGPollSummary(InventoryRecs, 0, 0, sSiteId);

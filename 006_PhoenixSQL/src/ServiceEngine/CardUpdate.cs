@@ -392,9 +392,12 @@ namespace ServiceEngine
                                 foreach (DataRow dtCurrentRow in dsCUToFSC.Tables[5].Rows)
                                 {
                                     sCommand = objClsCommon.MakeStringForDelete(dtCurrentRow, sSiteCode);
-                                    // The reply to a delete record is not checked. The database
-                                    // status is updated for every row in the table.
-                                    SendCommandToFsc(sCommand);
+                                    // The database status is updated only for a delete record the
+                                    // device took.
+                                    if (!SendCommandToFsc(sCommand))
+                                    {
+                                        continue;
+                                    }
 
                                     SqlParameter[] objSqlParams = new SqlParameter[2];
                                     objSqlParams[0] = new SqlParameter("@vActNum", dtCurrentRow[0].ToString());
@@ -413,7 +416,10 @@ namespace ServiceEngine
                                 foreach (DataRow dtCurrentRow in dsCUToFSC.Tables[6].Rows)
                                 {
                                     sCommand = objClsCommon.MakeStringForDelete(dtCurrentRow, sSiteCode);
-                                    SendCommandToFsc(sCommand);
+                                    if (!SendCommandToFsc(sCommand))
+                                    {
+                                        continue;
+                                    }
                                     SqlParameter[] objSqlParams = new SqlParameter[2];
                                     objSqlParams[0] = new SqlParameter("@vSiteId", objClsCommon.SiteID);
                                     objSqlParams[1] = new SqlParameter("@vCardNumber", dtCurrentRow[0].ToString());
@@ -727,8 +733,8 @@ namespace ServiceEngine
                     sBuff = objResultData.ToString();
                     objClsCommon.StripSignalCharacter(ref sBuff, ref sSignalCharacter);
 
-                    // "R" means the device asks for the record again. After the second "R" the
-                    // loop ends and false is returned.
+                    // "R" means the device asks for the record again. After the second "R", or
+                    // the second reply with a wrong checksum, the loop ends and false is returned.
                     if (sSignalCharacter.Equals("R"))
                     {
                         iRetryCount++;
@@ -749,6 +755,10 @@ namespace ServiceEngine
                     {
                         bCmdSuccess = true;
                         break;
+                    }
+                    if (!recordNacknowledged)
+                    {
+                        iRetryCount++;
                     }
                 } while (iRetryCount < 2);
             }

@@ -951,11 +951,10 @@ namespace ServiceEngine
                         sToDate = Convert.ToString(torydate.ToShortDateString()) + " 23:59:59";
                         break;
                     // FindQuarterOfYear gives 3, 4 or 5 months back. In April: from is the first
-                    // of January and to is 3-3=0 months back minus the day number, which is March
-                    // 31. Only this case keeps the full DateTime text with its own time part.
+                    // of January and to is the first of April less a day, which is March 31.
                     case "15": // Last Quarter
-                        sFromDate = Convert.ToString(sTempDate.AddMonths(-FindQuarterOfYear()).AddDays(-sTempDate.Day + 1));
-                        sToDate = Convert.ToString(sTempDate.AddMonths(-FindQuarterOfYear() + 3).AddDays(-sTempDate.Day));
+                        sFromDate = Convert.ToString(sTempDate.AddDays(-sTempDate.Day + 1).AddMonths(-FindQuarterOfYear()).ToShortDateString()) + " 00:00:00";
+                        sToDate = Convert.ToString(sTempDate.AddDays(-sTempDate.Day + 1).AddMonths(-FindQuarterOfYear() + 3).AddDays(-1).ToShortDateString()) + " 23:59:59";
                         break;
                     // From the first of January of the current year, up to today.
                     case "16":

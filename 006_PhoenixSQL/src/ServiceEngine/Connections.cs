@@ -1333,9 +1333,12 @@ namespace ServiceEngine
                                 {
                                     string sAccCommand = objClsCommon.MakeStringForDelete(dr, sSiteCode);
 
-                                    // The delete result is not checked; the account status update
-                                    // runs for every row.
-                                    SendCommandToFsc(sAccCommand);
+                                    // The account status update runs only for a delete record the
+                                    // device took.
+                                    if (!SendCommandToFsc(sAccCommand))
+                                    {
+                                        continue;
+                                    }
 
                                     SqlParameter[] objParam1 = new SqlParameter[2];
 
@@ -1355,7 +1358,10 @@ namespace ServiceEngine
                                 foreach (DataRow dr in dsCUToFSC.Tables[6].Rows)
                                 {
                                     string sCardCommand = objClsCommon.MakeStringForDelete(dr, sSiteCode);
-                                    SendCommandToFsc(sCardCommand);
+                                    if (!SendCommandToFsc(sCardCommand))
+                                    {
+                                        continue;
+                                    }
 
                                     SqlParameter[] objParam1 = new SqlParameter[2];
 

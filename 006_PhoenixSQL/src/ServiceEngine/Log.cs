@@ -414,7 +414,7 @@ namespace ServiceEngine
         }
 
         /// <summary>
-        /// Allow complete file permission for All Users for the purpose of Log file troubleshooting
+        /// Gives the account the given rights on the log file for the purpose of Log file troubleshooting
         /// </summary>
         /// <param name="fileName"></param>
         private void AddFileSecurity(string fileName, string useraccount,
@@ -424,7 +424,7 @@ namespace ServiceEngine
             {
                 if (File.Exists(fileName))
                 {
-                    FileSystemRights Rights = FileSystemRights.FullControl;
+                    FileSystemRights Rights = rights;
                     // Set the new access settings.
                     bool InheritanceFlag;
                     InheritanceFlags inheritanceFlags = InheritanceFlags.None;
@@ -493,7 +493,7 @@ namespace ServiceEngine
 
                 // Allow user access for this file
                 this.AddFileSecurity(origFilePath, "Authenticated Users",
-                    FileSystemRights.FullControl, AccessControlType.Allow);
+                    FileSystemRights.Read, AccessControlType.Allow);
 
                 // Check if file exists and proceed for further process of deleting the file
                 if (File.Exists(origFilePath))
@@ -598,7 +598,7 @@ namespace ServiceEngine
                         client.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
                         client.Port = 25;
                         client.UseDefaultCredentials = false;
-                        client.Credentials = new System.Net.NetworkCredential(ConfigurationManager.AppSettings["FROM"].ToString(), "password");
+                        client.Credentials = new System.Net.NetworkCredential(ConfigurationManager.AppSettings["FROM"].ToString(), ConfigurationManager.AppSettings["PASSWORD"]);
                         client.Send(msg);
                     }
                     else

@@ -26,6 +26,8 @@ namespace ServiceEngine
         // from 59 to 0. Both are kept from one call to the next.
         static int iLastTime = DateTime.Now.Minute;
         static bool bFlag = false;
+        // The console handler, added once and kept alive here for the native callback.
+        static ControlEventHandler objControlEventHandler;
 
         public void  start()
 	    {
@@ -46,7 +48,11 @@ namespace ServiceEngine
                 //Overrides the default behavior of the system when a CTRL+C message is encountered.
                 try
                 {
-                    SetConsoleCtrlHandler(new ControlEventHandler(OnControlEvent), true);
+                    if (objControlEventHandler == null)
+                    {
+                        objControlEventHandler = new ControlEventHandler(OnControlEvent);
+                        SetConsoleCtrlHandler(objControlEventHandler, true);
+                    }
                 }
                 catch (TypeLoadException)
                 {

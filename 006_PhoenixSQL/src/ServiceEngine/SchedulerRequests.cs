@@ -296,14 +296,16 @@ namespace ServiceEngine
 
         private void ProcessPrintReportRequests(object o)
         {
+            // The reports have their own CommonClass, so the serial requests running beside them
+            // cannot swap it.
+            CommonClass objClsCommon = new CommonClass();
             try
             {
                 DataTable dtPhoneRequest = (DataTable)o;
                 foreach (DataRow drPrintRequest in dtPhoneRequest.Rows)
                 {
-                    // Every report uses the single shared objClsCommon. Properties are
-                    // re-initialized per row, and the log is updated only once after all rows are
-                    // done.
+                    // Every report uses the one objClsCommon. Properties are re-initialized per
+                    // row, and the log is updated only once after all rows are done.
                     objClsCommon.InitializePrintReportProperty(drPrintRequest);
                     objClsCommon.PrintScheduleReports();
                 }
@@ -705,12 +707,12 @@ namespace ServiceEngine
 
         private void PollGauge()
         {
+            // A local ATGPoll hides the field. The catch block below disables the pass-through
+            // port through this one, which enabled it.
+            ATGPoll objATGPoll = new ATGPoll();
             try
             {
                 bool bGaugeCmdExist = false;
-                // A local ATGPoll hides the field. The catch block below disables the pass-through
-                // port through the field object, not through this one.
-                ATGPoll objATGPoll = new ATGPoll();
                 objATGPoll.CLSCommon = objClsCommon;
                 DataSet dsGaugeCommands = objATGPoll.GetSiteGaugeInfoToPollGauge(out bGaugeCmdExist);
                 if (bGaugeCmdExist)

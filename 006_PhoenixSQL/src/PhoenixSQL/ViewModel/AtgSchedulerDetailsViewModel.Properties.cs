@@ -767,12 +767,13 @@ namespace PhoenixSQL.ViewModel
                 InvokePropertyChanged("IsUserNameGridVisible");
             }
         }
+        private bool adminGridVisible = false;
          public bool IsAdminGridVisible
         {
-            get { return Isnameofgridvisible; }
+            get { return adminGridVisible; }
             set
             {
-                Isnameofgridvisible = value;
+                adminGridVisible = value;
                 InvokePropertyChanged("IsAdminGridVisible");
             }
         }

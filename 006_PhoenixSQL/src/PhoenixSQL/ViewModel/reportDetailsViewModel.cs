@@ -38,7 +38,7 @@ namespace PhoenixSQL.ViewModel
         ReportDetailsModel report_Data;
         bool isAcctGrdVisible = false, isSiteGrdVisible = false, isProductGrdVisible = false, isProductdateVisible = false;
         bool IsproductyearGrdVisible = false,Isrelativedategrdvisible = false, Isaccnttypeselected = false;
-        bool Isnameofgridvisible = false, Isgrossnetvisible = false, IsgridtypeOvisible = false, Isusernamegridvisible = false;
+        bool Isnameofgridvisible = false, Isgrossnetvisible = false, IsgridtypeOvisible = false, Isusernamegridvisible = false, Isadmingridvisible = false;
         bool isAccntTypeMonthSelected = false, isuser = false, IsRad_Btnchk = false, isRltvrad = false, isnet = false, isgross = false;
         bool isdatavisible = true, isstandrad = true,Is_productdatepkr=false,isUserEnable=false,isstartprodEnable=false,isCityEnable=false,isorganisationenable=false,istitleenable=false;
         bool isendprodenable=false;
@@ -1365,11 +1365,11 @@ namespace PhoenixSQL.ViewModel
         {
             get
             {
-                return Isnameofgridvisible;
+                return Isadmingridvisible;
             }
             set
             {
-                Isnameofgridvisible = value;
+                Isadmingridvisible = value;
                 InvokePropertyChanged("IsAdminGridVisible");
             }
         }
@@ -1761,12 +1761,11 @@ namespace PhoenixSQL.ViewModel
                     break;
                 case "Previous Quarter":
                     // FindQuarterOfYear gives how many months back the previous quarter's first
-                    // month lies, and the day is then moved to the 1st. The end goes three months
-                    // forward from that point and back by today's day number. Example: 15 May
-                    // gives 4, so 15 Jan and then 1 Jan; the end is 15 Apr minus 15 days, which is
-                    // 31 Mar.
-                    strStatingdate = Convert.ToString((dtToday.AddMonths(-(FindQuarterOfYear()))).AddDays(-dtToday.Day + 1));
-                    strEndingDate = Convert.ToString((dtToday.AddMonths(-(FindQuarterOfYear()) + 3)).AddDays(-dtToday.Day));
+                    // month lies. The day is moved to the 1st first, then the months back. The end
+                    // is three months on from that 1st, less a day. Example: 15 May gives 1 May,
+                    // then 1 Jan; the end is 1 Apr minus a day, which is 31 Mar.
+                    strStatingdate = Convert.ToString(dtToday.AddDays(-dtToday.Day + 1).AddMonths(-(FindQuarterOfYear())).ToShortDateString()) + " 00:00:00";
+                    strEndingDate = Convert.ToString(dtToday.AddDays(-dtToday.Day + 1).AddMonths(-(FindQuarterOfYear()) + 3).AddDays(-1).ToShortDateString()) + " 23:59:59";
                     break;
                 case "Current Year":
                     // This moves to January, then to the 1st. Example: 15 Mar gives 15 Jan, then 1

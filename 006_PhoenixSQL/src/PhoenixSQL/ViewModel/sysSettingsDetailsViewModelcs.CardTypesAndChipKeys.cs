@@ -350,16 +350,16 @@ namespace PhoenixSQL.ViewModel
         }
 
         /// <summary>
-        /// Saves sixteen reasonability descriptions and their codes as two parallel comma-joined
-        /// strings.
+        /// Saves sixteen reasonability descriptions and their codes as two parallel strings.
+        /// Descriptions are joined with '|', so one may hold a comma, and codes with ','.
         /// </summary>
         private void SaveReasonability()
         {
             string reasonDesc = string.Empty;
-            // Joins descriptions 0 to 15 in slot order. The Nth item lines up with the Nth code in
+            // Joins descriptions 0 to 15 in slot order with '|'. The Nth item lines up with the Nth code in
             // reasonCode. A null description is joined as an empty item, so the item count stays
             // at 16.
-            reasonDesc = SysSettingsModel.SysResonDescription0 + ',' + SysSettingsModel.SysResonDescription1 + ',' + SysSettingsModel.SysResonDescription2 + ',' + SysSettingsModel.SysResonDescription3 + ',' + SysSettingsModel.SysResonDescription4 + ',' + SysSettingsModel.SysResonDescription5 + ',' + SysSettingsModel.SysResonDescription6 + ',' + SysSettingsModel.SysResonDescription7 + ',' + SysSettingsModel.SysResonDescription8 + ',' + SysSettingsModel.SysResonDescription9 + ',' + SysSettingsModel.SysResonDescription10 + ',' + SysSettingsModel.SysResonDescription11 + ',' + SysSettingsModel.SysResonDescription12 + ',' + SysSettingsModel.SysResonDescription13 + ',' + SysSettingsModel.SysResonDescription14 + ',' + SysSettingsModel.SysResonDescription15;
+            reasonDesc = SysSettingsModel.SysResonDescription0 + '|' + SysSettingsModel.SysResonDescription1 + '|' + SysSettingsModel.SysResonDescription2 + '|' + SysSettingsModel.SysResonDescription3 + '|' + SysSettingsModel.SysResonDescription4 + '|' + SysSettingsModel.SysResonDescription5 + '|' + SysSettingsModel.SysResonDescription6 + '|' + SysSettingsModel.SysResonDescription7 + '|' + SysSettingsModel.SysResonDescription8 + '|' + SysSettingsModel.SysResonDescription9 + '|' + SysSettingsModel.SysResonDescription10 + '|' + SysSettingsModel.SysResonDescription11 + '|' + SysSettingsModel.SysResonDescription12 + '|' + SysSettingsModel.SysResonDescription13 + '|' + SysSettingsModel.SysResonDescription14 + '|' + SysSettingsModel.SysResonDescription15;
 
             string reasonCode = string.Empty;
             // Gives the fixed codes "00,01,...,15", 16 items. Code N is the slot number padded to

@@ -74,10 +74,10 @@ namespace PhoenixSQL.ViewModel
         DataSet dsTempTable = new DataSet();
 
         /// <summary>
-        /// Because the field is static, this table is shared by every instance of the view model
-        /// and outlives the screen. Nothing in this class clears its rows.
+        /// The ticked errors of this screen, as they go to the export: a tick adds a row and an
+        /// untick takes it out.
         /// </summary>
-        private static DataTable dtError = new DataTable();
+        private DataTable dtError = new DataTable();
         #endregion
 
         #region paging fields
@@ -180,14 +180,20 @@ namespace PhoenixSQL.ViewModel
                         if (this.SelectedSysErrorDataCollection.IsErrorSelected)
                         {
                             this.SelectedSysErrorDataCollection.IsErrorSelected = false;
+                            DataRow drTicked = dtError.AsEnumerable().FirstOrDefault(r => r["UserName"].ToString() == SelectedsysError_Data.ErrorUserName && r["Module"].ToString() == SelectedsysError_Data.ErrorModule
+                                && r["Date"].ToString() == SelectedsysError_Data.ErrorDateTime && r["Exception"].ToString() == SelectedsysError_Data.ErrorException);
+                            if (drTicked != null)
+                            {
+                                dtError.Rows.Remove(drTicked);
+                            }
                         }
                         else
                         {
                             this.SelectedSysErrorDataCollection.IsErrorSelected = true;
+                            // Only user, module, date and exception text go to the export. ID, name
+                            // and description are left out.
+                            this.CreateDataTable(SelectedsysError_Data.ErrorUserName, SelectedsysError_Data.ErrorModule, SelectedsysError_Data.ErrorDateTime, SelectedsysError_Data.ErrorException);
                         }
-                        // Only user, module, date and exception text go to the export. ID, name
-                        // and description are left out.
-                        this.CreateDataTable(SelectedsysError_Data.ErrorUserName, SelectedsysError_Data.ErrorModule, SelectedsysError_Data.ErrorDateTime, SelectedsysError_Data.ErrorException);
                     }
                     this.InvokePropertyChanged("SelectedSysErrorDataCollection");
                 }
@@ -408,8 +414,7 @@ namespace PhoenixSQL.ViewModel
                                                     // The transport depends only on the HOST setting. If
                                                     // it contains "com" or "mail", System.Web.Mail sends
                                                     // the message with the export attached. Otherwise
-                                                    // System.Net.Mail is used, and that branch attaches
-                                                    // no file.
+                                                    // System.Net.Mail sends it with the export attached.
                                                     if (Host.ToString().Contains("com") || Host.ToString().Contains("mail"))
                                                     {
                                                         MailMessage Message = new MailMessage();
@@ -431,23 +436,30 @@ namespace PhoenixSQL.ViewModel
                                                         msg.To.Add(strToMail[i1].Trim());
                                                         msg.Subject = SystemErrorDetailModel.Subject;
                                                         msg.Body = SystemErrorDetailModel.Content;
+                                                        // Read into memory, so the export file stays free to delete.
+                                                        msg.Attachments.Add(new System.Net.Mail.Attachment(new MemoryStream(File.ReadAllBytes(excelpath)), Path.GetFileName(excelpath)));
                                                         // On this path, sending depends on substrings of the
                                                         // OS description. XP and Server 2003 send with the
                                                         // client defaults. The listed Windows 7 and Vista
                                                         // editions, and a system that is not Windows (Mono),
-                                                        // send over port 25 with explicit credentials.
+                                                        // send over port 25 with explicit credentials. Any
+                                                        // other system sends nothing and fails the send.
                                                         if (sOSInfo.Contains("XP") || sOSInfo.Contains("Xp") || sOSInfo.Contains("Server 2003"))
                                                         {
                                                             smtp.Send(msg);
                                                         }
-                                                        if (sOSInfo.Contains("7 Ultimate") || sOSInfo.Contains("Vista Business") || sOSInfo.Contains("Professional 32-bit") || sOSInfo.Contains("7 Professional")
+                                                        else if (sOSInfo.Contains("7 Ultimate") || sOSInfo.Contains("Vista Business") || sOSInfo.Contains("Professional 32-bit") || sOSInfo.Contains("7 Professional")
                                                             || !sOSInfo.Contains("Windows"))
                                                         {
                                                             smtp.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
                                                             smtp.Port = 25;
                                                             smtp.UseDefaultCredentials = false;
-                                                            smtp.Credentials = new System.Net.NetworkCredential("sender@example.com", "<SMTP_PASSWORD>");
+                                                            smtp.Credentials = new System.Net.NetworkCredential("sender@example.com", System.Configuration.ConfigurationManager.AppSettings["PASSWORD"]);
                                                             smtp.Send(msg);
+                                                        }
+                                                        else
+                                                        {
+                                                            throw new Exception("Mail could not be sent on this operating system");
                                                         }
                                                     }
                                                 }
@@ -534,9 +546,9 @@ namespace PhoenixSQL.ViewModel
         /// <param name="ErrorDesc">Error Description</param>
         private void CreateDataTable(string ErrorUserName, string ErrorModule, string ErrorDate, string ErrorDesc)
         {
-            // Columns are added only while the table has no rows. Later calls only append rows in
+            // Columns are added only while the table has none. Later calls only append rows in
             // the same four-column order.
-            if (dtError == null || dtError.Rows.Count == 0)
+            if (dtError == null || dtError.Columns.Count == 0)
             {
             dtError.Columns.Add("UserName", typeof(string));
             dtError.Columns.Add("Module", typeof(string));
