@@ -262,7 +262,7 @@ namespace App.Tests
                 try
                 {
                     // Ticks the errors of the named modules, in turn, on a newly opened screen, and mails them.
-                    Action<string, string[]> send = (to, modules) =>
+                    Func<string, string[], systemErrorDetailViewModel> send = (to, modules) =>
                     {
                         systemErrorDetailViewModel page = new systemErrorDetailViewModel();
                         page.ValidateView = () => true;
@@ -271,7 +271,10 @@ namespace App.Tests
                         page.SystemErrorDetailModel.To = to;
                         page.SystemErrorDetailModel.Subject = "Errors";
                         page.SystemErrorDetailModel.Content = "The selected errors.";
-                        page.SendMailCommand.Execute(null);
+                        // Under Mono without a display the message box that ends a send cannot open and throws.
+                        Exception shown = Record.Exception(() => page.SendMailCommand.Execute(null));
+                        Assert.True(shown == null || shown is TypeInitializationException);
+                        return page;
                     };
                     // An error ticked and unticked again is left out.
                     send("ops@example.com; audit@example.com", new[] { "Mail Module", "Other Module", "Other Module" });
@@ -284,6 +287,10 @@ namespace App.Tests
                     send("again@example.com", new[] { "Other Module" });
                     Assert.True(sink.WaitForState(m => m.Contains("To: again@example.com"), 10));
                     Assert.DoesNotContain("Mail exception", Attachment(sink.State.Single(m => m.Contains("To: again@example.com"))));
+
+                    // With the mail server gone the send fails, and the button is enabled again for another try.
+                    sink.Dispose();
+                    Assert.True(send("later@example.com", new[] { "Mail Module" }).SystemErrorDetailModel.ISMailEnabled);
                 }
                 finally
                 {

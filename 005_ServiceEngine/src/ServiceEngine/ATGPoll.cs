@@ -652,9 +652,9 @@ namespace ServiceEngine
 
                         objConsoleMessage.PrintATGPollMessage(sMessage);
                         objATGInventory.SaveInventoryTrans(sMessage);
-                        i++;
                         noofCorrectInventory++;
-                    }                   
+                    }
+                    i++;
                 }
                 objConsoleMessage.PrintATGPollMessage("***** Inventory Data *****");
                 objATGInventory.SaveATGPollSummary(noofCorrectInventory, 0,0, sSiteId);

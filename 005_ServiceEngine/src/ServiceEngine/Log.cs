@@ -110,18 +110,24 @@ namespace ServiceEngine
                     sData = GetCurrentTimeStamp() + " " + sData;
                     lock (this)
                     {
+                        int iTries = 0;
                         while (true)
                         {
                             try
                             {
-                                writeStream = writeFile.AppendText();
-                                writeStream.WriteLine(sData);
-                                writeStream.Close();
-                                writeStream.Dispose();
+                                using (writeStream = writeFile.AppendText())
+                                {
+                                    writeStream.WriteLine(sData);
+                                }
                                 break;
                             }
                             catch (IOException)
                             {
+                                // A lasting error, such as a full disk, ends the wait after five tries.
+                                if (++iTries >= 5)
+                                {
+                                    throw;
+                                }
                                 Thread.Sleep(2000); // Give the other thread(s) time to close the file.
                             }
                         }

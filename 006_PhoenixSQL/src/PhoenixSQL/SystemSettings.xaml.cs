@@ -333,7 +333,7 @@ namespace PhoenixSQL
                 // jumps to that number and counting carries on from there. Example: key "13436"
                 // gives 36, so it lands on row 36. Its ID box shows "36" (characters 3 and 4) and
                 // its length box shows "4" (character 2). A jump to a number with no boxes, or a
-                // further row after 36, finds no control and throws.
+                // further row after 36, finds no control, and that prompt is not shown.
                 if (Int32.Parse(msgprompt[lineIndex].syscode.Substring(3, 2)) > 30)
                 {
                     row = msgprompt[lineIndex].syscode.Substring(3, 2);
@@ -341,9 +341,10 @@ namespace PhoenixSQL
 
                 // Rows whose two digits are 30 or less are placed by counting from the start row,
                 // not by their key. Rows 0 to 15 and 17 to 20 exist but row 16 does not. A 17th
-                // prompt counted from row 0 therefore finds no box and throws.
+                // prompt counted from row 0 therefore finds no box and is not shown.
                 objects = "txtSysMsgPromptID" + row.ToString();
                 TextBox object1 = (TextBox)this.FindName(objects);
+                if (object1 == null) { continue; }
                 object1.Text = msgprompt[lineIndex].syscode.Substring(3, 2);
 
                 objects = "txtSysMsgPromptDescrip" + row.ToString();

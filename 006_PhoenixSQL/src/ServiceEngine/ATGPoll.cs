@@ -753,7 +753,7 @@ namespace ServiceEngine
         }
 
         /// <summary>
-        /// Each inventory for each tank values will be saved in the PhoenixSQL.ATGInventory with site id and ATG sequential numbers.
+        /// Each inventory for each tank values will be saved in the PhoenixSQL.ATGInventory with site id and its slot's tank number.
         /// </summary>
         /// <param name="sSiteId"></param>
         private void WriteInventory(string sSiteId)
@@ -775,9 +775,9 @@ namespace ServiceEngine
                         strData = strData + "|" + iInvCount.ToString().PadLeft(2, '0') + "|" + objstInventory.sDateTime + "|" + objstInventory.sGrossVol.PadRight(8, '0') + "|" + objstInventory.sNetVol.PadRight(8, '0') + "|" + objstInventory.sUllage.PadRight(8, '0') + "|" + objstInventory.sHeight.PadRight(8, '0') + "|" + "0.".PadRight(8, '0') + "|" + objstInventory.sTemperature.PadRight(8, '0') + "|" + objstInventory.sWater.PadRight(8, '0');
                         objConsoleMessage.PrintATGPollMessage(strData);
                         this.objATGInventory.SaveInventoryTrans(strData);
-                        iInvCount++;
                         iNoofCorrectInv++;
                     }
+                    iInvCount++;
                 }
                 objConsoleMessage.PrintATGPollMessage("***** Inventory Data *****");
                 // The summary counts only the slots that were saved.

@@ -165,16 +165,17 @@ namespace ServiceEngine
                         //This will help to prevent file lock issues
                         lock (this)
                         {
+                            int iTries = 0;
                             while (true)
                             {
                                 try
                                 {
                                     //The below mentioned can cause issues when log file  
                                     //is changing dates. Not sure of any better way.
-                                    sw = filename.AppendText();
-                                    sw.WriteLine(sData);
-                                    sw.Close();
-                                    sw.Dispose();
+                                    using (sw = filename.AppendText())
+                                    {
+                                        sw.WriteLine(sData);
+                                    }
                                     break;
                                 }
                                 catch (IOException ex)
@@ -184,6 +185,11 @@ namespace ServiceEngine
                                     // To check when the stream is accessible or not, 
                                     // user has tried to access different codes. 
                                     // Only Exception usage helps in this matter
+                                    // A lasting error, such as a full disk, ends the wait after five tries.
+                                    if (++iTries >= 5)
+                                    {
+                                        throw;
+                                    }
                                     Thread.Sleep(2000);
 
                                 }

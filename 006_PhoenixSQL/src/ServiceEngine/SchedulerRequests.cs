@@ -357,6 +357,7 @@ namespace ServiceEngine
                         _dsUpdateStatus = SqlHelper.ExecuteDataset(Connections._ConnString, CommandType.StoredProcedure, "stp_SiteStatusToUpdatePrice", arParms);
                         if (_dsUpdateStatus.Tables.Count > 0 && _dsUpdateStatus.Tables[0].Rows.Count > 0 && _dsUpdateStatus.Tables[0].Rows[0][0] != null && _dsUpdateStatus.Tables[0].Rows[0][0].ToString() != "" && _dsUpdateStatus.Tables[0].Rows[0][0].ToString().ToUpper() != "PASS")
                         {
+                            sZoneName = drRequest["ZoneName"].ToString();
                             StartSerailPortRequests(drRequest);
                         }
                     }
@@ -685,9 +686,7 @@ namespace ServiceEngine
                     Comm_Zname = string.Empty;
                     if (objClsCommon.IsPollSuccess == false && sUpadtedTank.Length > 1)
                     {
-                        // This also appends "/False," to the static sZoneName, so a later failure
-                        // in the same run adds the suffix again.
-                        string comZname = sZoneName = sZoneName + "/False,";
+                        string comZname = sZoneName + "/False,";
                         Comm_Zname = Comm_Zname + comZname;
                     }
                     return bReturn;

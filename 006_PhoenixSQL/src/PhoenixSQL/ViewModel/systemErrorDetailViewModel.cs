@@ -328,7 +328,7 @@ namespace PhoenixSQL.ViewModel
                         return;
                     }
                     // Disabled during the send so a second click cannot start another one. The
-                    // address check and the success path both re-enable it.
+                    // address check, the success path and a failure all re-enable it.
                     SystemErrorDetailModel.ISMailEnabled = false;
                     {
                         // decrypt the connection string
@@ -362,7 +362,7 @@ namespace PhoenixSQL.ViewModel
                                         // the new one is written.
                                         foreach (String s in files)
                                         {
-                                            if (s.Contains("sysadmin"))
+                                            if (Path.GetFileName(s).StartsWith("sysadmin_"))
                                             {
                                                 if (File.Exists(s))
                                                 {
@@ -483,14 +483,16 @@ namespace PhoenixSQL.ViewModel
             }
             catch (Exception ex)
             {
-                // Any failure, from the query, the file or the mail server, removes the export and
-                // logs the error. The user sees no message.
+                // Any failure, from the query, the file or the mail server, removes the export,
+                // logs the error, re-enables the button and tells the user.
                 if (File.Exists(excelpath))
                 {
                     File.Delete(excelpath);
                 }
 
                 ExceptionLogging.SaveExceptionToLogXML(ex, "systemErrorDetailViewModel", "SendMailExecuted()", 8);
+                SystemErrorDetailModel.ISMailEnabled = true;
+                System.Windows.Forms.MessageBox.Show(ex.Message, Resources.ConfPhoenixSQLLite);
             }
         }
         #region data fetching
